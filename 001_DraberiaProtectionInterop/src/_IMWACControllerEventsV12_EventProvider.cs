@@ -1,0 +1,130 @@
+namespace Draberia.Protection.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+
+    internal sealed partial class _IMWACControllerEventsV12_EventProvider : IDisposable
+    {
+        private void Init()
+        {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
+            // Identifies this event interface. The byte order follows the Guid(byte[]) constructor
+            // and must not change.
+            Guid tmpEventGuid = new Guid(new byte[] {
+                    78,
+                    236,
+                    109,
+                    190,
+                    222,
+                    27,
+                    218,
+                    73,
+                    175,
+                    221,
+                    217,
+                    121,
+                    83,
+                    154,
+                    154,
+                    13});
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmpEventGuid, out tempConnectionPoint);
+            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            this.m_aEventSinkHelpers = new ArrayList();
+        }
+
+        /// <summary>
+        /// Each call advises a new helper. Duplicate handlers get separate registrations and run
+        /// once each per event.
+        /// </summary>
+        public void add_MWACFeatureEnabledChanged(_IMWACControllerEventsV12_MWACFeatureEnabledChangedEventHandler h)
+        {
+            bool lockTaken = false;
+            try
+            {
+                System.Threading.Monitor.Enter(this, ref lockTaken);
+                // Reconnects on the first add and on the first add after the last remove.
+                if ((this.m_ConnectionPoint == null))
+                {
+                    this.Init();
+                }
+
+                _IMWACControllerEventsV12_SinkHelper helper = new _IMWACControllerEventsV12_SinkHelper();
+                int tempInt = 0;
+                this.m_ConnectionPoint.Advise(helper, out tempInt);
+                // The cookie is stored so that remove can Unadvise this exact registration.
+                helper.m_dwCookie = tempInt;
+                helper.m_MWACFeatureEnabledChangedDelegate = h;
+                this.m_aEventSinkHelpers.Add(helper);
+            }
+            finally
+            {
+                if (lockTaken)
+                {
+                    System.Threading.Monitor.Exit(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Removes one matching registration per call. An unknown handler, or a remove before any
+        /// add, does nothing.
+        /// </summary>
+        public void remove_MWACFeatureEnabledChanged(_IMWACControllerEventsV12_MWACFeatureEnabledChangedEventHandler h)
+        {
+            bool lockTaken = false;
+            try
+            {
+                System.Threading.Monitor.Enter(this, ref lockTaken);
+                if ((this.m_aEventSinkHelpers != null))
+                {
+                    int numHelpers = this.m_aEventSinkHelpers.Count;
+                    int i;
+                    for (i = 0; (i < numHelpers); i++)
+                    {
+                        _IMWACControllerEventsV12_SinkHelper helper = ((_IMWACControllerEventsV12_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                        if (((helper.m_MWACFeatureEnabledChangedDelegate != null) && (helper.m_MWACFeatureEnabledChangedDelegate.Equals(h) != false)))
+                        {
+                            this.m_aEventSinkHelpers.RemoveAt(i);
+                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                            numHelpers = (numHelpers - 1);
+                            // At 0 remaining helpers, the connection point is released and both
+                            // fields are cleared, so the next add calls Init.
+                            if ((numHelpers == 0))
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                if (lockTaken)
+                {
+                    System.Threading.Monitor.Exit(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The container is held weakly so this provider does not extend its lifetime.
+        /// </summary>
+        public _IMWACControllerEventsV12_EventProvider(object connectionPointContainer)
+        {
+            this.m_wkConnectionPointContainer = new WeakReference(((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(connectionPointContainer)));
+        }
+
+        public void Dispose()
+        {
+            // The destructor is the implementation of IDispose::Dispose.
+            // Tell the GC not to finalize.
+            this.Finalize();
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Draberia.Protection.Interop
+{
+    /// <summary>Event interface to attach to.</summary>
+    internal interface _IValreTecControllerEventsV2_Event
+    {
+        /// <summary>Custom event to receive UIComponentsUpdated events. You can attach more than one to this event.</summary>
+        event _IValreTecControllerEventsV2_UIComponentsUpdatedEventHandler UIComponentsUpdated;
+
+        /// <summary>Custom event to receive ShutdownUI events. You can attach more than one to this event.</summary>
+        event _IValreTecControllerEventsV2_ShutdownUIEventHandler ShutdownUI;
+    }
+}

@@ -1,0 +1,5 @@
+namespace Draberia.Protection.Interop
+{
+    /// <summary>The definition of the UIComponentsUpdated event.</summary>
+    public delegate void _IValreTecControllerEventsV2_UIComponentsUpdatedEventHandler();
+}

@@ -1,0 +1,118 @@
+namespace Draberia.Protection.Interop {
+
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+
+internal sealed partial class _IValreTecControllerEventsV4_EventProvider : _IValreTecControllerEventsV4_Event, IDisposable 
+{
+    #region Fields
+
+    private WeakReference m_wkConnectionPointContainer;
+    private ArrayList m_aEventSinkHelpers;
+    private IConnectionPoint m_ConnectionPoint;
+
+    #endregion
+
+    #region Constructor
+
+    public _IValreTecControllerEventsV4_EventProvider(object container)
+    {
+        // The container is held weakly, so this provider does not keep it alive. A container that
+        // is not an IConnectionPointContainer throws InvalidCastException here.
+        m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container);
+    }
+
+    #endregion
+
+    #region Helper methods
+
+    /// <summary>
+    /// Runs lazily from add, under the lock. If the container has been collected, Target is null
+    /// and the call throws NullReferenceException.
+    /// </summary>
+    private void Init()
+    {
+        Guid IID_DWebBrowserEvents2 = new Guid("AD174136-2177-4A57-88AA-F336662EE04A");
+        IConnectionPoint tmp = null;
+        ((IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref IID_DWebBrowserEvents2, out tmp);
+        m_ConnectionPoint = (IConnectionPoint)(tmp);
+        m_aEventSinkHelpers = new ArrayList();
+    }
+
+    public void add_SystemServerIdleChanged(_IValreTecControllerEventsV4_SystemServerIdleChangedEventHandler _handler)
+    {
+        bool _bAdvised = false;
+        try
+        {
+            // The flag is set only when the lock is actually taken, so finally exits only a lock
+            // this thread holds.
+            global::System.Threading.Monitor.Enter(this, ref _bAdvised);
+            if (m_ConnectionPoint == null)
+            {
+                Init();
+            }
+
+            _IValreTecControllerEventsV4_SinkHelper _EventSinkHelper = new _IValreTecControllerEventsV4_SinkHelper();
+            _EventSinkHelper.m_dwCookie = 0;
+            // Each add advises a new sink, so adding the same handler twice gives two
+            // subscriptions. The cookie is kept for Unadvise.
+            m_ConnectionPoint.Advise(_EventSinkHelper, out _EventSinkHelper.m_dwCookie);
+            _EventSinkHelper.m_SystemServerIdleChangedDelegate = _handler;
+            m_aEventSinkHelpers.Add(_EventSinkHelper);
+        }
+        finally
+        {
+            if (_bAdvised) global::System.Threading.Monitor.Exit(this);
+        }
+    }
+
+    public void remove_SystemServerIdleChanged(_IValreTecControllerEventsV4_SystemServerIdleChangedEventHandler _handler)
+    {
+        bool _bAdvised = false;
+        try
+        {
+            global::System.Threading.Monitor.Enter(this, ref _bAdvised);
+            if (m_aEventSinkHelpers != null)
+            {
+                int _count = m_aEventSinkHelpers.Count;
+                for (int _index = 0; _index < _count; _index++)
+                {
+                    _IValreTecControllerEventsV4_SinkHelper _EventSinkHelper = (_IValreTecControllerEventsV4_SinkHelper)m_aEventSinkHelpers[_index];
+                    if ((_EventSinkHelper.m_SystemServerIdleChangedDelegate != null) && (_EventSinkHelper.m_SystemServerIdleChangedDelegate.Equals(_handler)))
+                    {
+                        m_aEventSinkHelpers.RemoveAt(_index);
+                        m_ConnectionPoint.Unadvise(_EventSinkHelper.m_dwCookie);
+                        // _count was read before RemoveAt, so 1 means the list is now empty. The
+                        // connection point is released, and Init runs again on the next add.
+                        if (_count == 1)
+                        {
+                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            m_ConnectionPoint = null;
+                            m_aEventSinkHelpers = null;
+                        }
+                        break;
+                    }
+                }
+            }
+        }
+        finally
+        {
+            if (_bAdvised) global::System.Threading.Monitor.Exit(this);
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    public void Dispose()
+    {
+        Finalize();
+        global::System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+} // _IValreTecControllerEventsV4_EventProvider
+}

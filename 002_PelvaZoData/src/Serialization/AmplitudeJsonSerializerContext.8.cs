@@ -1,0 +1,16 @@
+using System.Text.Json.Serialization;
+using PelvaZo.Services.Dto.Models;
+
+namespace PelvaZo.Data.Serialization;
+
+[JsonSourceGenerationOptions(
+    WriteIndented = false,
+    DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull)]
+[JsonSerializable(typeof(AmplitudeEventProperties))]
+[JsonSerializable(typeof(AmplitudeUserProperties))]
+[JsonSerializable(typeof(AmplitudeEvent))]
+[JsonSerializable(typeof(AmplitudeRequestBody))]
+[JsonSerializable(typeof(AmplitudeEvaluationContext))]
+public partial class AmplitudeJsonSerializerContext : JsonSerializerContext
+{
+}

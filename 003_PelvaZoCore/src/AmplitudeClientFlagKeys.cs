@@ -1,0 +1,12 @@
+namespace PelvaZo.Core;
+
+/// <summary>
+/// A container of flag Keys used in MB5.x-UI-Extensions that require querying the status off using amplitude IsFeatureEnabledAsync.
+/// </summary>
+public static class AmplitudeClientFlagKeys
+{
+    /// <summary>
+    /// Amplitude flagKey for A/A testing keep protected feature, SOLSALIX-13889
+    /// </summary>
+    public const string KeepProtectedAaTest = "experiment-solsalix13889";
+}

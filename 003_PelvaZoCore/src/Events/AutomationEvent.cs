@@ -1,0 +1,11 @@
+using PelvaZo.Core.Enums;
+using Prism.Events;
+
+namespace PelvaZo.Core.Events;
+
+/// <summary>
+/// Each publish carries one AutomationCommand for subscribers to act on.
+/// </summary>
+public class AutomationEvent: PubSubEvent<AutomationCommand>
+{
+}

@@ -1,0 +1,11 @@
+using PelvaZo.Core.Models;
+using Prism.Events;
+
+namespace PelvaZo.Core.Events;
+
+/// <summary>
+/// Options travel with each request, so every publish can vary the check.
+/// </summary>
+public class CheckForUpdatesEvent : PubSubEvent<CheckForUpdatesOptions>
+{
+}

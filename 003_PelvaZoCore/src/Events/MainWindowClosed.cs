@@ -1,0 +1,10 @@
+using Prism.Events;
+
+namespace PelvaZo.Core.Events;
+
+/// <summary>
+/// Unlike MainWindowCloseRequested, this carries no payload and no close reason.
+/// </summary>
+public class MainWindowClosed : PubSubEvent
+{
+}

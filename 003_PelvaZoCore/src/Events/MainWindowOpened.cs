@@ -1,0 +1,10 @@
+using Prism.Events;
+
+namespace PelvaZo.Core.Events;
+
+/// <summary>
+/// Unlike MainWindowOpenRequested, this carries no payload and no navigation details.
+/// </summary>
+public class MainWindowOpened : PubSubEvent
+{
+}

@@ -1,0 +1,10 @@
+using Prism.Events;
+
+namespace PelvaZo.Core.Events;
+
+/// <summary>
+/// Carries no payload, so subscribers must read the current setting themselves.
+/// </summary>
+public class SecurityAdvisorNotificationSettingChanged : PubSubEvent
+{
+}

@@ -1,0 +1,10 @@
+using Prism.Events;
+
+namespace PelvaZo.Core.Events;
+
+/// <summary>
+/// Carries no payload. Subscribers learn only that the event was raised.
+/// </summary>
+public class ServiceNotRespondingEvent : PubSubEvent
+{
+}

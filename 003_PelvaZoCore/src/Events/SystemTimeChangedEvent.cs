@@ -1,0 +1,10 @@
+using Prism.Events;
+
+namespace PelvaZo.Core.Events;
+
+/// <summary>
+/// Carries no payload, so subscribers read the current time themselves.
+/// </summary>
+public class SystemTimeChangedEvent : PubSubEvent
+{
+}

@@ -1,0 +1,12 @@
+using PelvaZo.Core.Enums;
+using Prism.Events;
+
+namespace PelvaZo.Core.Events
+{
+    /// <summary>
+    /// Each publish carries the Theme value as its payload.
+    /// </summary>
+    public class ThemeChanged : PubSubEvent<Theme>
+    {
+    }
+}

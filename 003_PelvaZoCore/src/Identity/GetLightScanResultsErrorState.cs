@@ -1,0 +1,11 @@
+namespace PelvaZo.Core.Identity;
+
+public enum GetLightScanResultsErrorState
+{
+    /// <summary>
+    /// Only failure reasons; success has no member here.
+    /// </summary>
+    FailedToReadApiResponse,
+    Timeout,
+    UnknownError
+}

@@ -1,0 +1,19 @@
+using PelvaZo.Navigation;
+using PelvaZo.Core.Enums;
+using PelvaZo.Services.Events;
+using Prism.Regions;
+
+namespace PelvaZo.Interfaces;
+
+/// <summary>
+/// Used to handle navigation when mainwindow navigation event is triggered
+/// </summary>
+public interface IMainContentRegionNavigationEventPayload : IMainWindowNavigationPayload;
+
+/// <param name="MainContentRegionNavigationParams"></param>
+/// <param name="OpenReason"></param>
+/// <param name="NavigationParameters"></param>
+public record MainContentRegionNavigationEventPayload(
+    IMainContentRegionNavigationParams MainContentRegionNavigationParams,
+    OpenReason OpenReason,
+    NavigationParameters? NavigationParameters = null) : IMainContentRegionNavigationEventPayload;

@@ -1,0 +1,9 @@
+namespace PelvaZo.Interfaces;
+
+public record SaveToFileResult
+{
+    public bool Success { get; init; }
+    public string ErrorMessage { get; init; }
+
+
+}

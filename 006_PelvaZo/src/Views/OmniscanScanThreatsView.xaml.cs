@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using PelvaZo.Controls.ControlsHelpers;
+
+namespace PelvaZo.Views
+{
+    public partial class OmniscanScanThreatsView : UserControl
+    {
+        /// <summary>
+        /// Loads the XAML layout and builds its named elements.
+        /// </summary>
+        public OmniscanScanThreatsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,48 @@
+namespace PelvaZo.Services.Dto;
+
+/// <summary>
+/// Implicit values starting at 0; add new kinds at the end so existing numbers keep their meaning.
+/// </summary>
+public enum NotificationType
+{
+    RtpBlockedMalware,
+    RtpBlockedPup,
+    RtpBlockedPum,
+    RtpBlockedMalwareNoQuarantine,
+    RtpBlockedPupNoQuarantine,
+    RtpBlockedPumNoQuarantine,
+    RansomwareBlocked,
+    RansomwareBlockedAndQuarantined,
+    WebsiteBlocked,
+    ExploitBlocked,
+    RdpBlocked,
+    RebootRequired,
+    SupportTool,
+    MwacActionPromptedDetails,
+    RtpActionPrompted,
+    ProtectionDisabled,
+    ScanNotification,
+    ScanReminder,
+    VpnConnection,
+    VpnReconnectFromPause,
+    UpdateNotification,
+    LicenseTrialExpired,
+    LicenseExpired,
+    SecurityAdvisor,
+    MassUnquarantineCompleted,
+    ScanNewDownloads,
+    TrialLifecycle,
+    TrialReset,
+    WelcomeToMb5,
+    Iris,
+    WhatsNew,
+    RtpBlockedDriver,
+    RtpActionPromptedBlockedDriver,
+    RtpActionPromptedBlockedDriverAlwaysIgnore,
+    AutoRenewalFailed,
+    OutgoingConnectionBlocked,
+    FileShredder,
+    WebcamAccess,
+    MonthlySummary,
+    FreeVPNBandwidth,
+}

@@ -1,0 +1,12 @@
+namespace PelvaZo.Services.Enums
+{
+    /// <summary>
+    /// Enabled is 0, so a default FeatureStatus reads as Enabled.
+    /// </summary>
+    public enum FeatureStatus
+    {
+        Enabled,
+        Disabled,
+        NotAvailable,
+    }
+}

@@ -1,0 +1,11 @@
+namespace PelvaZo.Services.Enums.FileShredder
+{
+    /// <summary>
+    /// File is 0 and the default type.
+    /// </summary>
+    public enum ItemType
+    {
+        File,
+        Folder
+    }
+}

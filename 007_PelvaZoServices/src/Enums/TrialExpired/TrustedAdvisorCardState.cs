@@ -1,0 +1,13 @@
+namespace PelvaZo.Services.Enums.TrialExpired
+{
+    public enum TrustedAdvisorCardState
+    {
+        /// <summary>
+        /// Invalid is 0 and the default, set before the card state is known.
+        /// </summary>
+        Invalid,
+        SomeIssuesResolved,
+        NoIssuesResolvedSomeOpen,
+        NoIssuesResolvedNoneOpen
+    }
+}

@@ -1,0 +1,11 @@
+namespace PelvaZo.Services.Enums
+{
+    /// <summary>
+    /// Free is 0 and the default mode.
+    /// </summary>
+    public enum VPNServerMode
+    {
+        Free,
+        Paid
+    }
+}

@@ -1,0 +1,11 @@
+namespace PelvaZo.Services.Enums
+{
+    /// <summary>
+    /// Grouping for SupportedPrivacySetting entries.
+    /// </summary>
+    public enum WindowsPrivacySettingCategory
+    {
+        AdvertisingAndTracking,
+        WindowsPrivacy
+    }
+}

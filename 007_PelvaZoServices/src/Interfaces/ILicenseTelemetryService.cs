@@ -1,0 +1,10 @@
+namespace PelvaZo.Services.Interfaces
+{
+    public interface ILicenseTelemetryService
+    {
+        /// <summary>
+        /// Configure is the contract's only member.
+        /// </summary>
+        void Configure();
+    }
+}

@@ -1,0 +1,103 @@
+namespace PelvaZo.Services;
+
+/// <summary>
+/// Values are implicit and start at 0 with Unspecified, so inserting a member shifts every later
+/// value; append new ones at the end if the numbers are stored or sent.
+/// </summary>
+public enum MWACThreatCategory
+{
+    /// <summary>
+    ///     When unknown or unset
+    /// </summary>
+    Unspecified,
+
+    /// <summary>
+    ///     Aggressive advertising
+    /// </summary>
+    Adware,
+
+    /// <summary>
+    ///     Credentials or personal information theft
+    /// </summary>
+    Compromised,
+
+    /// <summary>
+    ///     Attempts to exploit a vunerability
+    /// </summary>
+    Exploit,
+
+    /// <summary>
+    ///     Fraudulent website
+    /// </summary>
+    Fraud,
+
+    /// <summary>
+    ///     Attempts to change settings without permission
+    /// </summary>
+    Hijack,
+
+    /// <summary>
+    ///     Website serving malware
+    /// </summary>
+    Malvertising,
+
+    /// <summary>
+    ///     A generic name for a malware found on a website
+    /// </summary>
+    Malware,
+
+    /// <summary>
+    ///     Potentially unwanted program
+    /// </summary>
+    PUP,
+
+    /// <summary>
+    ///     Phishes for account credentials
+    /// </summary>
+    Pharma,
+
+    /// <summary>
+    ///     A website which mimics a trusted source to steal information
+    /// </summary>
+    Phishing,
+
+    /// <summary>
+    ///     Malware which usually encrypts or locks a device
+    /// </summary>
+    Ransomware,
+
+    /// <summary>
+    ///     Legal software which could be used to do harmful things
+    /// </summary>
+    RiskWare,
+
+    /// <summary>
+    ///     Website monetizing UGC
+    /// </summary>
+    Spam,
+
+    /// <summary>
+    ///     Malware which steals data, files, passwords, etc.
+    /// </summary>
+    Spyware,
+
+    /// <summary>
+    ///     Malware which steals, deletes, Corrupts data, etc. without the owner's permission
+    /// </summary>
+    Trojan,
+
+    /// <summary>
+    ///     Malware which usually spreads via network vunerabilities
+    /// </summary>
+    Worm,
+
+    /// <summary>
+    /// Has no summary; it sits between Worm and RemotePortScan and takes the next implicit value.
+    /// </summary>
+    BFP,
+
+    /// <summary>
+    ///     Blocked by palert
+    /// </summary>
+    RemotePortScan
+}

@@ -1,0 +1,24 @@
+using System.Text.Json.Serialization;
+using PelvaZo.Services.Dto;
+
+namespace PelvaZo.Services.SerializerContexts.Settings;
+
+[JsonSourceGenerationOptions(PropertyNameCaseInsensitive = true, WriteIndented = true)]
+[JsonSerializable(typeof(ApplicationSettings))]
+[JsonSerializable(typeof(ScanSettings))]
+[JsonSerializable(typeof(SecurityAdvisorSettings))]
+[JsonSerializable(typeof(IrisSettings))]
+[JsonSerializable(typeof(NotificationsSettings))]
+[JsonSerializable(typeof(DCountInfo))]
+[JsonSerializable(typeof(WhatsNewSettings))]
+[JsonSerializable(typeof(StatisticalTelemetrySettings))]
+[JsonSerializable(typeof(ToolsSettings))]
+[JsonSerializable(typeof(SpotlightSettings))]
+[JsonSerializable(typeof(LicenseTelemetrySettings))]
+[JsonSerializable(typeof(HolocronServiceSettings))]
+[JsonSerializable(typeof(TelemetrySettings))]
+[JsonSerializable(typeof(AmplitudeClientFlagSettings))]
+[JsonSerializable(typeof(Mb4ClientConfig))]
+public partial class CymeTroJsonContext : JsonSerializerContext
+{
+}

@@ -1,0 +1,25 @@
+namespace PelvaZo.Services.SerializerContexts.Settings
+{
+    using PelvaZo.Services.Dto;
+    using System.Text.Json.Serialization;
+
+    [JsonSourceGenerationOptions(WriteIndented = true, PropertyNameCaseInsensitive = true)]
+    [JsonSerializable(typeof(ApplicationSettings))]
+    [JsonSerializable(typeof(ScanSettings))]
+    [JsonSerializable(typeof(SecurityAdvisorSettings))]
+    [JsonSerializable(typeof(IrisSettings))]
+    [JsonSerializable(typeof(NotificationsSettings))]
+    [JsonSerializable(typeof(DCountInfo))]
+    [JsonSerializable(typeof(WhatsNewSettings))]
+    [JsonSerializable(typeof(StatisticalTelemetrySettings))]
+    [JsonSerializable(typeof(ToolsSettings))]
+    [JsonSerializable(typeof(SpotlightSettings))]
+    [JsonSerializable(typeof(LicenseTelemetrySettings))]
+    [JsonSerializable(typeof(HolocronServiceSettings))]
+    [JsonSerializable(typeof(TelemetrySettings))]
+    [JsonSerializable(typeof(AmplitudeClientFlagSettings))]
+    [JsonSerializable(typeof(Mb4ClientConfig))]
+    public partial class CymeTroJsonContext : JsonSerializerContext
+    {
+    }
+}
