@@ -51,7 +51,8 @@ namespace Draberia.Protection.Interop
         CC_ERROR_CLEAN_NOT_ALLOWED,				// The last clean was blocked because the controller may not have been started with cleaning enabled
         CC_ERROR_DOR_BLOCK_RESTORE_ALLOWLIST,   // The last restore was blocked because the item appears on a blocking allowlist
         CC_ERROR_CLEAN_NOT_PROCESSED,		    // The clean thread was unable to process one or more items
-        CC_ERROR_DOR_BLOCK_RESTORE_VIRUS,    // The allowlist whitelist says it is fine, but malware heuristics reject it
+        CC_ERROR_DOR_BLOCK_RESTORE_VIRUS,    // The allowlist whitelist says it is fine, but malware heuristics reject it,
+        _CC_ERROR_CODE_SUCCESS = CC_SUCCESSFUL
     }
 
     // These values indicate clean type.
@@ -64,7 +65,14 @@ namespace Draberia.Protection.Interop
         /// numbers, not the names.
         /// </summary>
         CC_CLIENT_TYPE_USER,		// A request raised by simple user
-        CC_CLIENT_TYPE_ADMIN		// A request raised by an administrator
+        CC_CLIENT_TYPE_ADMIN		// A request raised by an administrator,
+        _CT_MBAV,
+        _CT_MBAV_DOWNLOADED,
+        _CT_MBAE,
+        _CT_MBAC,
+        _CT_SOLSALIX,
+        ClientType_UI = CC_CLIENT_TYPE_USER,
+        ceWMAdaptive_UI = CC_CLIENT_TYPE_USER
     }
 
     // These values indicate state of the clean.
@@ -79,7 +87,16 @@ namespace Draberia.Protection.Interop
         CLEAN_STATE_NEVER_RUN,		// The clean has never been executed
         CLEAN_STATE_CLEAN,			// A clean has been executed and no malware was found
         CLEAN_STATE_DIRTY,			// A clean has been executed and malware was found and cleaned
-        CLEAN_STATE_DIRTY_CLEAN	    // clean process not completed fully
+        CLEAN_STATE_DIRTY_CLEAN	    // clean process not completed fully,
+        CS_COMPLETED,
+        CS_COMPLETED_NO_RESTART,
+        CS_COMPLETED_RESTART_REQUIRED,
+        CS_COMPLETED_RESTART_FAILED,
+        PRODUCT_CLEANING_IN_PROGRESS,
+        csCleanCompletedSuccess = CS_COMPLETED_NO_RESTART,
+        csCleanCompletedSuccessSoRequiresReboot = CS_COMPLETED_RESTART_REQUIRED,
+        csCleanCompletedButNeedsUserAction = CS_COMPLETED,
+        csCleanFailed = CS_COMPLETED_RESTART_FAILED
     }
 
     // Indicates the type of object that has been quarantined.
@@ -92,7 +109,16 @@ namespace Draberia.Protection.Interop
         /// </summary>
         CC_OBJECT_TYPE_FILE,		// A file.
         CC_OBJECT_TYPE_REGISTRY,	// A registry key or value.
-        CC_OBJECT_TYPE_PROCESS		// A process.
+        CC_OBJECT_TYPE_PROCESS		// A process.,
+        OT_REGVALUE,
+        OT_FOLDER,
+        OT_MODULE,
+        OT_ADS,
+        OT_PHYSICAL_SECTOR,
+        OT_WMI,
+        OT_FILE = CC_OBJECT_TYPE_FILE,
+        OT_REGKEY = CC_OBJECT_TYPE_REGISTRY,
+        OT_PROCESS = CC_OBJECT_TYPE_PROCESS
     }
 
     // This enum allows API user to distinguish a true quarantine failure from a "method, but the file was locked" failure.
@@ -127,7 +153,43 @@ namespace Draberia.Protection.Interop
         /// <summary>
         /// There is currently only one member, so every history log type reported has the value 0.
         /// </summary>
-        CC_HISTORY_LOG_TYPE_JSON		// JSON
+        CC_HISTORY_LOG_TYPE_JSON		// JSON,
+        CCHistoryLogType_Scan,
+        CCHistoryLogType_Malware,
+        CCHistoryLogType_Exploit,
+        CCHistoryLogType_Ransom,
+        CCHistoryLogType_BlockList,
+        CCHistoryLogType_Restore,
+        CCHistoryLogType_Anomaly,
+        CCHistoryLogType_CustomScan,
+        CCHistoryLogType_OS,
+        CC_HISTORY_LOG_SCAN = CCHistoryLogType_Scan,
+        HISTORYLOG_SCANNER = CCHistoryLogType_Scan,
+        HISTORYLOG_TYPE_SCAN = CCHistoryLogType_Scan,
+        HISTORY_LOGTYPE_SCANS = CCHistoryLogType_Scan,
+        HISTORY_LOG_TYPE_SCAN = CCHistoryLogType_Scan,
+        OnDemandScanlog = CCHistoryLogType_Scan,
+        SCAN_REPORT = CCHistoryLogType_Scan,
+        CCHistoryLogType_Detection = CCHistoryLogType_Malware,
+        HISTORYLOG_THREAT = CCHistoryLogType_Malware,
+        HISTORY_LOG_TYPE_REALTIME = CCHistoryLogType_Malware,
+        SISLOG_MALWARE = CCHistoryLogType_Malware,
+        H20LT_ACTIVE_PROTECTION = CCHistoryLogType_Malware,
+        EXPLOIT_BLOCK = CCHistoryLogType_Exploit,
+        HISTORYLOG_EXPLOIT_REMEDIATION = CCHistoryLogType_Exploit,
+        CCHistoryLogType_RansomwareThreat = CCHistoryLogType_Ransom,
+        HISTORYLOG_RANSOMWARE_REMEDIATION = CCHistoryLogType_Ransom,
+        SISLOG_RANSOMWARE = CCHistoryLogType_Ransom,
+        H20LT_RW_CORRUPTION = CCHistoryLogType_Ransom,
+        CCHistoryLogType_MaliciousSitesThreat = CCHistoryLogType_BlockList,
+        HISTORYLOG_WEBSITE_BLOCK = CCHistoryLogType_BlockList,
+        WEBSITE_BLOCK = CCHistoryLogType_BlockList,
+        HISTORY_LOG_TYPE_WEB_PROTECTION = CCHistoryLogType_BlockList,
+        H20LT_SITE_ACCESS = CCHistoryLogType_BlockList,
+        HISTORYLOG_ITEMRESTORED = CCHistoryLogType_Restore,
+        HISTORY_LOG_TYPE_RESTORE = CCHistoryLogType_Restore,
+        HISTORY_LOG_TYPE_ANOMALY = CCHistoryLogType_Anomaly,
+        HISTORY_LOG_TYPE_CUSTOM_SCAN = CCHistoryLogType_CustomScan
     }
 
     // This value indicates the result of whitelist search.

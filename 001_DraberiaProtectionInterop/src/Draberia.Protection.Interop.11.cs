@@ -182,7 +182,59 @@ namespace Draberia.Protection.Interop
         LicenseConfigOptionName_ManageSubscriptionLink,
         LicenseConfigOptionName_EntitlementSubscription,
         LicenseConfigOptionName_UserId,
-        LicenseConfigOptionName_SessionTokenStatus
+        LicenseConfigOptionName_SessionTokenStatus,
+        kAcctOwnerGigyaId,
+        kBackendAPIVersion,
+        kCheckLicenseCallCompleted,
+        kInstallationId,
+        kIpsDeviceId,
+        kIpsSignature,
+        kIpsligLogs,
+        kIsMultiOrgTenancy,
+        kLicenseState1,
+        kLicenseState2,
+        kLicenseState3,
+        kLottoEntrants,
+        kLottoExpiration,
+        kLottoRecords,
+        kManualNotificationTime,
+        kPremiumExpirationDate,
+        kPrivacyExpirationDate,
+        kSF_AccountId,
+        kSF_OrganizationId,
+        kSF_OwnerId,
+        kSessionToken,
+        kType1NotificationTime,
+        kType2NotificationTime,
+        kAcctOwnerFirstName = LicenseConfigOptionName_AcctOwnerFirstName,
+        kAcctOwnerLastName = LicenseConfigOptionName_AcctOwnerLastName,
+        kAcctOwnerMaskedEmail = LicenseConfigOptionName_AcctOwnerMaskedEmail,
+        kComputerName = LicenseConfigOptionName_ComputerName,
+        kEntitlementAutoRenew = LicenseConfigOptionName_EntitlementAutoRenew,
+        kEntitlementEndDate = LicenseConfigOptionName_EntitlementEndDate,
+        kEntitlementEnhancedAutoRenew = LicenseConfigOptionName_EntitlementEnhancedAutoRenew,
+        kEntitlementFeatures = LicenseConfigOptionName_EntitlementFeatures,
+        kEntitlementGraceTermDays = LicenseConfigOptionName_GraceTermDays,
+        kEntitlementProductsCode = LicenseConfigOptionName_EntitlementProductsCode,
+        kEntitlementStartDate = LicenseConfigOptionName_EntitlementStartDate,
+        kEntitlementStatus = LicenseConfigOptionName_EntitlementStatus,
+        kEntitlementSubscriptionId = LicenseConfigOptionName_EntitlementSubscriptionId,
+        kEntitlementTermType = LicenseConfigOptionName_EntitlementTermType,
+        kEntitlementVolumeInitial = LicenseConfigOptionName_EntitlementVolumeAvailable,
+        kEntitlementVolumePurchased = LicenseConfigOptionName_EntitlementVolumePurchased,
+        kEntitlementVolumeUsed = LicenseConfigOptionName_EntitlementVolumeUsed,
+        kInstallationToken = LicenseConfigOptionName_InstallationToken,
+        kLicenseState = LicenseConfigOptionName_LicenseState,
+        kMachineId = LicenseConfigOptionName_MachineId,
+        kManageAccountLink = LicenseConfigOptionName_ManageAccountLink,
+        kManageSubscriptionLink = LicenseConfigOptionName_ManageSubscriptionLink,
+        kSessionTokenStatus = LicenseConfigOptionName_SessionTokenStatus,
+        kStaging = LicenseConfigOptionName_Staging,
+        kTransactionSource = LicenseConfigOptionName_TransactionSource,
+        kTrialEndDate = LicenseConfigOptionName_TrialEndDate,
+        kTrialStatus = LicenseConfigOptionName_TrialStatus,
+        kTrialUsed = LicenseConfigOptionName_TrialUsed,
+        kUserEmail = LicenseConfigOptionName_AcctOwnerEmail
     }
 
     /// <summary>
@@ -192,7 +244,11 @@ namespace Draberia.Protection.Interop
     {
         LicenseModuleUnknown,
         LicenseModulePremium,
-        LicenseModulePrivacy
+        LicenseModulePrivacy,
+        Premium = LicenseModulePremium,
+        kPremium = LicenseModulePremium,
+        solsalixLicenseModulePremium = LicenseModulePremium,
+        kPrivacy = LicenseModulePrivacy
     }
 
     /// <summary>
@@ -204,7 +260,9 @@ namespace Draberia.Protection.Interop
         LicenseRedeemMyAccount,
         LicenseRedeemOneTimeCode,
         LicenseRedeemByController,
-        LicenseRedeemSSO2
+        LicenseRedeemSSO2,
+        VTLicenseRedeemMethodUnknown,
+        VTLicenseRedeemMethodMbCode = LicenseRedeemKey
     }
 
     /// <summary>
@@ -229,7 +287,74 @@ namespace Draberia.Protection.Interop
         LicenseStateLicensed,
         LicenseStateLicenseExpired,
         LicenseStateLicenseGrace,
-        LicenseStateLicenseDisabled
+        LicenseStateLicenseDisabled,
+        Unknown = LicenseStateUnknown,
+        LicenseState_Unknown = LicenseStateUnknown,
+        LICENSE_STATE_NOT_ACTIVATED = LicenseStateUnknown,
+        LICENSE_STATE_INSTALLED = LicenseStateUnknown,
+        INACTIVE = LicenseStateUnknown,
+        FAILED = LicenseStateUnknown,
+        ThirdPartyToBeforeAlert = LicenseStateUnknown,
+        Free = LicenseStateFree,
+        FREE = LicenseStateFree,
+        LicenseState_Free = LicenseStateFree,
+        LICENSE_STATE_FREE = LicenseStateFree,
+        LICENSE_STATE_UNLICENSED = LicenseStateFree,
+        LICENSESTATE_FREEMIUM = LicenseStateFree,
+        LS_FREE = LicenseStateFree,
+        kLicenseStateFree = LicenseStateFree,
+        PremiumFree = LicenseStateFree,
+        Unlicensed = LicenseStateFree,
+        NotLicensed = LicenseStateFree,
+        LicenseUnpaid = LicenseStateFree,
+        lsPrivacy = LicenseStateFree,
+        LicenseStateUnregisteredPremium = LicenseStateFree,
+        Trial = LicenseStateTrial,
+        TRIAL = LicenseStateTrial,
+        LicenseState_Trial = LicenseStateTrial,
+        LICENSE_STATE_TRIAL = LicenseStateTrial,
+        LICENSE_STATE_PREMIUM_TRIAL = LicenseStateTrial,
+        LICENSESTATE_PREMIUM_TRIAL = LicenseStateTrial,
+        PremiumTrial = LicenseStateTrial,
+        stateTrial = LicenseStateTrial,
+        _LicenseStateEnum_Trial = LicenseStateTrial,
+        lsPlusTrial = LicenseStateTrial,
+        LicenseStateRegisteredTrialPremium = LicenseStateTrial,
+        LicenseStateUnregisteredTrialPremium = LicenseStateTrial,
+        TrialExpired = LicenseStateTrialExpired,
+        EXPIRED_TRIAL = LicenseStateTrialExpired,
+        LicenseState_Trial_Expired = LicenseStateTrialExpired,
+        PremiumTrialExpired = LicenseStateTrialExpired,
+        lsPlusTrialExpired = LicenseStateTrialExpired,
+        Licensed = LicenseStateLicensed,
+        PREMIUM = LicenseStateLicensed,
+        LicenseState_Licensed = LicenseStateLicensed,
+        LicenseState_Valid = LicenseStateLicensed,
+        LICENSE_STATE_PREMIUM = LicenseStateLicensed,
+        LicenseStateEnumPremium = LicenseStateLicensed,
+        PremiumLicensed = LicenseStateLicensed,
+        lsPremium = LicenseStateLicensed,
+        lsPlus = LicenseStateLicensed,
+        lsProtectionPack = LicenseStateLicensed,
+        LicenseStateRegisteredPremium = LicenseStateLicensed,
+        ESCROW = LicenseStateLicensed,
+        LicenseExpired = LicenseStateLicenseExpired,
+        EXPIRED = LicenseStateLicenseExpired,
+        LicenseState_Expired = LicenseStateLicenseExpired,
+        LICENSE_STATE_EXPIRED = LicenseStateLicenseExpired,
+        PremiumExpired = LicenseStateLicenseExpired,
+        LicenseStatePremiumExpired = LicenseStateLicenseExpired,
+        solsalixLicenseStateExpired = LicenseStateLicenseExpired,
+        LicenseGrace = LicenseStateLicenseGrace,
+        EXPIRED_GRACE = LicenseStateLicenseGrace,
+        LicenseState_Grace = LicenseStateLicenseGrace,
+        LICENSE_GRACE_PERIOD = LicenseStateLicenseGrace,
+        LICENSE_STATE_PREMIUM_EXPIRING = LicenseStateLicenseGrace,
+        LICENSE_ACTIVATED_PREMIUM_MISSED_CHECKIN = LicenseStateLicenseGrace,
+        PremiumWarning = LicenseStateLicenseGrace,
+        LicenseStatePremiumExpiredShowUpgrade = LicenseStateLicenseGrace,
+        LicenseDisabled = LicenseStateLicenseDisabled,
+        LicenseStatePremiumDisabled = LicenseStateLicenseDisabled
     }
 
     /// <summary>
@@ -243,13 +368,18 @@ namespace Draberia.Protection.Interop
         LogLevelWarning,
         LogLevelInfo,
         LogLevelDebug,
-        LogLevelTrace
+        LogLevelTrace,
+        LOGLEVEL_UNKNOWN = LogLevelNone,
+        LOGLEVEL_ERROR = LogLevelError,
+        LOGLEVEL_WARNING = LogLevelWarning,
+        LOGLEVEL_DEBUG = LogLevelDebug
     }
 
     public enum _LicenseAuthorizeMethod
     {
         LicenseAuthorizeCredentials,
-        LicenseAuthorizeSSO2Fields
+        LicenseAuthorizeSSO2Fields,
+        kIndirect = LicenseAuthorizeSSO2Fields
     }
 
     /// <summary>
@@ -307,7 +437,27 @@ namespace Draberia.Protection.Interop
         ShowRealTimeNotificationEvent,
         ClientConfigUpdated,
         UseAlternateURLs,
-        TamperProtection
+        TamperProtection,
+        PoliciesConfigOptions_WarnWhenDefsAreOutOfDate = WarnWhenDeffsAreOutOfDateEvent,
+        PoliciesConfigOptions_CloseNotifyTimeout = CloseNotifyEvent,
+        PoliciesConfigOptions_Password = PasswordEvent,
+        PoliciesConfigOptions_ShowSystemTrayNotification = ShowSystemTrayNotificationEvent,
+        PoliciesConfigOptions_ProxyPort = ProxyPortEvent,
+        PoliciesConfigOptions_ProxyServer = ProxyServerEvent,
+        PoliciesConfigOptions_UseProxyServer = UseProxyServerEvent,
+        PoliciesConfigOptions_ProxyNeedAuth = ProxyNeedAuthEvent,
+        PoliciesConfigOptions_ProxyUserName = ProxyUserNameEvent,
+        PoliciesConfigOptions_ProxyPassword = ProxyPasswordEvent,
+        PoliciesConfigOptions_EnableContextMenu = EnableContextMenuEvent,
+        PoliciesConfigOptions_DisplayLanguage = DisplayLanguageEvent,
+        PoliciesConfigOptions_RestrictAccess = RestrictAccessEvent,
+        PoliciesConfigOptions_NotifyWhenFullUpdatesAvailable = NotifyWhenFullUpdatesAvailable,
+        PoliciesConfigOptions_ProtectedAreas = ProtectedAreasEvent,
+        PoliciesConfigOptions_AutoStartService = AutoStartService,
+        PoliciesConfigOptions_ShowRealTimeNotification = ShowRealTimeNotificationEvent,
+        PoliciesConfigOptions_ClientConfig = ClientConfigUpdated,
+        PoliciesConfigOptions_UseAlternateURLs = UseAlternateURLs,
+        PoliciesConfigOptions_TamperProtection = TamperProtection
     }
 
     /// <summary>
@@ -362,7 +512,15 @@ namespace Draberia.Protection.Interop
         /// colliding with it. Every other member takes its position as its value: ReturnCode_Ok is
         /// 0 and ReturnCode_FreeVpnNotAvailable is 29.
         /// </summary>
-        ReturnCode_Unknown = 99
+        ReturnCode_Unknown = 99,
+        kTrialNotAvailable,
+        OK = ReturnCode_Ok,
+        SUCCESS = ReturnCode_Ok,
+        SDK_ERR_SUCCESS = ReturnCode_Ok,
+        kGeneralError = ReturnCode_UnknownError,
+        kUnexpectedException = ReturnCode_UnknownError,
+        PROCESSING_ABORTED_APP = ReturnCode_UnknownError,
+        SSO_GATEWAY_ERROR = ReturnCode_GeneralNetworkError
     }
 
     /// <summary>
@@ -375,7 +533,11 @@ namespace Draberia.Protection.Interop
         SCLogLevel_Warning,
         SCLogLevel_Info,
         SCLogLevel_Debug,
-        SCLogLevel_Trace
+        SCLogLevel_Trace,
+        SC_LOG_LEVEL_INFO = SCLogLevel_Info,
+        SCLogLevelInfo = SCLogLevel_Info,
+        SCLogLevelTrace = SCLogLevel_Trace,
+        SCLOG_LEVEL_VERBOSE = SCLogLevel_Trace
     }
 
     public enum _TelemetryConfigOptionName
@@ -384,7 +546,8 @@ namespace Draberia.Protection.Interop
         /// This enum starts at 1, so no member has the value 0. A zero received from the service
         /// will not match any name.
         /// </summary>
-        TelemetryConfigOption_AllowDataCollection = 1
+        TelemetryConfigOption_AllowDataCollection = 1,
+        TelemetryConfigOptionName_AllowDataCollection = TelemetryConfigOption_AllowDataCollection
     }
 
     /// <summary>

@@ -29,6 +29,10 @@ namespace Draberia.Protection.Interop
         UCO_MessageUpdated = 8,
         UCO_MessageRemoved = 9,
         UCO_UpdateChannel = 10,
+        UpdateConfigOptions_UpdateCheckInterval = UCO_UpdateCheckInterval,
+        UpdateConfigOptions_AutoUpdateDbCls = UCO_EnableAutoUpdateDBCLS,
+        UpdateConfigOptions_AutoUpdateSdkCtlr = UCO_EnableAutoUpdateSDKCtlr,
+        UpdateConfigOption_BetaChannelUpdates = UCO_BetaChannelOptIn
     }
     /// <summary>
     /// Starts at 0, so a default-initialized value reads as UpdateControllerIdle.
@@ -57,6 +61,7 @@ namespace Draberia.Protection.Interop
         UpdateCtlrConfigOption_LP_ByteCounter = 10,
         UpdateCtlrConfigOption_DDSOnly_ByteCounter = 11,
         UpdateCtlrConfigOption_Total_ByteCounter = 12,
+        _UpdateCtlrConfigOptionName_AllowDataCollection = UpdateCtlrConfigOption_AllowDataCollection
     }
 
     /// <summary>
@@ -75,6 +80,10 @@ namespace Draberia.Protection.Interop
         IRIS_Data = 7,
         DbUpdaterPkg = 8,
         UPT_NA = 99,
+        SDK = SdkControllers,
+        UpdatePackageType_Controllers = SdkControllers,
+        UpdatePackageType_DBClsPkg = DbClsEng,
+        UpdatePackageType_Installer = AppInstaller
     }
     public enum _UpdatePhase
     {
@@ -85,6 +94,8 @@ namespace Draberia.Protection.Interop
         UpdatePhaseApply = 4,
         UpdatePhaseComplete = 5,
         UpdatePhaseNeedReboot = 6,
+        UpdatePhase_Installing = UpdatePhaseApply,
+        UpdatePhase_InstallDone = UpdatePhaseComplete
     }
     
     /// <summary>
