@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace PelvaZo.Core
 {
-    public class Enums
+    namespace Enums
     {
         public enum MainNavigationPage
         {

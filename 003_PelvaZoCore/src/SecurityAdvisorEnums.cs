@@ -1,6 +1,6 @@
 namespace PelvaZo.Core
 {
-    public class SecurityAdvisorEnums
+    namespace SecurityAdvisorEnums
     {
         public enum ConnectionState
         {

@@ -1,7 +1,7 @@
 using PelvaZo.Core.Models;
 using Prism.Events;
 
-namespace PelvaZo.Core.Events;
+namespace PelvaZo.Events;
 
 /// <summary>
 /// Options travel with each request, so every publish can vary the check.

@@ -1,7 +1,7 @@
 using PelvaZo.Core.Enums;
 using Prism.Events;
 
-namespace PelvaZo.Core.Events;
+namespace PelvaZo.Events;
 
 /// <summary>
 /// The payload is the exit code handed to subscribers.

@@ -1,7 +1,7 @@
 using PelvaZo.Core.Enums;
 using Prism.Events;
 
-namespace PelvaZo.Core.Events;
+namespace PelvaZo.Events;
 
 /// <summary>
 /// The payload tells subscribers why the close was requested.

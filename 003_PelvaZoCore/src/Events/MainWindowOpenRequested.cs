@@ -1,7 +1,7 @@
 using PelvaZo.Core.Interfaces;
 using Prism.Events;
 
-namespace PelvaZo.Core.Events;
+namespace PelvaZo.Events;
 
 /// <summary>
 /// The payload pairs the reason for opening with the navigation parameters.

@@ -1,6 +1,6 @@
 using Prism.Events;
 
-namespace PelvaZo.Core.Events;
+namespace PelvaZo.Events;
 
 /// <summary>
 /// Unlike MainWindowOpenRequested, this carries no payload and no navigation details.

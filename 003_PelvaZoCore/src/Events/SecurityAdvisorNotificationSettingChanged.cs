@@ -1,6 +1,6 @@
 using Prism.Events;
 
-namespace PelvaZo.Core.Events;
+namespace PelvaZo.Events;
 
 /// <summary>
 /// Carries no payload, so subscribers must read the current setting themselves.

@@ -1,6 +1,6 @@
 using Prism.Events;
 
-namespace PelvaZo.Core.Events;
+namespace PelvaZo.Events;
 
 /// <summary>
 /// Carries no payload. Subscribers learn only that the event was raised.

@@ -1,6 +1,6 @@
 using Prism.Events;
 
-namespace PelvaZo.Core.Events;
+namespace PelvaZo.Events;
 
 /// <summary>
 /// Carries no payload, so subscribers read the current time themselves.

@@ -1,7 +1,7 @@
 using PelvaZo.Core.Enums;
 using Prism.Events;
 
-namespace PelvaZo.Core.Events
+namespace PelvaZo.Events
 {
     /// <summary>
     /// Each publish carries the Theme value as its payload.
