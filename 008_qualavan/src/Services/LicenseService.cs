@@ -46,11 +46,11 @@ public class LicenseService
         PrivacyLicenseState = string.Empty;
     }
 
-    public void Initialize()
-    {
-        var licenseConfigPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-            "Draberia", "ValreTec", "config", "licenseConfig.json");
+    public void Initialize() => Initialize(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+            "Draberia", "ValreTec", "config", "licenseConfig.json"));
 
+    internal void Initialize(string licenseConfigPath)
+    {
         if (!File.Exists(licenseConfigPath)) {
             Utilities.Log($"Can't find '{licenseConfigPath}'");
             return;
