@@ -65,7 +65,7 @@ namespace Draberia.Protection.Interop
         /// numbers, not the names.
         /// </summary>
         CC_CLIENT_TYPE_USER,		// A request raised by simple user
-        CC_CLIENT_TYPE_ADMIN		// A request raised by an administrator,
+        CC_CLIENT_TYPE_ADMIN,		// A request raised by an administrator
         _CT_MBAV,
         _CT_MBAV_DOWNLOADED,
         _CT_MBAE,
@@ -87,7 +87,7 @@ namespace Draberia.Protection.Interop
         CLEAN_STATE_NEVER_RUN,		// The clean has never been executed
         CLEAN_STATE_CLEAN,			// A clean has been executed and no malware was found
         CLEAN_STATE_DIRTY,			// A clean has been executed and malware was found and cleaned
-        CLEAN_STATE_DIRTY_CLEAN	    // clean process not completed fully,
+        CLEAN_STATE_DIRTY_CLEAN,	    // clean process not completed fully
         CS_COMPLETED,
         CS_COMPLETED_NO_RESTART,
         CS_COMPLETED_RESTART_REQUIRED,
@@ -109,7 +109,7 @@ namespace Draberia.Protection.Interop
         /// </summary>
         CC_OBJECT_TYPE_FILE,		// A file.
         CC_OBJECT_TYPE_REGISTRY,	// A registry key or value.
-        CC_OBJECT_TYPE_PROCESS		// A process.,
+        CC_OBJECT_TYPE_PROCESS,		// A process.
         OT_REGVALUE,
         OT_FOLDER,
         OT_MODULE,
@@ -153,7 +153,7 @@ namespace Draberia.Protection.Interop
         /// <summary>
         /// There is currently only one member, so every history log type reported has the value 0.
         /// </summary>
-        CC_HISTORY_LOG_TYPE_JSON		// JSON,
+        CC_HISTORY_LOG_TYPE_JSON,		// JSON
         CCHistoryLogType_Scan,
         CCHistoryLogType_Malware,
         CCHistoryLogType_Exploit,

@@ -464,6 +464,7 @@ namespace Draberia.Protection.Interop
     /// QuarantineResultNotStarted is 0, so a zero-initialised result reads as "not started" rather
     /// than as success.
     /// </summary>
+#if QUARANTINE_RESULT_REPEAT // A repeat of _QuarantineResult in CleanController.cs; one copy is built.
     public enum _QuarantineResult
     {
         QuarantineResultNotStarted,
@@ -471,6 +472,7 @@ namespace Draberia.Protection.Interop
         QuarantineResultDorQueued,
         QuarantineResultError
     }
+#endif
 
     /// <summary>
     /// The Ok code is 0. Callers can therefore test for success against zero.

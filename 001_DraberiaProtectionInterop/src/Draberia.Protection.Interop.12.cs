@@ -262,7 +262,7 @@ namespace Draberia.Protection.Interop {
         public void Dispose() {
             // Runs the cleanup in Finalize directly, then suppresses finalization so the cleanup
             // does not run a second time.
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -462,7 +462,7 @@ namespace Draberia.Protection.Interop {
         
         public void Dispose() {
             // Cleanup runs once here and finalization is suppressed.
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -590,7 +590,7 @@ namespace Draberia.Protection.Interop {
         
         public void Dispose() {
             // Cleanup once, then no finalizer run.
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -183,7 +183,7 @@ namespace Draberia.Protection.Interop
 		{
 			// Runs the provider's Finalize release path directly. Finalization is then suppressed
 			// so that path does not run a second time on the finalizer thread.
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -491,7 +491,7 @@ namespace Draberia.Protection.Interop
 		}
 		public void Dispose()
 		{
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -597,7 +597,7 @@ namespace Draberia.Protection.Interop
 		}
 		public void Dispose()
 		{
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -700,7 +700,7 @@ namespace Draberia.Protection.Interop
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -867,7 +867,7 @@ namespace Draberia.Protection.Interop
 		}
 		public void Dispose()
 		{
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -233,7 +233,7 @@ namespace Draberia.Protection.Interop
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			ReleaseSinks();
 			System.GC.SuppressFinalize((object)this);
 		}
 	}
@@ -361,7 +361,7 @@ namespace Draberia.Protection.Interop
 
 		public void Dispose()
 		{
-			Finalize();
+			ReleaseSinks();
 			System.GC.SuppressFinalize((object)this);
 		}
 	}
@@ -398,7 +398,7 @@ namespace Draberia.Protection.Interop
 
 		public void Dispose()
 		{
-			Finalize();
+			ReleaseSinks();
 			System.GC.SuppressFinalize((object)this);
 		}
 	}

@@ -31,7 +31,7 @@ namespace Draberia.Protection.Interop {
 		}
 		public void Dispose()
 		{
-			Finalize();
+			ReleaseSinks();
 			// Cleanup already ran through Finalize, so the GC must not run the finalizer again.
 			GC.SuppressFinalize(this);
 		}

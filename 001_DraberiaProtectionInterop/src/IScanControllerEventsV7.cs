@@ -321,7 +321,7 @@ namespace Draberia.Protection.Interop
         public void Dispose()
         {
             // Runs the Finalize cleanup now and keeps the garbage collector from repeating it.
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -3,7 +3,6 @@ namespace Draberia.Protection.Interop
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using System.Runtime.InteropServices.CustomMarshalers;
 
     /// <summary>
     /// Dual COM interface: the GUID and every DispId must match the service's type library exactly,

@@ -192,7 +192,7 @@ namespace Draberia.Protection.Interop {
         public void Dispose() {
             // Runs the finalizer's cleanup now. SuppressFinalize then keeps the garbage collector
             // from running it a second time.
-            Finalize();
+            ReleaseSinks();
             System.GC.SuppressFinalize((object)this);
         }
     }
@@ -320,7 +320,7 @@ namespace Draberia.Protection.Interop {
             m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container, false);
         }
         public void Dispose() {
-            Finalize();
+            ReleaseSinks();
             System.GC.SuppressFinalize((object)this);
         }
     }
@@ -437,7 +437,7 @@ namespace Draberia.Protection.Interop {
             m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container, false);
         }
         public void Dispose() {
-            Finalize();
+            ReleaseSinks();
             System.GC.SuppressFinalize((object)this);
         }
     }
@@ -546,7 +546,7 @@ namespace Draberia.Protection.Interop {
             m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container, false);
         }
         public void Dispose() {
-            Finalize();
+            ReleaseSinks();
             System.GC.SuppressFinalize((object)this);
         }
     }
@@ -655,7 +655,7 @@ namespace Draberia.Protection.Interop {
             m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container, false);
         }
         public void Dispose() {
-            Finalize();
+            ReleaseSinks();
             System.GC.SuppressFinalize((object)this);
         }
     }

@@ -88,7 +88,7 @@ namespace Draberia.Protection.Interop {
 		}
     	#region IDisposable Support
         public void Dispose() { 
-            this.Finalize();
+            this.ReleaseSinks();
             // Suppressing after the finalizer body has run keeps it from running a second time.
             System.GC.SuppressFinalize(this);
         }
@@ -215,7 +215,7 @@ namespace Draberia.Protection.Interop {
 		}
     	#region IDisposable Support
         public void Dispose() { 
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
 		#endregion
@@ -293,7 +293,7 @@ namespace Draberia.Protection.Interop {
 		}
     	#region IDisposable Support
         public void Dispose() { 
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
 		#endregion
@@ -503,7 +503,7 @@ namespace Draberia.Protection.Interop {
 		}
     	#region IDisposable Support
         public void Dispose() { 
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
 		#endregion
@@ -587,7 +587,7 @@ namespace Draberia.Protection.Interop {
 		}
     	#region IDisposable Support
         public void Dispose() { 
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
 		#endregion

@@ -37,5 +37,10 @@ namespace Draberia.Protection.Interop
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(8)]
         public virtual extern void ChangeLogFilePath([In, MarshalAs(UnmanagedType.BStr)] string pNewLogFilePath);
+    
+        // The events of the class's connection points.
+        public virtual extern event _ILogControllerEvents_MaxLogLevelChangedEventHandler MaxLogLevelChanged;
+        public virtual extern event _ILogControllerEvents_LogFilePathChangedEventHandler LogFilePathChanged;
+        public virtual extern event _ILogControllerEntryEvents_ProcessEntryEventHandler ProcessEntry;
     }
 }

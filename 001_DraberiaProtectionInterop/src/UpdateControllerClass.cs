@@ -3328,5 +3328,15 @@ namespace Draberia.Protection.Interop {
             [param: In()]
             set;
         }
+    
+        // The events of the class's connection points.
+        public virtual extern event _IUpdateControllerEvents_ConfigurationChangedEventHandler ConfigurationChanged;
+        public virtual extern event _IUpdateControllerEvents_UpdateProgressEventHandler UpdateProgress;
+        public virtual extern event _IUpdateControllerEvents_ControllerStateEventHandler ControllerState;
+        public virtual extern event _IUpdateControllerEvents_UpdateAvailableEventHandler UpdateAvailable;
+        public virtual extern event _IUpdateControllerEvents_UpdateDownloadedEventHandler UpdateDownloaded;
+        public virtual extern event _IUpdateControllerEvents_UpdateAppliedEventHandler UpdateApplied;
+        public virtual extern event _IUpdateControllerEventsV2_ShutdownUIEventHandler ShutdownUI;
+        public virtual extern event _IUpdateControllerEventsV2_RestartUIEventHandler RestartUI;
     }
 }

@@ -100,7 +100,7 @@ namespace Draberia.Protection.Interop
         }
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             // Stops the runtime from also queueing this object's finalizer after the explicit
             // call.
             System.GC.SuppressFinalize(this);

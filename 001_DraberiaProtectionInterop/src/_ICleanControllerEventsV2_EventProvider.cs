@@ -124,7 +124,7 @@ internal sealed partial class _ICleanControllerEventsV2_EventProvider : _ICleanC
 
    public void Dispose()
    {
-      Finalize();
+      ReleaseSinks();
       GC.SuppressFinalize(this);
    }
 }

@@ -291,7 +291,7 @@ internal sealed partial class _ICleanControllerEventsV3_EventProvider : _ICleanC
 
    public void Dispose()
    {
-      Finalize();
+      ReleaseSinks();
       GC.SuppressFinalize(this);
    }
 }

@@ -518,7 +518,7 @@ internal sealed partial class _ICleanControllerEvents_EventProvider : _ICleanCon
    {
       // GC.SuppressFinalize follows the explicit Finalize call so the finalizer does not run a
       // second time.
-      Finalize();
+      ReleaseSinks();
       GC.SuppressFinalize(this);
    }
 }

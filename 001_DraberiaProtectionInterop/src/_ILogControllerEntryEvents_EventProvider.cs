@@ -109,7 +109,7 @@ internal sealed partial class _ILogControllerEntryEvents_EventProvider : _ILogCo
 
     public void Dispose()
     {
-        Finalize();
+        ReleaseSinks();
         global::System.GC.SuppressFinalize(this);
     }
 

@@ -173,7 +173,7 @@ internal sealed partial class _ILogControllerEvents_EventProvider : _ILogControl
 
     public void Dispose()
     {
-        Finalize();
+        ReleaseSinks();
         global::System.GC.SuppressFinalize(this);
     }
 

@@ -115,7 +115,7 @@ namespace Draberia.Protection.Interop
         public void Dispose()
         {
             // SuppressFinalize keeps the GC from running Finalize again.
-            Finalize();
+            ReleaseSinks();
             GC.SuppressFinalize(this);
         }
     }

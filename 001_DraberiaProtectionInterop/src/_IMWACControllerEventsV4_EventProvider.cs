@@ -105,7 +105,7 @@ namespace Draberia.Protection.Interop
         public void Dispose()
         {
             // Finalize runs now, and SuppressFinalize stops the GC from running it a second time.
-            this.Finalize();
+            this.ReleaseSinks();
             GC.SuppressFinalize(this);
         }
     }

@@ -171,7 +171,7 @@ namespace Draberia.Protection.Interop
         public void Dispose()
         {
             // SuppressFinalize prevents the GC from calling Finalize a second time.
-            this.Finalize();
+            this.ReleaseSinks();
             GC.SuppressFinalize(this);
         }
     }

@@ -239,7 +239,7 @@ namespace Draberia.Protection.Interop
         public void Dispose()
         {
             // SuppressFinalize keeps the GC from running Finalize again.
-            this.Finalize();
+            this.ReleaseSinks();
             GC.SuppressFinalize(this);
         }
     }

@@ -104,7 +104,7 @@ namespace Draberia.Protection.Interop
         public void Dispose()
         {
             // SuppressFinalize keeps the GC from calling Finalize again.
-            this.Finalize();
+            this.ReleaseSinks();
             GC.SuppressFinalize(this);
         }
     }

@@ -283,7 +283,7 @@ namespace Draberia.Protection.Interop
         {
             // The destructor is the implementation of IDispose::Dispose.
             // Tell the GC not to finalize.
-            this.Finalize();
+            this.ReleaseSinks();
             GC.SuppressFinalize(this);
         }
     }

@@ -30,7 +30,7 @@ namespace Draberia.Protection.Interop {
     }
     
     public void Dispose() {
-      this.Finalize();
+      this.ReleaseSinks();
       // Stops the finalizer from running the same release a second time.
       System.GC.SuppressFinalize(this);
     }

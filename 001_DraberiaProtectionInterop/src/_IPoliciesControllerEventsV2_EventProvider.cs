@@ -173,7 +173,7 @@ internal sealed partial class _IPoliciesControllerEventsV2_EventProvider : _IPol
 
     public void Dispose()
     {
-        Finalize();
+        ReleaseSinks();
         global::System.GC.SuppressFinalize(this);
     }
 

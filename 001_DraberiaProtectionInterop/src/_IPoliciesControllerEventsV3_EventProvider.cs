@@ -109,7 +109,7 @@ internal sealed partial class _IPoliciesControllerEventsV3_EventProvider : _IPol
 
     public void Dispose()
     {
-        Finalize();
+        ReleaseSinks();
         global::System.GC.SuppressFinalize(this);
     }
 

@@ -111,7 +111,7 @@ internal sealed partial class _IPoliciesControllerEvents_EventProvider : _IPolic
 
     public void Dispose()
     {
-        Finalize();
+        ReleaseSinks();
         global::System.GC.SuppressFinalize(this);
     }
 

@@ -504,7 +504,7 @@ namespace Draberia.Protection.Interop
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             GC.SuppressFinalize(this);
         }
     }

@@ -118,7 +118,7 @@ namespace Draberia.Protection.Interop
 
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             GC.SuppressFinalize(this);
         }
     }

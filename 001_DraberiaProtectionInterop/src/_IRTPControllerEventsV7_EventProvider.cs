@@ -120,7 +120,7 @@ namespace Draberia.Protection.Interop
 
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             GC.SuppressFinalize(this);
         }
 

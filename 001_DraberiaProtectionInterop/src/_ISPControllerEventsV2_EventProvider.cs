@@ -168,7 +168,7 @@ namespace Draberia.Protection.Interop
         }
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             // Keeps the runtime from queueing the finalizer after the explicit call.
             System.GC.SuppressFinalize(this);
         }

@@ -95,7 +95,7 @@ namespace Draberia.Protection.Interop
         }
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             // Stops the finalizer from also being queued after the explicit call.
             System.GC.SuppressFinalize(this);
         }

@@ -98,7 +98,7 @@ namespace Draberia.Protection.Interop
         }
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             // Prevents the runtime from also queueing the finalizer after the explicit call.
             System.GC.SuppressFinalize(this);
         }

@@ -171,7 +171,7 @@ namespace Draberia.Protection.Interop
         }
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             // Prevents the finalizer from also being queued after the explicit call.
             System.GC.SuppressFinalize(this);
         }

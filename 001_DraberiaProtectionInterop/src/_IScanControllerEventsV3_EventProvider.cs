@@ -182,7 +182,7 @@ namespace Draberia.Protection.Interop
         public void Dispose()
         {
             // Finalization is suppressed after the explicit cleanup so it does not run again.
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -200,7 +200,7 @@ namespace Draberia.Protection.Interop
         {
             // Runs the Finalize cleanup now. SuppressFinalize then stops the garbage collector
             // from running it a second time.
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

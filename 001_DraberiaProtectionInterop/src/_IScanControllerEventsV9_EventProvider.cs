@@ -103,7 +103,7 @@ namespace Draberia.Protection.Interop
 		public void Dispose() {
 			// Calls Finalize directly, then suppresses it so the garbage collector does not run it
 			// a second time.
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -293,7 +293,7 @@ namespace Draberia.Protection.Interop
 		}
 
 		public void Dispose() {
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -372,7 +372,7 @@ namespace Draberia.Protection.Interop
 		}
 
 		public void Dispose() {
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -447,7 +447,7 @@ namespace Draberia.Protection.Interop
 		}
 
 		public void Dispose() {
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -527,7 +527,7 @@ namespace Draberia.Protection.Interop
 		}
 
 		public void Dispose() {
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -602,7 +602,7 @@ namespace Draberia.Protection.Interop
 		}
 
 		public void Dispose() {
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -397,7 +397,7 @@ namespace Draberia.Protection.Interop
         
         public void Dispose()
         {
-            this.Finalize();
+            this.ReleaseSinks();
             // Finalization is suppressed after the explicit cleanup so it does not run again on
             // collection.
             System.GC.SuppressFinalize(this);

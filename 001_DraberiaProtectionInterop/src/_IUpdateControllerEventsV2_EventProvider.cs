@@ -157,7 +157,7 @@ namespace Draberia.Protection.Interop
 
 	    public void Dispose()
 	    {
-		    this.Finalize();
+		    this.ReleaseSinks();
 		    GC.SuppressFinalize(this);
         }
 	}

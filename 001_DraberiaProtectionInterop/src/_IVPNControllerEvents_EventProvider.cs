@@ -892,7 +892,7 @@ namespace Draberia.Protection.Interop
         {
             // Runs the cleanup in Finalize now. SuppressFinalize then keeps the collector from
             // running it again for this object.
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

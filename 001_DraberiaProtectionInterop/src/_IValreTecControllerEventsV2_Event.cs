@@ -1,7 +1,7 @@
 namespace Draberia.Protection.Interop
 {
     /// <summary>Event interface to attach to.</summary>
-    internal interface _IValreTecControllerEventsV2_Event
+    public interface _IValreTecControllerEventsV2_Event
     {
         /// <summary>Custom event to receive UIComponentsUpdated events. You can attach more than one to this event.</summary>
         event _IValreTecControllerEventsV2_UIComponentsUpdatedEventHandler UIComponentsUpdated;

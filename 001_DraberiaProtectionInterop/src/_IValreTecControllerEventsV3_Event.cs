@@ -1,7 +1,7 @@
 namespace Draberia.Protection.Interop
 {
     /// <summary>Event interface to attach to.</summary>
-    internal interface _IValreTecControllerEventsV3_Event
+    public interface _IValreTecControllerEventsV3_Event
     {
         /// <summary>Custom event to receive SystemPowerIdleChanged events. You can attach more than one to this event.</summary>
         event _IValreTecControllerEventsV3_SystemPowerIdleChangedEventHandler SystemPowerIdleChanged;

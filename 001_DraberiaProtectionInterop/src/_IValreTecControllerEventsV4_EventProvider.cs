@@ -109,7 +109,7 @@ internal sealed partial class _IValreTecControllerEventsV4_EventProvider : _IVal
 
     public void Dispose()
     {
-        Finalize();
+        ReleaseSinks();
         global::System.GC.SuppressFinalize(this);
     }
 

@@ -1,7 +1,7 @@
 namespace Draberia.Protection.Interop
 {
     /// <summary>Event interface to attach to.</summary>
-    internal interface _IValreTecControllerEvents_Event
+    public interface _IValreTecControllerEvents_Event
     {
         /// <summary>Custom event to receive ServiceStopping events. You can attach more than one to this event.</summary>
         event _IValreTecControllerEvents_ServiceStoppingEventHandler ServiceStopping;

@@ -64,7 +64,7 @@ namespace Draberia.Protection.Interop
     /// first subscription, and again after the last one is removed, m_ConnectionPoint and
     /// m_aEventSinkHelpers are both null.
     /// </summary>
-    internal sealed class _ILicenseControllerEvents_EventProvider : _ILicenseControllerEvents_Event, IDisposable
+    internal sealed partial class _ILicenseControllerEvents_EventProvider : _ILicenseControllerEvents_Event, IDisposable
     {
         /// <summary>
         /// Held weakly so the provider does not keep the source object alive. The target must still
@@ -375,7 +375,7 @@ namespace Draberia.Protection.Interop
         }
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -410,7 +410,7 @@ namespace Draberia.Protection.Interop
     /// Same scheme for _ILicenseControllerEventsV2. There is only one event, so every listed sink
     /// is a KeyDetailsResponse sink, and removing the last one always releases the point.
     /// </summary>
-    internal sealed class _ILicenseControllerEventsV2_EventProvider : _ILicenseControllerEventsV2_Event, IDisposable
+    internal sealed partial class _ILicenseControllerEventsV2_EventProvider : _ILicenseControllerEventsV2_Event, IDisposable
     {
         private System.WeakReference m_wkConnectionPointContainer;
         private System.Collections.ArrayList m_aEventSinkHelpers;
@@ -544,7 +544,7 @@ namespace Draberia.Protection.Interop
         }
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -98,7 +98,7 @@ namespace Draberia.Protection.Interop
     /// subscription advises its own sink. The point stays connected while any sink for any of the
     /// six events is listed.
     /// </summary>
-    internal sealed class _IUpdateControllerEvents_EventProvider : _IUpdateControllerEvents_Event, IDisposable
+    internal sealed partial class _IUpdateControllerEvents_EventProvider : _IUpdateControllerEvents_Event, IDisposable
     {
         /// <summary>
         /// Weak so this provider does not extend the source's lifetime. Init fails if the target
@@ -617,7 +617,7 @@ namespace Draberia.Protection.Interop
         }
         public void Dispose()
         {
-            Finalize();
+            ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }
