@@ -6,7 +6,6 @@ using PelvaZo.Services.Dto;
 using PelvaZo.Services.Dto.Models;
 using PelvaZo.Services.Dto.Notifications;
 using PelvaZo.Services.Dto.ScamGuard;
-using PelvaZo.Services.Dto.ScamGuard.Consts;
 using PelvaZo.Services.Interfaces;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Data.Sqlite;

@@ -2,7 +2,7 @@ using System;
 using PelvaZo.Core.Models;
 using PelvaZo.Services;
 using PelvaZo.Services.Dto;
-using PelvaZo.Services.Dto.InteropLib;
+using Microsoft.EntityFrameworkCore.Migrations;
 using PelvaZo.Services.Dto.Notifications;
 using PelvaZo.Services.Dto.ScamGuard;
 using PelvaZo.Services.Dto.Models;
