@@ -10,5 +10,7 @@ public enum DefaultBrowser
     MicrosoftEdge,
     Firefox,
     Brave,
-    Other
+    Other,
+    Chrome = GoogleChrome,
+    Edge = MicrosoftEdge
 }

@@ -68,7 +68,8 @@ namespace PelvaZo.Core
 
         public enum SettingsDisplayTheme
         {
-            Light, Dark, System
+            Light, Dark, System, Legacy,
+            SystemDefault = System
         }
 
         public enum NotificationMenuOption
@@ -200,6 +201,11 @@ namespace PelvaZo.Core
             /// </summary>
             [Description("Subscription-Expired")]
             ProtectionEndsToday,
+            ExpirationOccurred = ProtectionEndingInThreeWeeks,
+            ExpiredGracePeriod = ProtectionEndingInTwoWeeks,
+            OneWeekExpiring = ProtectionEndingInOneWeek,
+            TwoDayExpiring = ProtectionEndingTomorrow,
+            OneDayExpiring = ProtectionEndsToday
         }
 
         /// <summary>
@@ -247,6 +253,7 @@ namespace PelvaZo.Core
             Button,
             Toggle,
             Dropdown,
+            CheckBox = Toggle
         }
 
         /// <summary>
@@ -298,7 +305,9 @@ namespace PelvaZo.Core
             LicenseCheck,
             ShowNotificationSettings,
             SwitchToSilentProtection,
-            SilenceNotifications
+            SilenceNotifications,
+            PipeError = SecondInstancePipeError,
+            ErrorPELVAZOSecondInstancePipeError = SecondInstancePipeError
         }
     }
 }

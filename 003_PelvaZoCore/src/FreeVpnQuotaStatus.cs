@@ -24,4 +24,14 @@ public enum FreeVpnQuotaStatus
     /// The user's quota has been restored (via write-back).
     /// </summary>
     Restored,
+    Exceeded = Over,
+    OverQuota = Over,
+    QuotaReached = Over,
+    QuotaLimitExceeded = Over,
+    QuotaAlmostReached = AlmostOver,
+    ReachingQuota = AlmostOver,
+    ApproachingQuotaLimit = AlmostOver,
+    QuotaRestored = Restored,
+    QuotaRefreshed = Restored,
+    UnableToReportQuotaUsage
 }

@@ -15,5 +15,7 @@ public enum Role
     Assistant,
 
     [JsonPropertyName("system")]
-    System
+    System,
+    user = User,
+    assistant = Assistant
 }

@@ -7,7 +7,10 @@ namespace PelvaZo.Core
             Ok,
             Error,
             NoInternet,
-            Connecting
+            Connecting,
+            Standby,
+            Connected = Ok,
+            ConnectionError = Error
         }
         public enum DevicePlatform
         {
@@ -34,7 +37,8 @@ namespace PelvaZo.Core
             Ignored,
             Low,
             Medium,
-            High
+            High,
+            None = Ignored
         }
 
         public enum ItemState
@@ -43,7 +47,16 @@ namespace PelvaZo.Core
             Problem,
             Pending,
             Locked,
-            Hidden
+            Hidden,
+            IssueOS,
+            Disabled,
+            Unprotected,
+            Okay = Ok,
+            Healthy = Ok,
+            On = Ok,
+            Issue = Problem,
+            Off = Problem,
+            Confirm = Pending
         }
 
         public enum MonitoredItem
@@ -78,7 +91,59 @@ namespace PelvaZo.Core
             RemoteDesktopPrograms,
             FreeMonthlyScan,
             WebcamMonitoringEnable,
-            WebcamMonitoring
+            WebcamMonitoring,
+            ProgramProtection = MalwareProtection,
+            RealtimeProtection = MalwareProtection,
+            AntiRansomware = RansomwareProtection,
+            AntiExploit = ExploitProtection,
+            PublicNetworks = Wifi,
+            BruteforceProtection = BruteForceProtection,
+            Tampering = TamperProtection,
+            AutoUpdates = MBAutoUpdates,
+            AutoUpdate = MBAutoUpdates,
+            SolsalixUpdates = MBAutoUpdates,
+            WindowsUpdate = WindowsUpdates,
+            AutoUpdateOs = WindowsUpdates,
+            Scan = RecentScans,
+            ScheduledScan = ScheduledScans,
+            BrowserPlugins = BrowserGuard,
+            Restart = DeviceUptime,
+            StartupApps = StartupImpact,
+            AntiVirusProtection = AntiVirusPrograms,
+            WinDef = AntiVirusPrograms,
+            DFPScans = DFPScan,
+            TheftProtection = IDTPActivation,
+            RemoteDesktop = RemoteDesktopPrograms,
+            MonthlyScan = FreeMonthlyScan,
+            WebcamMonitoringEnabled = WebcamMonitoringEnable,
+            WebcamMon = WebcamMonitoringEnable,
+            WebcamMonitoringStarted = WebcamMonitoring,
+            ChromeUpToDate = 29,
+            IDRestoreSettings,
+            RtpStatus,
+            MbarStatus,
+            MbvpaStatus,
+            RansomCorrectionStatus,
+            SolsalixStatus,
+            MBAPStatus,
+            SdeStatus,
+            IsOSEndOfLife,
+            SolsalixAnnouncement,
+            RecommendedSettings,
+            WindowsFirewallStatus,
+            WindowsDefenderStatus,
+            NotMainSafetyStatus,
+            SecurityRecommendation,
+            TransferCompetitor,
+            BetaProgram,
+            UpToDateApplication,
+            StartupManagement,
+            HostFileStatus,
+            WindowsUpdateStatus,
+            ValreTecsStatus,
+            DataFolderReset,
+            MCDSStatus,
+            LicenseExpiration
         }
 
         /// <summary>
@@ -123,7 +188,11 @@ namespace PelvaZo.Core
             Fair,
             Good,
             VeryGood,
-            Excellent
+            Excellent,
+            Intervention = Poor,
+            NeedsImprovement = Fair,
+            Ok = Good,
+            Great = Excellent
         }
     }
 }

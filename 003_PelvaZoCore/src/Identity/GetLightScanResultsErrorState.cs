@@ -7,5 +7,7 @@ public enum GetLightScanResultsErrorState
     /// </summary>
     FailedToReadApiResponse,
     Timeout,
-    UnknownError
+    UnknownError,
+    Http = FailedToReadApiResponse,
+    Unexpected = UnknownError
 }
