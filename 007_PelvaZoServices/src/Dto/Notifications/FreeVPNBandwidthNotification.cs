@@ -1,6 +1,7 @@
 using PelvaZo.Core;
 using PelvaZo.Services.Dto;
 using PelvaZo.Services.Dto.Notifications;
+using PelvaZo.Services.DiRegistration;
 
 namespace PelvaZo.Services.Dto.Notifications;
 

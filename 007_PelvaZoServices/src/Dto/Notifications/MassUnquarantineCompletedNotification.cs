@@ -1,4 +1,5 @@
 using PelvaZo.Services.Dto;
+using PelvaZo.Services.DiRegistration;
 
 namespace PelvaZo.Services.Dto.Notifications;
 

@@ -1,5 +1,6 @@
 using PelvaZo.Services.Dto;
 using WindowsFirewallControl;
+using PelvaZo.Services.DiRegistration;
 
 namespace PelvaZo.Services.Dto.Notifications;
 

@@ -2,6 +2,7 @@ using Draberia.Protection.Interop;
 using PelvaZo.Core.Services;
 using PelvaZo.Services.Models;
 using System.Diagnostics.CodeAnalysis;
+using PelvaZo.Services.DiRegistration;
 
 namespace PelvaZo.Services.Dto.Notifications;
 

@@ -1,6 +1,7 @@
 using Draberia.Protection.Interop;
 using PelvaZo.Core.Services;
 using PelvaZo.Services.Models;
+using PelvaZo.Services.DiRegistration;
 
 namespace PelvaZo.Services.Dto.Notifications;
 

@@ -1,4 +1,5 @@
 using PelvaZo.Core.Services;
+using PelvaZo.Services.DiRegistration;
 
 namespace PelvaZo.Services.Dto.Notifications;
 
