@@ -6,7 +6,6 @@ using PelvaZo.Events;
 using PelvaZo.Events.Dialogs;
 using PelvaZo.Extensions;
 using PelvaZo.Interfaces;
-using PelvaZo.Module;
 using PelvaZo.Navigation;
 using PelvaZo.Services;
 using PelvaZo.Services.Dto;
@@ -16,6 +15,7 @@ using PelvaZo.Services.Events;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Notifications;
 using PelvaZo.Tray.Interfaces;
+using PelvaZo.Views;
 using Microsoft.Extensions.Logging;
 using Prism.Events;
 using Prism.Regions;
@@ -230,7 +230,7 @@ public class AutomationCommandManager : IAutomationCommandManager
                     _eventAggregator.GetEvent<DisplayPrimaryModalEvent>()
                         .Publish(PrimaryModalType.Scanner);
                     // The scanner modal is opened before its content region is navigated.
-                    _regionManager.RequestNavigate(ModuleConstants.ScannerContentRegion, nameof(ScanResultsView));
+                    _regionManager.RequestNavigate(Core.RegionNames.ScannerContentRegion, nameof(ScanResultsView));
                 }
                 else
                 {
@@ -261,9 +261,9 @@ public class AutomationCommandManager : IAutomationCommandManager
                 {
                     // Settings needs three regions navigated: content, header and navigation bar.
                     // The published event then picks the General page.
-                    _regionManager.RequestNavigate(ModuleConstants.MainWindowContentRegion, nameof(SettingsView));
-                    _regionManager.RequestNavigate(ModuleConstants.MainHeaderRegion, nameof(MainHeaderView));
-                    _regionManager.RequestNavigate(ModuleConstants.NavigationBarRegion, nameof(MainNavigationBarView));
+                    _regionManager.RequestNavigate(Core.RegionNames.MainWindowContentRegion, nameof(SettingsView));
+                    _regionManager.RequestNavigate(Core.RegionNames.MainHeaderRegion, nameof(MainHeaderView));
+                    _regionManager.RequestNavigate(Core.RegionNames.NavigationBarRegion, nameof(MainNavigationBarView));
                     _eventAggregator
                         .GetEvent<MainContentRegionNavigationRequested>()
                         .Publish(IMainContentRegionNavigationParams.Settings(SettingsPage.General));

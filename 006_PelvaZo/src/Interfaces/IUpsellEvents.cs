@@ -7,15 +7,6 @@ using Prism.Regions;
 namespace PelvaZo.Interfaces;
 
 /// <summary>
-/// Main-window navigation payload that also carries which modal to open, with the modal enum chosen
-/// by the type parameter.
-/// </summary>
-public interface IMainWindowOpenEventPayload<TModalType> : IMainWindowNavigationPayload
-{
-    public TModalType ModalType { get; }
-}
-
-/// <summary>
 /// Primary, secondary and tertiary modal payloads share this shape and differ only in which modal
 /// enum they carry.
 /// </summary>

@@ -5,11 +5,6 @@ using Prism.Regions;
 
 namespace PelvaZo.Interfaces;
 
-/// <summary>
-/// Used to handle navigation when mainwindow navigation event is triggered
-/// </summary>
-public interface IMainContentRegionNavigationEventPayload : IMainWindowNavigationPayload;
-
 /// <param name="MainContentRegionNavigationParams"></param>
 /// <param name="OpenReason"></param>
 /// <param name="NavigationParameters"></param>

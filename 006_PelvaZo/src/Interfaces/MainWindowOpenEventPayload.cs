@@ -4,7 +4,11 @@ using Prism.Regions;
 
 namespace PelvaZo.Interfaces;
 
-public interface IMainWindowOpenEventPayload<TModalType>
+/// <summary>
+/// Main-window navigation payload that also carries which modal to open, with the modal enum chosen
+/// by the type parameter.
+/// </summary>
+public interface IMainWindowOpenEventPayload<TModalType> : IMainWindowNavigationPayload
 {
     OpenReason OpenReason { get; init; }
     TModalType ModalType { get; init; }

@@ -65,7 +65,7 @@ namespace PelvaZo.ViewModels
                 // The QR code is only for phones; desktop targets show just the link and copy
                 // button.
                 if(OS == Enums.Enums.SupportedOS.Android ||
-                    OS == Enums.Enums.SupportedOS.Ios)
+                    OS == Enums.Enums.SupportedOS.IOS)
                 {
                     ShowQRCode = true;
                 }

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace PelvaZo.Views;
+namespace PelvaZo.Views.Tray;
 
 /// <summary>
 /// Interaction logic for ModernTrayInfoView.xaml

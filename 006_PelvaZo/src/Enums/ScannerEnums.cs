@@ -1,0 +1,28 @@
+namespace PelvaZo.Enums;
+
+/// <summary>
+/// Scanner pages and scheduled-scan options.
+/// </summary>
+public static class ScannerEnums
+{
+    public enum ScannerPage
+    {
+        Select,
+        Progress,
+        Threats,
+        Reports,
+        Scheduler,
+    }
+
+    public enum ScheduledScanStart
+    {
+        AtScheduledTime,
+        AtIdleTime,
+    }
+
+    public enum ScheduledScanRecovery
+    {
+        ScanAtNextOpportunity,
+        Skip,
+    }
+}
