@@ -16,7 +16,8 @@ public partial class App : Application
         base.OnStartup(e);
 
         LicenseService.Current.Initialize();
-        TranslationService.LanguageCode = CultureInfo.CurrentUICulture.Name;
+        // The service matches a partial code, so "de" from de-AT picks "de-DE".
+        TranslationService.LanguageCode = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
 
         MainWindow = new MainWindow { DataContext = new MainViewModel() };
         MainWindow.Show();
