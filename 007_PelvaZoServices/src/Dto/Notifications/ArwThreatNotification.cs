@@ -1,3 +1,5 @@
+using PelvaZo.Services.DiRegistration;
+
 namespace PelvaZo.Services.Dto.Notifications;
 
 /// <summary>
@@ -6,6 +8,24 @@ namespace PelvaZo.Services.Dto.Notifications;
 /// </summary>
 public class ArwThreatNotification : RawNotification
 {
+    /// <summary>
+    /// stoppedOnly is true when the threat was stopped but not quarantined.
+    /// </summary>
+    public ArwThreatNotification(string rootTelemetry, ARWThreatDetails details, bool stoppedOnly) : this(
+        stoppedOnly ? NotificationType.RansomwareBlocked : NotificationType.RansomwareBlockedAndQuarantined,
+        rootTelemetry,
+        details?.DetectionId,
+        details?.ThreatName,
+        details?.ObjectName)
+    { }
+
+    [AutomationNotificationTarget(NotificationAutomationTarget.RansomwareBlocked, NotificationAutomationTarget.RansomwareBlockedAndQuarantined)]
+    [AutomationNotificationSetupTelemetryParameter]
+    [AutomationNotificationSetupParameter(NotificationAutomationTarget.RansomwareBlocked, Name = nameof(notificationType), Value = NotificationType.RansomwareBlocked)]
+    [AutomationNotificationSetupParameter(NotificationAutomationTarget.RansomwareBlockedAndQuarantined, Name = nameof(notificationType), Value = NotificationType.RansomwareBlockedAndQuarantined)]
+    [AutomationNotificationSetupParameter(Name = nameof(detectionId), Value = "0")]
+    [AutomationNotificationSetupParameter(Name = nameof(threatName), Value = "test.exe")]
+    [AutomationNotificationSetupParameter(Name = nameof(objectName), Value = "C:\\test")]
     public ArwThreatNotification(NotificationType notificationType,
                                  string rootTelemetry,
                                  string detectionId,

@@ -1,3 +1,4 @@
+using PelvaZo.Services.DiRegistration;
 using PelvaZo.Services.Enums.FileShredder;
 
 namespace PelvaZo.Services.Dto.Notifications;
@@ -7,6 +8,14 @@ namespace PelvaZo.Services.Dto.Notifications;
 /// </summary>
 public class FileShredderNotification : RawNotification
 {
+    [AutomationNotificationTarget(NotificationAutomationTarget.FileShredderComplete, NotificationAutomationTarget.FileShredderError, NotificationAutomationTarget.FileShredderInterrupted)]
+    [AutomationNotificationSetupTelemetryParameter]
+    [AutomationNotificationSetupParameter(NotificationAutomationTarget.FileShredderComplete, Name = nameof(shredderStatus), Value = ShredderStatus.Complete)]
+    [AutomationNotificationSetupParameter(NotificationAutomationTarget.FileShredderError, Name = nameof(shredderStatus), Value = ShredderStatus.Error)]
+    [AutomationNotificationSetupParameter(NotificationAutomationTarget.FileShredderInterrupted, Name = nameof(shredderStatus), Value = ShredderStatus.Interrupted)]
+    [AutomationNotificationSetupParameter(Name = nameof(shreddedFileCount), Value = 8)]
+    [AutomationNotificationSetupParameter(Name = nameof(totalFileCount), Value = 10)]
+    [AutomationNotificationSetupParameter(Name = nameof(shreddedSizeBytes), Value = 8192L)]
     public FileShredderNotification(string rootTelemetry,
                                     ShredderStatus shredderStatus,
                                     int shreddedFileCount,

@@ -1,3 +1,5 @@
+using PelvaZo.Services.DiRegistration;
+
 namespace PelvaZo.Services.Dto.Notifications;
 
 /// <summary>
@@ -5,6 +7,8 @@ namespace PelvaZo.Services.Dto.Notifications;
 /// </summary>
 public class MonthlySummaryNotification : RawNotification
 {
+    [AutomationNotificationTarget(NotificationAutomationTarget.MonthlySummary)]
+    [AutomationNotificationSetupTelemetryParameter]
     public MonthlySummaryNotification(string rootTelemetry)
         : base(NotificationType.MonthlySummary, rootTelemetry) { }
 }

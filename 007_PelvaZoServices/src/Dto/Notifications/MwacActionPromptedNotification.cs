@@ -1,3 +1,5 @@
+using PelvaZo.Services.DiRegistration;
+
 namespace PelvaZo.Services.Dto.Notifications;
 
 /// <summary>
@@ -16,6 +18,13 @@ public class MwacActionPromptedNotification : RawNotification
         details?.ObjectName)
     { }
 
+    [AutomationNotificationTarget(NotificationAutomationTarget.MwacActionPrompted, NotificationAutomationTarget.MwacPupActionPrompted)]
+    [AutomationNotificationSetupTelemetryParameter]
+    [AutomationNotificationSetupParameter(Name = nameof(messageId), Value = 0u)]
+    [AutomationNotificationSetupParameter(Name = nameof(ruleId), Value = 0)]
+    [AutomationNotificationSetupParameter(Name = nameof(objectName), Value = "C:\\test")]
+    [AutomationNotificationSetupParameter(NotificationAutomationTarget.MwacActionPrompted, Name = nameof(threatName), Value = "test.exe")]
+    [AutomationNotificationSetupParameter(NotificationAutomationTarget.MwacPupActionPrompted, Name = nameof(threatName), Value = "PUP.test.exe")]
     public MwacActionPromptedNotification(string rootTelemetry,
                                           uint messageId,
                                           string threatName,
