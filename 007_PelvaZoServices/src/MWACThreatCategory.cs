@@ -99,5 +99,22 @@ public enum MWACThreatCategory
     /// <summary>
     ///     Blocked by palert
     /// </summary>
-    RemotePortScan
+    RemotePortScan,
+    EThreatAdware = Adware,
+    EThreatCompromised = Compromised,
+    EThreatExploit = Exploit,
+    EThreatFraud = Fraud,
+    EThreatHijack = Hijack,
+    EThreatMalvertising = Malvertising,
+    EThreatMalware = Malware,
+    EThreatPup = PUP,
+    EThreatPharma = Pharma,
+    EThreatPhishing = Phishing,
+    EThreatRansomware = Ransomware,
+    EThreatRiskware = RiskWare,
+    EThreatSpam = Spam,
+    EThreatSpyware = Spyware,
+    EThreatTrojan = Trojan,
+    EThreatWorm = Worm,
+    BruteForceProtection = BFP
 }

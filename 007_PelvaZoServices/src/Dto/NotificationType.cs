@@ -45,4 +45,15 @@ public enum NotificationType
     WebcamAccess,
     MonthlySummary,
     FreeVPNBandwidth,
+    RtpBlockMalware = RtpBlockedMalware,
+    RtpBlockPup = RtpBlockedPup,
+    RtpBlockPum = RtpBlockedPum,
+    AllowedMalware = RtpBlockedMalwareNoQuarantine,
+    AllowedPup = RtpBlockedPupNoQuarantine,
+    AllowedPum = RtpBlockedPumNoQuarantine,
+    RtpBlockAnyArw = RansomwareBlocked,
+    ArwFreemiumCtaAfterThreat = RansomwareBlockedAndQuarantined,
+    BrowserProtection = WebsiteBlocked,
+    RtpBlockExploit = ExploitBlocked,
+    QuarantineRestore = MassUnquarantineCompleted
 }
