@@ -47,6 +47,13 @@ namespace Draberia.Protection.Interop
     [ComImport, Guid("A5091804-600E-4226-BF28-80ABFDF4AFAB")]
     public interface scanner : IScanner, _IScannerEvents_Event, _IScannerEventsV2_Event, _IScannerEventsV3_Event
     {
+        // Members the services call on a scanner that IScanner does not declare.
+        void StartScan(ScanParameters scanParameters, string clientId, _ClientType clientType);
+        void GetScanState(out _ScanState scanState);
+        void GetScanDetails(out _ScanPhase scanPhase, out int objectsScanned, out int threatsDetected, out long elapsedScanTimeMs);
+        void GetThreatDetails(uint index, out uint threatId, out string threatName, out uint ruleId, out _ScanObjectType objectType,
+            out string objectName, out string traceId, out string parentTraceId);
+        ScanParameters GetActiveScanParams();
     }
 
     // The root controller's class; the program reaches the service through the activation

@@ -417,6 +417,9 @@ namespace Draberia.Protection.Interop
         AE_FINISHED_DISABLED_SUCCESS,
         AE_FINISHED_DISABLED_PRODUCT_FAILURE,
         AE_FINISHED_DISABLED_PRODUCT_INITIALIZING,
+        Ae_EnablingInProgress,
+        Ae_Disabling,
+        Ae_Updating,
         AeStatus_Running = AeEnabled,
         AeStatus_Stopped = AeDisabled
     }

@@ -226,6 +226,8 @@ namespace Draberia.Protection.Interop
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
     public interface IScanParametersV8 : IScanParametersV5
     {
+        _PupPumHandling PupHandling { get; set; }
+        _PupPumHandling PumHandling { get; set; }
     }
 
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
