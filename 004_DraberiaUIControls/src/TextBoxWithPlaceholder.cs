@@ -7,6 +7,12 @@ namespace Draberia.UI.Controls
 {
     public class TextBoxWithPlaceholder : TextBox
     {
+        static TextBoxWithPlaceholder()
+        {
+            // Takes the style in Themes/Generic.xaml, which shows the placeholder.
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(TextBoxWithPlaceholder), new FrameworkPropertyMetadata(typeof(TextBoxWithPlaceholder)));
+        }
+
         /// <summary>
         /// Must match the registered name and the CLR property name for bindings to resolve.
         /// </summary>
