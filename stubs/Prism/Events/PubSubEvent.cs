@@ -104,7 +104,8 @@ public abstract class EventBase
                     SynchronizationContext.Post(_ => subscription.Invoke(payload), null);
                     break;
                 default:
-                    // Publisher thread, or the UI thread when the publisher is on it (or no UI exists).
+                    // Publisher thread; also the UI thread when the publisher is already on it or no UI
+                    // context was captured (no WPF dispatcher, as in tests).
                     subscription.Invoke(payload);
                     break;
             }
