@@ -33,6 +33,7 @@ namespace Prism.Regions
     public partial class RegionManager
     {
         private static readonly List<WeakReference<FrameworkElement>> s_pendingRegions = new();
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<IRegion, FrameworkElement> s_hosts = new();
 
         private static class Attached
         {
@@ -93,9 +94,21 @@ namespace Prism.Regions
                 manager = GetRegionManager(current);
             }
 
-            if (manager == null || manager.Regions.ContainsRegionWithName(name))
+            if (manager == null)
             {
                 return;
+            }
+
+            if (manager.Regions.ContainsRegionWithName(name))
+            {
+                // A region left behind by an element whose view has left the tree (it no longer
+                // reaches the region manager) gives way to the new element's region; a live one stays.
+                if (!s_hosts.TryGetValue(manager.Regions[name], out var host) || ReferenceEquals(host, element) || Reaches(host, manager))
+                {
+                    return;
+                }
+
+                manager.Regions.Remove(name);
             }
 
             Region region;
@@ -115,10 +128,24 @@ namespace Prism.Regions
             }
 
             manager.Regions.Add(region);
+            s_hosts.AddOrUpdate(region, element);
             lock (s_pendingRegions)
             {
                 s_pendingRegions.RemoveAll(r => !r.TryGetTarget(out var e) || ReferenceEquals(e, element));
             }
+        }
+
+        private static bool Reaches(DependencyObject element, IRegionManager manager)
+        {
+            for (var current = element; current != null; current = LogicalTreeHelper.GetParent(current) ?? (current as FrameworkElement)?.TemplatedParent)
+            {
+                if (ReferenceEquals(GetRegionManager(current), manager))
+                {
+                    return true;
+                }
+            }
+
+            return false;
         }
 
         private static DependencyObject ParentOf(DependencyObject element) =>
