@@ -1,4 +1,3 @@
-using JalroZo.Shared;
 using PelvaZo.Core.Enums;
 using PelvaZo.Events;
 using PelvaZo.Extensions;

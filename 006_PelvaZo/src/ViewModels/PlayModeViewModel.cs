@@ -1,10 +1,7 @@
 using PelvaZo.Core;
-using PelvaZo.Core.Contracts;
 using PelvaZo.Core.Interfaces;
 using PelvaZo.Events;
 using PelvaZo.GameMode;
-using PelvaZo.GameMode.Host;
-using PelvaZo.GameMode.Monitor;
 using PelvaZo.Interfaces;
 using PelvaZo.Models;
 using PelvaZo.Services;
