@@ -1,0 +1,452 @@
+// Stand-ins for the protection service's other controllers (policies, update, log, cloud, telemetry, RTP, MWAC, AE, ARW, SP, VPN): settings and lists kept in memory.
+using System.Net.NetworkInformation;
+using System.Text.Json;
+using Draberia.Protection.Interop;
+using PelvaZo.Services.Interfaces.Controllers;
+
+namespace Draberia.ProtectionService;
+
+/// <summary>A policy set is reported back to every client by ConfigOptionChanged.</summary>
+public class PoliciesControllerStandIn : ControllerBase
+{
+    private readonly Dictionary<string, string> _clientData = new();
+
+    public PoliciesControllerStandIn(ValreTecControllerStandIn service) : base(service)
+    {
+    }
+
+    protected override Type ComInterface => typeof(IPoliciesControllerStandIn);
+
+    protected override void PropertySet(string name, object value)
+    {
+        if (Enum.TryParse<_PoliciesConfigOptions>("PoliciesConfigOptions_" + name, out var option))
+        {
+            Raise("ConfigOptionChanged", option, value);
+        }
+    }
+
+    public bool CheckPassword(string password) => string.Equals(Get<string>("Password") ?? string.Empty, password ?? string.Empty, StringComparison.Ordinal);
+
+    public void SaveClientData(string clientID, string clientData)
+    {
+        lock (Sync)
+        {
+            _clientData[clientID] = clientData;
+        }
+
+        Raise("ConfigOptionChanged", _PoliciesConfigOptions.PoliciesConfigOptions_ClientConfig, clientID);
+    }
+
+    public string LoadClientData(string clientID)
+    {
+        lock (Sync)
+        {
+            return _clientData.GetValueOrDefault(clientID, string.Empty);
+        }
+    }
+
+    /// <summary>The machine's wireless adapters; their Wi-Fi profiles are not read here.</summary>
+    public string WifiAdapters => JsonSerializer.Serialize(new
+    {
+        WifiAdapters = NetworkInterface.GetAllNetworkInterfaces()
+            .Where(adapter => adapter.NetworkInterfaceType == NetworkInterfaceType.Wireless80211)
+            .Select(adapter => new { UUID = adapter.Id, ProfileName = adapter.Name, ConnectionState = adapter.OperationalStatus.ToString() }),
+    });
+}
+
+public class UpdateControllerStandIn : ControllerBase
+{
+    public UpdateControllerStandIn(ValreTecControllerStandIn service) : base(service)
+    {
+    }
+
+    protected override Type ComInterface => typeof(IUpdateControllerStandIn);
+
+    /// <summary>
+    /// A check for updates; the maker's update server is not rebuilt, so none is ever found and
+    /// nothing is pending.
+    /// </summary>
+    public void Update(bool chkInstaller, bool chkSdkCtlr, bool chkDbClsEng, bool autoApply, out uint status)
+    {
+        status = 0;
+        Set("HasCheckedForDbUpdate", chkDbClsEng || Get<bool>("HasCheckedForDbUpdate"));
+    }
+
+    public void GetUpdateDetails(_UpdatePackageType updPkgType, out bool updatePending, out string filePath, out string newVersion)
+    {
+        (updatePending, filePath, newVersion) = (false, string.Empty, string.Empty);
+    }
+
+    /// <summary>With no update pending there is no new UI to put in place.</summary>
+    public void ReplaceUI(uint sessionId)
+    {
+    }
+}
+
+/// <summary>Entries the clients add go to the service's log file.</summary>
+public class LogControllerStandIn : ControllerBase
+{
+    public LogControllerStandIn(ValreTecControllerStandIn service) : base(service)
+    {
+    }
+
+    protected override Type ComInterface => typeof(ILogControllerStandIn);
+
+    private string LogFile => Path.Combine(Service.DataDir, "Logs", "service.log");
+
+    public void AddEntry2(DateTime dateTime, short milliseconds, long tickCount, int processId, int threadId, string functionName,
+        string fileName, int lineNumber, _LogLevel logLevel, string contextTag, string message)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(LogFile)!);
+        lock (Sync)
+        {
+            File.AppendAllText(LogFile, $"{dateTime:yyyy-MM-dd HH:mm:ss}.{milliseconds:000} {logLevel} [{processId}:{threadId}] {contextTag} {functionName} ({fileName}:{lineNumber}) {message}{Environment.NewLine}");
+        }
+    }
+}
+
+public class CloudControllerStandIn : ControllerBase
+{
+    public CloudControllerStandIn(ValreTecControllerStandIn service) : base(service)
+    {
+    }
+
+    protected override Type ComInterface => typeof(ICloudControllerStandIn);
+}
+
+public class TelemetryControllerStandIn : ControllerBase
+{
+    public TelemetryControllerStandIn(ValreTecControllerStandIn service) : base(service)
+    {
+    }
+
+    protected override Type ComInterface => typeof(ITelemetryControllerStandIn);
+
+    private readonly List<(int StreamId, string Record)> _records = new();
+
+    /// <summary>One id for this installation, made when the service first runs.</summary>
+    public string InstallerUUID
+    {
+        get
+        {
+            lock (Sync)
+            {
+                var id = Get<string>(nameof(InstallerUUID));
+                if (id == null)
+                {
+                    id = Guid.NewGuid().ToString();
+                    Set(nameof(InstallerUUID), id);
+                }
+
+                return id;
+            }
+        }
+    }
+
+    /// <summary>The telemetry backend is not rebuilt: records are kept, and only while data collection is allowed.</summary>
+    public void SendTelemetryRecord(int streamId, string telemetryRecord)
+    {
+        if (Get<bool>("AllowDataCollection"))
+        {
+            lock (Sync)
+            {
+                _records.Add((streamId, telemetryRecord));
+            }
+        }
+    }
+
+    public void SendUIEvent(string eventType, string objectName, string objectType, string objectId, string action, string timestamp) =>
+        SendTelemetryRecord(0, JsonSerializer.Serialize(new { eventType, objectName, objectType, objectId, action, timestamp }));
+
+    /// <summary>This machine is in no domain the service can enumerate, so the count is none.</summary>
+    public void RequestDomainComputersCountAsync(uint maxDomainCount)
+    {
+        Task.Run(() => Raise("DomainComputersCountResponse", 0u));
+    }
+}
+
+public class SPControllerStandIn : ControllerBase
+{
+    public SPControllerStandIn(ValreTecControllerStandIn service) : base(service)
+    {
+    }
+
+    protected override Type ComInterface => typeof(ISPControllerX);
+}
+
+public class VPNControllerStandIn : ControllerBase
+{
+    public VPNControllerStandIn(ValreTecControllerStandIn service) : base(service)
+    {
+    }
+
+    protected override Type ComInterface => typeof(IVPNControllerX);
+}
+
+/// <summary>Real-time protection: exclusions, game mode apps and the protection's on/off state.</summary>
+public class RTPControllerStandIn : ControllerBase
+{
+    private readonly ItemStore _exclusions = new();
+    private readonly ItemStore _gameModeApps = new();
+
+    public RTPControllerStandIn(ValreTecControllerStandIn service) : base(service)
+    {
+    }
+
+    protected override Type ComInterface => typeof(IRTPControllerX);
+
+    public void StartProtection() => Set("ProtectionStarted", true);
+
+    public void StopProtection() => Set("ProtectionStarted", false);
+
+    /// <summary>Integration with Windows Security Center is active while the setting enables it.</summary>
+    public bool GetWacIntegrationActive() => Get<_WACIntegrationSetting>("WACIntegrationSetting") == _WACIntegrationSetting.WacIntegrationEnabled;
+
+    public string[] GetExclusionIDs() => _exclusions.Ids();
+
+    public void AddExclusion(object type, string path) => _exclusions.Add(type, path);
+
+    public void GetExclusion(string id, ref object type, ref string path)
+    {
+        var exclusion = _exclusions.Get(id);
+        (type, path) = (exclusion[0], (string)exclusion[1]);
+    }
+
+    public void RemoveExclusion(string id)
+    {
+        _exclusions.Get(id);
+        _exclusions.Remove(id);
+    }
+
+    public void ClearExclusions() => _exclusions.Clear();
+
+    public string[] GetGameModeAppIDs() => _gameModeApps.Ids();
+
+    public void GetGameModeApp(string id, out string appDisplayName, out string appFileName)
+    {
+        var app = _gameModeApps.Get(id);
+        (appDisplayName, appFileName) = ((string)app[0], (string)app[1]);
+    }
+
+    public void AddGameModeApp(string appDisplayName, string fileName, out string id)
+    {
+        id = _gameModeApps.Add(appDisplayName, fileName);
+        Raise("GameModeAppAdded", appDisplayName, Path.GetFileName(fileName), fileName);
+    }
+
+    public void UpdateGameModeApp(string id, string appDisplayName, string fileName)
+    {
+        _gameModeApps.Update(id, appDisplayName, fileName);
+        Raise("GameModeAppUpdated", appDisplayName, Path.GetFileName(fileName), fileName);
+    }
+
+    public void RemoveGameModeApp(string id)
+    {
+        var app = _gameModeApps.Get(id);
+        _gameModeApps.Remove(id);
+        Raise("GameModeAppRemoved", (string)app[0], Path.GetFileName((string)app[1]), (string)app[1]);
+    }
+
+    public void ClearGameModeApps()
+    {
+        _gameModeApps.Clear();
+        Raise("GameModeAppsCleared");
+    }
+}
+
+/// <summary>Web protection: exclusions, brute-force protection settings and the protection's on/off state.</summary>
+public class MWACControllerStandIn : ControllerBase
+{
+    private readonly ItemStore _exclusions = new();
+
+    public MWACControllerStandIn(ValreTecControllerStandIn service) : base(service)
+    {
+    }
+
+    protected override Type ComInterface => typeof(IMWACControllerX);
+
+    public void StartProtection() => Set("ProtectionStarted", true);
+
+    public void StopProtection() => Set("ProtectionStarted", false);
+
+    public string[] GetMwacExclusionIDs() => _exclusions.Ids();
+
+    public void AddMwacExclusion(_MwacExclusionType type, string data) => _exclusions.Add(type, data);
+
+    public void UpdateMwacExclusion(string id, _MwacExclusionType type, string data) => _exclusions.Update(id, type, data);
+
+    public void GetMwacExclusionID(string id, out _MwacExclusionType type, out string data)
+    {
+        var exclusion = _exclusions.Get(id);
+        (type, data) = ((_MwacExclusionType)exclusion[0], (string)exclusion[1]);
+    }
+
+    public void RemoveMwacExclusion(string id)
+    {
+        _exclusions.Get(id);
+        _exclusions.Remove(id);
+    }
+
+    public void ClearMwacExclusions() => _exclusions.Clear();
+
+    public void SetUserSid(string sid) => Set("UserSid", sid);
+
+    public void SetBFPSettings(int numAttempts, int attemptDurationSecs, int blockDurationSecs, bool skipLocalTraffic) =>
+        Set("BFPSettings", (numAttempts, attemptDurationSecs, blockDurationSecs, skipLocalTraffic));
+
+    public void SetBFPProtocolSettings(_BFPProtocolType protocolType, bool enabled, int port) => Set("BFPProtocol," + protocolType, (enabled, port));
+
+    /// <summary>Brute-force protection restarts with the settings last set.</summary>
+    public void RestartBFP()
+    {
+    }
+
+    /// <summary>The browsers are found in the Windows registry, which this machine lacks: none is known.</summary>
+    public void GetDefaultBrowser(string userSid, out _WebBrowserID browserId, out string name, out string path) =>
+        (browserId, name, path) = (default, string.Empty, string.Empty);
+
+    public void GetDefaultBrowserEx(string userSid, out _WebBrowserID browserId, out string name, out string path, out bool isBrowserRunning) =>
+        (browserId, name, path, isBrowserRunning) = (default, string.Empty, string.Empty, false);
+
+    public void IsBrowserInstalled(_WebBrowserID browserId, out bool isInstalled) => isInstalled = false;
+
+    public void IsBgInstalled(string userSid, _WebBrowserID browserId, out bool isInstalled, out bool isEnabled) => (isInstalled, isEnabled) = (false, false);
+
+    public void IsDefaultBrowserBgSupported(string userSid, out bool isBgSupported) => isBgSupported = false;
+}
+
+/// <summary>Ransomware protection: exclusions and the protection's on/off state.</summary>
+public class ArwControllerStandIn : ControllerBase
+{
+    private readonly ItemStore _exclusions = new();
+
+    public ArwControllerStandIn(ValreTecControllerStandIn service) : base(service)
+    {
+    }
+
+    protected override Type ComInterface => typeof(IArwControllerX);
+
+    public void StartProtection() => Set("ProtectionStarted", true);
+
+    public void StopProtection() => Set("ProtectionStarted", false);
+
+    public string[] GetExclusionIDs() => _exclusions.Ids();
+
+    public void AddExclusion(object type, string data) => _exclusions.Add(type, data);
+
+    public void GetExclusion(string id, out object type, out string path)
+    {
+        var exclusion = _exclusions.Get(id);
+        (type, path) = (exclusion[0], (string)exclusion[1]);
+    }
+
+    public void RemoveExclusion(string id)
+    {
+        _exclusions.Get(id);
+        _exclusions.Remove(id);
+    }
+
+    public void ClearExclusions() => _exclusions.Clear();
+}
+
+/// <summary>Exploit protection: exclusions, protected apps and options.</summary>
+public class AEControllerStandIn : ControllerBase
+{
+    private readonly ItemStore _exclusions = new();
+    private readonly ItemStore _protectedApps = new();
+    private readonly ItemStore _exploits = new();
+    private readonly int[] _options = new int[Enum.GetValues<_AeOptionName>().Distinct().Count()];
+
+    public AEControllerStandIn(ValreTecControllerStandIn service) : base(service)
+    {
+    }
+
+    protected override Type ComInterface => typeof(IAEControllerX);
+
+    public void StartProtection() => ChangeState(_AeState.AeStateEnabled);
+
+    public void StopProtection() => ChangeState(_AeState.AeStateDisabled);
+
+    private void ChangeState(_AeState state)
+    {
+        Set("State", state);
+        Raise("StateChanged", (int)state);
+    }
+
+    public string[] GetExclusionIDs() => _exclusions.Ids();
+
+    public void AddExclusion(string hash, string path)
+    {
+        _exclusions.Add(hash, path);
+        Raise("ExclusionNotification", _AeExclusionEventType.AeExclusionEventTypeAdded, path, DateTime.Now.ToString("s"), DateTime.Now.ToString("s"));
+    }
+
+    public void GetExclusion(string id, ref string hash, ref string path)
+    {
+        var exclusion = _exclusions.Get(id);
+        (hash, path) = ((string)exclusion[0], (string)exclusion[1]);
+    }
+
+    public void RemoveExclusion(string id)
+    {
+        var exclusion = _exclusions.Get(id);
+        _exclusions.Remove(id);
+        Raise("ExclusionNotification", _AeExclusionEventType.AeExclusionEventTypeRemoved, (string)exclusion[1], string.Empty, string.Empty);
+    }
+
+    public void ClearExclusions()
+    {
+        _exclusions.Clear();
+        Raise("ExclusionNotification", _AeExclusionEventType.AeExclusionEventTypeCleared, string.Empty, string.Empty, string.Empty);
+    }
+
+    public string[] GetExploitIDs() => _exploits.Ids();
+
+    public void GetExploit(string id, out string hash, out string path)
+    {
+        var exploit = _exploits.Get(id);
+        (hash, path) = ((string)exploit[0], (string)exploit[1]);
+    }
+
+    public string[] GetProtectedAppIDs() => _protectedApps.Ids();
+
+    /// <summary>Apps the user adds are shown and marked as the user's.</summary>
+    public void AddProtectedApp(string displayName, string fileName, _AeAppFamilyId family, bool shielded) =>
+        _protectedApps.Add(displayName, fileName, family, shielded, false, true);
+
+    public void ModProtectedApp(string id, string displayName, string fileName, _AeAppFamilyId family, bool shielded)
+    {
+        var app = _protectedApps.Get(id);
+        _protectedApps.Update(id, displayName, fileName, family, shielded, app[4], app[5]);
+    }
+
+    public void GetProtectedApp(string id, ref string displayName, ref string fileName, ref _AeAppFamilyId family, ref bool shielded,
+        ref bool hidden, ref bool userApp)
+    {
+        var app = _protectedApps.Get(id);
+        (displayName, fileName, family, shielded, hidden, userApp) = ((string)app[0], (string)app[1], (_AeAppFamilyId)app[2], (bool)app[3], (bool)app[4], (bool)app[5]);
+    }
+
+    public void RemoveProtectedApp(string id)
+    {
+        _protectedApps.Get(id);
+        _protectedApps.Remove(id);
+    }
+
+    public void ClearProtectedApps() => _protectedApps.Clear();
+
+    public int GetAeOption(_AeOptionName optionName) => _options[(int)optionName];
+
+    public int[] GetAllAeOptions() => (int[])_options.Clone();
+
+    public void SetAeOption(_AeOptionName optionName, int option)
+    {
+        _options[(int)optionName] = option;
+        Raise("OptionChanged", optionName, option);
+    }
+
+    public void SetAllAeOptions(int[] allOptions) => Array.Copy(allOptions, _options, Math.Min(allOptions.Length, _options.Length));
+
+    /// <summary>Drops the options set, back to the values the service started with.</summary>
+    public void SetAeDefaultOptions() => Array.Clear(_options);
+}

@@ -1,0 +1,327 @@
+// Stand-in for the protection service's scanner: runs one scan through its phases over the items it was given.
+using System.Diagnostics;
+using System.IO.Compression;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Text.Json;
+using Draberia.Protection.Interop;
+
+namespace Draberia.ProtectionService;
+
+public class ScannerStandIn : ControllerBase
+{
+    /// <summary>
+    /// The one signature this stand-in detects: the industry's harmless anti-malware test file,
+    /// kept in two halves so this source is not itself a test file.
+    /// </summary>
+    internal static readonly byte[] TestSignature = Encoding.ASCII.GetBytes(@"X5O!P%@AP[4\PZX54(P^)7CC)7}$" + "EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*");
+    internal const string TestThreatName = "Malware.EICAR.TestFile";
+    internal const int TestThreatId = 1001;
+    internal const int TestRuleId = 1;
+
+    /// <summary>A scanner that has not started reports a state outside the scan states, which clients read as idle.</summary>
+    internal const _ScanState NotStarted = (_ScanState)(-1);
+
+    private const int E_UNEXPECTED = unchecked((int)0x8000FFFF);
+
+    private readonly ScanControllerStandIn _controller;
+    private readonly List<ThreatFound> _threats = new();
+    private readonly ManualResetEventSlim _running = new(true);
+    private readonly CancellationTokenSource _cancel = new();
+    private readonly Stopwatch _elapsed = new();
+    private _ScanState _state = NotStarted;
+    private _ScanPhase _phase;
+    private uint _objectsScanned;
+    private uint _progressFrequencyMs;
+    private ScanParametersStandIn _parameters;
+    private object _parametersProxy;
+    private string _scanId = string.Empty;
+    private string _clientId = string.Empty;
+    private _ClientType _clientType;
+    private DateTime _startTime;
+    private Task _scan = Task.CompletedTask;
+
+    public ScannerStandIn(ValreTecControllerStandIn service, ScanControllerStandIn controller) : base(service)
+    {
+        _controller = controller;
+    }
+
+    protected override Type ComInterface => typeof(scanner);
+
+    internal record ThreatFound(int ThreatId, string ThreatName, int RuleId, _ScanObjectType ObjectType, string ObjectName, string TraceId, string ParentTraceId);
+
+    /// <summary>Starts the scan on the service's side and returns at once; a scanner runs one scan only.</summary>
+    public void StartScan(object scanParameters, string clientID, _ClientType clientType)
+    {
+        lock (Sync)
+        {
+            if (_state != NotStarted)
+            {
+                throw new COMException("This scanner has already run a scan.", E_UNEXPECTED);
+            }
+
+            _parametersProxy = scanParameters;
+            _parameters = (ScanParametersStandIn)((ComStandIn)scanParameters).Target;
+            _scanId = Guid.NewGuid().ToString("B").ToUpperInvariant();
+            _clientId = clientID;
+            _clientType = clientType;
+            _startTime = DateTime.Now;
+            _state = _ScanState.ScanState_Scanning;
+            _elapsed.Start();
+        }
+
+        _scan = Task.Run(Run);
+    }
+
+    private void Run()
+    {
+        _controller.OnScanStarted(this);
+        Raise("ScanStateChangedCallback", _ScanState.ScanState_Scanning);
+        try
+        {
+            foreach (_ScanPhase phase in Enum.GetValues<_ScanPhase>().Distinct())
+            {
+                _phase = phase;
+                List<string> items = ItemsOf(phase);
+                Progress(true, 0, string.Empty);
+                for (int i = 0; i < items.Count; i++)
+                {
+                    WaitWhilePaused();
+                    ScanFile(items[i]);
+                    Progress(false, (i + 1) * 100 / items.Count, items[i]);
+                }
+            }
+        }
+        catch (OperationCanceledException)
+        {
+        }
+
+        _elapsed.Stop();
+        bool cancelled = _cancel.IsCancellationRequested;
+        lock (Sync)
+        {
+            _state = cancelled ? _ScanState.ScanState_Cancelled : _ScanState.ScanState_Completed;
+        }
+
+        WriteResults();
+        if (!cancelled)
+        {
+            _controller.OnScanCompleted(_objectsScanned, (uint)_threats.Count);
+        }
+
+        Raise("ScanStateChangedCallback", _state);
+    }
+
+    /// <summary>The files a phase covers: the file system phase takes the custom paths, less the exclusions.</summary>
+    private List<string> ItemsOf(_ScanPhase phase)
+    {
+        var items = new List<string>();
+        if (phase != _ScanPhase.SpPhaseFileSystem)
+        {
+            return items;
+        }
+
+        foreach (string path in _parameters.GetCustomScanPaths())
+        {
+            if (File.Exists(path))
+            {
+                items.Add(Path.GetFullPath(path));
+            }
+            else if (Directory.Exists(path))
+            {
+                var options = new EnumerationOptions { RecurseSubdirectories = true, IgnoreInaccessible = true, AttributesToSkip = FileAttributes.ReparsePoint };
+                items.AddRange(Directory.EnumerateFiles(path, "*", options).Select(Path.GetFullPath));
+            }
+        }
+
+        return items.Where(item => !_controller.IsExcluded(item)).Distinct().ToList();
+    }
+
+    private void ScanFile(string file)
+    {
+        _objectsScanned++;
+        bool infected;
+        try
+        {
+            using var stream = File.OpenRead(file);
+            infected = StartsWithSignature(stream)
+                || (_parameters.Option("ScanArchives") && Path.GetExtension(file).Equals(".zip", StringComparison.OrdinalIgnoreCase) && ArchiveHoldsSignature(file));
+        }
+        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException or InvalidDataException)
+        {
+            return;
+        }
+
+        if (!infected)
+        {
+            return;
+        }
+
+        var threat = new ThreatFound(TestThreatId, TestThreatName, TestRuleId, _ScanObjectType.SCAN_OBJECT_TYPE_FILE, file,
+            Guid.NewGuid().ToString("B").ToUpperInvariant(), string.Empty);
+        lock (Sync)
+        {
+            _threats.Add(threat);
+        }
+
+        Raise("ThreatDetectedCallback", threat.ThreatId, threat.ThreatName, threat.RuleId, threat.ObjectName, threat.ObjectType,
+            0u, threat.TraceId, threat.ParentTraceId);
+    }
+
+    private static bool StartsWithSignature(Stream stream)
+    {
+        var head = new byte[TestSignature.Length];
+        return stream.ReadAtLeast(head, head.Length, false) == head.Length && head.AsSpan().SequenceEqual(TestSignature);
+    }
+
+    private static bool ArchiveHoldsSignature(string file)
+    {
+        using var archive = ZipFile.OpenRead(file);
+        return archive.Entries.Any(entry =>
+        {
+            using var stream = entry.Open();
+            return StartsWithSignature(stream);
+        });
+    }
+
+    private DateTime _lastProgress;
+
+    /// <summary>Reports a new phase always, and the items within it at most once per report interval.</summary>
+    private void Progress(bool isNewPhase, int estimatedPhaseProgress, string currentScanObject)
+    {
+        DateTime now = DateTime.UtcNow;
+        if (!isNewPhase && (now - _lastProgress).TotalMilliseconds < _progressFrequencyMs)
+        {
+            return;
+        }
+
+        _lastProgress = now;
+        Raise("ScanProgressCallback", _phase, _objectsScanned, (uint)_threats.Count, isNewPhase, estimatedPhaseProgress, currentScanObject);
+    }
+
+    private void WaitWhilePaused()
+    {
+        _running.Wait(_cancel.Token);
+        _cancel.Token.ThrowIfCancellationRequested();
+    }
+
+    public void GetScanState(out _ScanState scanState)
+    {
+        lock (Sync)
+        {
+            scanState = _state;
+        }
+    }
+
+    public void PauseScan() => ChangeState(_ScanState.ScanState_Scanning, _ScanState.ScanState_Paused, _running.Reset);
+
+    public void ResumeScan() => ChangeState(_ScanState.ScanState_Paused, _ScanState.ScanState_Scanning, _running.Set);
+
+    private void ChangeState(_ScanState from, _ScanState to, Action apply)
+    {
+        lock (Sync)
+        {
+            if (_state != from)
+            {
+                throw new COMException($"The scan is not {from}.", E_UNEXPECTED);
+            }
+
+            _state = to;
+            apply();
+        }
+
+        Raise("ScanStateChangedCallback", to);
+    }
+
+    /// <summary>Stops a running or paused scan; the scan reports itself cancelled.</summary>
+    public void CancelScan()
+    {
+        _cancel.Cancel();
+        _running.Set();
+    }
+
+    public void Shutdown(int timeoutInSecs)
+    {
+        CancelScan();
+        _scan.Wait(TimeSpan.FromSeconds(timeoutInSecs));
+    }
+
+    public object GetActiveScanParams() => _parametersProxy;
+
+    public void GetScanID(out string scanID) => scanID = _scanId;
+
+    public void GetClientDetails(out string clientID, out _ClientType clientType)
+    {
+        clientID = _clientId;
+        clientType = _clientType;
+    }
+
+    public void SetScanProgressReportFrequency(uint frequency) => _progressFrequencyMs = frequency;
+
+    public long GetElapsedScanTimeMs() => _elapsed.ElapsedMilliseconds;
+
+    public void GetScanDetails(out _ScanPhase scanPhase, out int numObjectsScanned, out int numThreatsDetected, out long elapsedScanTimeMs)
+    {
+        lock (Sync)
+        {
+            scanPhase = _phase;
+            numObjectsScanned = (int)_objectsScanned;
+            numThreatsDetected = _threats.Count;
+            elapsedScanTimeMs = _elapsed.ElapsedMilliseconds;
+        }
+    }
+
+    public void GetThreatDetails(uint index, out uint threatId, out string threatName, out uint ruleId, out _ScanObjectType objectType,
+        out string objectName, out string traceId, out string parentTraceId)
+    {
+        ThreatFound threat;
+        lock (Sync)
+        {
+            threat = index < _threats.Count ? _threats[(int)index] : throw new ArgumentOutOfRangeException(nameof(index));
+        }
+
+        (threatId, threatName, ruleId, objectType, objectName, traceId, parentTraceId) =
+            ((uint)threat.ThreatId, threat.ThreatName, (uint)threat.RuleId, threat.ObjectType, threat.ObjectName, threat.TraceId, threat.ParentTraceId);
+    }
+
+    /// <summary>The detection results so far, as the JSON the results file holds.</summary>
+    public string GetIntermediateScanResults()
+    {
+        lock (Sync)
+        {
+            return JsonSerializer.Serialize(new
+            {
+                ScanId = _scanId,
+                ScanType = _parameters?.GetTypeV2().ToString(),
+                ClientId = _clientId,
+                ClientType = _clientType.ToString(),
+                ScanState = _state.ToString(),
+                StartTime = _startTime,
+                ElapsedTimeMs = _elapsed.ElapsedMilliseconds,
+                ObjectsScanned = _objectsScanned,
+                ThreatsDetected = _threats.Count,
+                Threats = _threats.Select(threat => new
+                {
+                    threat.ThreatId,
+                    threat.ThreatName,
+                    threat.RuleId,
+                    ObjectType = threat.ObjectType.ToString(),
+                    threat.ObjectName,
+                    threat.TraceId,
+                    threat.ParentTraceId,
+                }),
+            });
+        }
+    }
+
+    /// <summary>The path of the detection results file, written afresh from the results so far.</summary>
+    public string GetScanResults() => WriteResults();
+
+    private string WriteResults()
+    {
+        Directory.CreateDirectory(_controller.ResultsDir);
+        string path = Path.Combine(_controller.ResultsDir, $"{_scanId.Trim('{', '}')}.json");
+        File.WriteAllText(path, GetIntermediateScanResults());
+        return path;
+    }
+}

@@ -1,0 +1,126 @@
+// Stand-in for the protection service's root (ValreTec) controller: its settings and the controllers it hands out.
+using System.Reflection;
+using Draberia.Protection.Interop;
+using PelvaZo.Services.Interfaces.Controllers;
+
+namespace Draberia.ProtectionService;
+
+public class ValreTecControllerStandIn : ControllerBase
+{
+    private readonly Dictionary<_ControllerId, ControllerBase> _controllers;
+
+    public ValreTecControllerStandIn(string dataDir, string installDir) : base(null)
+    {
+        Directory.CreateDirectory(dataDir);
+        Set(nameof(DataDir), dataDir);
+        Set(nameof(InstallDir), installDir);
+        Set("ProductVersion", typeof(ValreTecControllerStandIn).Assembly.GetName().Version?.ToString());
+        Set("ProductBuild", typeof(ValreTecControllerStandIn).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>()?.InformationalVersion);
+        Set(nameof(LogLevel), default(_SCLogLevel));
+
+        Scan = new ScanControllerStandIn(this);
+        _controllers = new()
+        {
+            [_ControllerId.CID_Policies] = new PoliciesControllerStandIn(this),
+            [_ControllerId.CID_License] = new LicenseControllerStandIn(this),
+            [_ControllerId.CID_Scan] = Scan,
+            [_ControllerId.CID_Remediation] = new CleanControllerStandIn(this),
+            [_ControllerId.CID_Update] = new UpdateControllerStandIn(this),
+            [_ControllerId.CID_Cloud] = new CloudControllerStandIn(this),
+            [_ControllerId.CID_Telemetry] = new TelemetryControllerStandIn(this),
+            [_ControllerId.CID_SelfProtection] = new SPControllerStandIn(this),
+            [_ControllerId.CID_VPN] = new VPNControllerStandIn(this),
+            [_ControllerId.CID_RTP] = new RTPControllerStandIn(this),
+            [_ControllerId.CID_MWAC] = new MWACControllerStandIn(this),
+            [_ControllerId.CID_ARW] = new ArwControllerStandIn(this),
+            [_ControllerId.CID_AE] = new AEControllerStandIn(this),
+        };
+        Log = new LogControllerStandIn(this);
+    }
+
+    protected override Type ComInterface => typeof(IValreTecControllerX);
+
+    internal bool IsStopped { get; private set; }
+
+    internal ScanControllerStandIn Scan { get; }
+
+    internal LogControllerStandIn Log { get; }
+
+    internal T Controller<T>(_ControllerId id) where T : ControllerBase => (T)_controllers[id];
+
+    public string DataDir => Get<string>(nameof(DataDir));
+
+    public string InstallDir => Get<string>(nameof(InstallDir));
+
+    public object PoliciesController => _controllers[_ControllerId.CID_Policies].Proxy;
+    public object LicenseController => _controllers[_ControllerId.CID_License].Proxy;
+    public object ScanController => Scan.Proxy;
+    public object CleanController => _controllers[_ControllerId.CID_Remediation].Proxy;
+    public object UpdateController => _controllers[_ControllerId.CID_Update].Proxy;
+    public object CloudController => _controllers[_ControllerId.CID_Cloud].Proxy;
+    public object TelemetryController => _controllers[_ControllerId.CID_Telemetry].Proxy;
+    public object SPController => _controllers[_ControllerId.CID_SelfProtection].Proxy;
+    public object VPNController => _controllers[_ControllerId.CID_VPN].Proxy;
+    public object RTPController => _controllers[_ControllerId.CID_RTP].Proxy;
+    public object MWACController => _controllers[_ControllerId.CID_MWAC].Proxy;
+    public object ArwController => _controllers[_ControllerId.CID_ARW].Proxy;
+    public object AeController => _controllers[_ControllerId.CID_AE].Proxy;
+    public object LogController => Log.Proxy;
+
+    /// <summary>True for each controller this service holds and has loaded.</summary>
+    public bool IsControllerLoaded(_ControllerId controllerId) => _controllers.ContainsKey(controllerId);
+
+    /// <summary>The settings below are kept and reported back to every client by their Changed events.</summary>
+    public bool DelayedStart
+    {
+        get => Get<bool>(nameof(DelayedStart));
+        set
+        {
+            Set(nameof(DelayedStart), value);
+            Raise("DelayedStartChanged", value);
+        }
+    }
+
+    public int DelayInterval
+    {
+        get => Get<int>(nameof(DelayInterval));
+        set
+        {
+            Set(nameof(DelayInterval), value);
+            Raise("DelayIntervalChanged", value);
+        }
+    }
+
+    public _SCLogLevel LogLevel
+    {
+        get => Get<_SCLogLevel>(nameof(LogLevel));
+        set
+        {
+            Set(nameof(LogLevel), value);
+            Raise("LogLevelChanged", value);
+        }
+    }
+
+    /// <summary>The UI update the service waits for goes ahead for the session named.</summary>
+    public void ProceedWithUIUpdate(uint sessionID)
+    {
+        Set("ProceededUIUpdateSession", sessionID);
+    }
+
+    /// <summary>
+    /// Tells the clients the service is stopping, then stops it: controllers handed out no longer
+    /// answer, and new connections fail until the service is started again.
+    /// </summary>
+    public void Stop(bool isShuttingDown)
+    {
+        Raise("ServiceStopping");
+        if (isShuttingDown)
+        {
+            Raise("ShutdownUI");
+        }
+
+        Scan.CancelAll();
+        IsStopped = true;
+        ProtectionServiceHost.Stopped(this);
+    }
+}
