@@ -86,14 +86,14 @@ public class IdentityNavigator : BaseNavigationService, IIdentityNavigator
             NavigationState = NavigationState.IdentityDetails,
             ValidStateTransitions = new List<NavigationState> { NavigationState.Closed, NavigationState.IdentityDetails, NavigationState.IdentityScanInProgress },
             ParentRegion = "IdentityRegion",
-            ViewName = nameof(Views.Identity.IdentityDetailsView)
+            ViewName = nameof(Views.IdentityDetailsView)
         });
         Descriptors.Add(new NavigationStateDescriptor
         {
             NavigationState = NavigationState.IdentityEmailEntry,
             ValidStateTransitions = new List<NavigationState> { NavigationState.Closed, NavigationState.IdentityDetails, NavigationState.IdentityScanInProgress },
             ParentRegion = "IdentityRegion",
-            ViewName = nameof(Views.Identity.IdentityEmailEntryView)
+            ViewName = nameof(Views.IdentityEmailEntryView)
         });
         // A running scan cannot go back to Home or email entry; it must end in error or results
         // first.
@@ -102,14 +102,14 @@ public class IdentityNavigator : BaseNavigationService, IIdentityNavigator
             NavigationState = NavigationState.IdentityScanInProgress,
             ValidStateTransitions = new List<NavigationState> { NavigationState.Closed, NavigationState.IdentityScanError, NavigationState.IdentityScanResults },
             ParentRegion = "IdentityRegion",
-            ViewName = nameof(Views.Identity.IdentityScanInProgressView)
+            ViewName = nameof(Views.IdentityScanInProgressView)
         });
         Descriptors.Add(new NavigationStateDescriptor
         {
             NavigationState = NavigationState.IdentityScanError,
             ValidStateTransitions = new List<NavigationState> { NavigationState.Closed, NavigationState.IdentityEmailEntry, NavigationState.IdentityDetails },
             ParentRegion = "IdentityRegion",
-            ViewName = nameof(Views.Identity.IdentityScanErrorView)
+            ViewName = nameof(Views.IdentityScanErrorView)
         });
         // From results, only Home, email entry or Closed are allowed, so a new scan has to go
         // through one of those pages.
@@ -118,7 +118,7 @@ public class IdentityNavigator : BaseNavigationService, IIdentityNavigator
             NavigationState = NavigationState.IdentityScanResults,
             ValidStateTransitions = new List<NavigationState> { NavigationState.Closed, NavigationState.IdentityEmailEntry, NavigationState.IdentityDetails },
             ParentRegion = "IdentityRegion",
-            ViewName = nameof(Views.Identity.IdentityScanResultsView)
+            ViewName = nameof(Views.IdentityScanResultsView)
         });
     }
 }
