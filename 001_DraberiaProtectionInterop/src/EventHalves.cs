@@ -71,6 +71,29 @@ namespace Draberia.Protection.Interop
             add { add_DoCollectBrowserCacheFiles(value); }
             remove { remove_DoCollectBrowserCacheFiles(value); }
         }
+        ~_IAEControllerEvents_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point; called by
+        // Dispose and by the finalizer.
+        private void ReleaseSinks()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            try
+            {
+                foreach (_IAEControllerEvents_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+        }
     }
 
     public sealed partial class _IAEControllerEventsV2_SinkHelper : _IAEControllerEventsV2
@@ -88,6 +111,29 @@ namespace Draberia.Protection.Interop
         {
             add { add_StatusChanged(value); }
             remove { remove_StatusChanged(value); }
+        }
+        ~_IAEControllerEventsV2_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point; called by
+        // Dispose and by the finalizer.
+        private void ReleaseSinks()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            try
+            {
+                foreach (_IAEControllerEventsV2_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
         }
     }
 
@@ -107,6 +153,29 @@ namespace Draberia.Protection.Interop
             add { add_ExploitBlockNotificationV2(value); }
             remove { remove_ExploitBlockNotificationV2(value); }
         }
+        ~_IAEControllerEventsV3_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point; called by
+        // Dispose and by the finalizer.
+        private void ReleaseSinks()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            try
+            {
+                foreach (_IAEControllerEventsV3_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+        }
     }
 
     public sealed partial class _IAEControllerEventsV4_SinkHelper : _IAEControllerEventsV4
@@ -124,6 +193,29 @@ namespace Draberia.Protection.Interop
         {
             add { add_ExploitBlockNotificationV3(value); }
             remove { remove_ExploitBlockNotificationV3(value); }
+        }
+        ~_IAEControllerEventsV4_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point; called by
+        // Dispose and by the finalizer.
+        private void ReleaseSinks()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            try
+            {
+                foreach (_IAEControllerEventsV4_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
         }
     }
 
@@ -1729,6 +1821,29 @@ namespace Draberia.Protection.Interop
             add { add_ExclusionNotification(value); }
             remove { remove_ExclusionNotification(value); }
         }
+        ~_IRTPControllerEvents_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point; called by
+        // Dispose and by the finalizer.
+        private void ReleaseSinks()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            try
+            {
+                foreach (_IRTPControllerEvents_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+        }
     }
 
     public sealed partial class _IRTPControllerEventsV2_SinkHelper : _IRTPControllerEventsV2
@@ -1746,6 +1861,29 @@ namespace Draberia.Protection.Interop
         {
             add { add_EnableShurikenOptionChanged(value); }
             remove { remove_EnableShurikenOptionChanged(value); }
+        }
+        ~_IRTPControllerEventsV2_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point; called by
+        // Dispose and by the finalizer.
+        private void ReleaseSinks()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            try
+            {
+                foreach (_IRTPControllerEventsV2_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
         }
     }
 
@@ -1765,6 +1903,29 @@ namespace Draberia.Protection.Interop
             add { add_StatusChangedCallback(value); }
             remove { remove_StatusChangedCallback(value); }
         }
+        ~_IRTPControllerEventsV3_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point; called by
+        // Dispose and by the finalizer.
+        private void ReleaseSinks()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            try
+            {
+                foreach (_IRTPControllerEventsV3_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+        }
     }
 
     public sealed partial class _IRTPControllerEventsV4_SinkHelper : _IRTPControllerEventsV4
@@ -1782,6 +1943,29 @@ namespace Draberia.Protection.Interop
         {
             add { add_ThreatDetectedCallbackV2(value); }
             remove { remove_ThreatDetectedCallbackV2(value); }
+        }
+        ~_IRTPControllerEventsV4_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point; called by
+        // Dispose and by the finalizer.
+        private void ReleaseSinks()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            try
+            {
+                foreach (_IRTPControllerEventsV4_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
         }
     }
 
@@ -3394,14 +3578,83 @@ namespace Draberia.Protection.Interop
 
     internal sealed partial class _IValreTecControllerEvents_EventProvider
     {
+        ~_IValreTecControllerEvents_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point; called by
+        // Dispose and by the finalizer.
+        private void ReleaseSinks()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            try
+            {
+                foreach (_IValreTecControllerEvents_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+        }
     }
 
     internal sealed partial class _IValreTecControllerEventsV2_EventProvider
     {
+        ~_IValreTecControllerEventsV2_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point; called by
+        // Dispose and by the finalizer.
+        private void ReleaseSinks()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            try
+            {
+                foreach (_IValreTecControllerEventsV2_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+        }
     }
 
     internal sealed partial class _IValreTecControllerEventsV3_EventProvider
     {
+        ~_IValreTecControllerEventsV3_EventProvider()
+        {
+            ReleaseSinks();
+        }
+
+        // Unadvises every sink still connected and releases the connection point; called by
+        // Dispose and by the finalizer.
+        private void ReleaseSinks()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            try
+            {
+                foreach (_IValreTecControllerEventsV3_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+        }
     }
 
     internal sealed partial class _IValreTecControllerEventsV4_EventProvider
