@@ -57,7 +57,7 @@ public class LicenseControllerStandIn : ControllerBase
 
     /// <summary>Every module of an installation never licensed is free.</summary>
     public string GetModuleData(_LicenseModule module) =>
-        JsonSerializer.Serialize(new { ModuleName = module.ToString(), LicenseState = _LicenseStateEnum.LicenseStateFree.ToString(), TrialUsed = false });
+        JsonSerializer.Serialize(new { ModuleName = module.ToString(), LicenseState = "free", TrialUsed = false });
 
     public string GetLicenseConfigData() => "{}";
 

@@ -183,7 +183,7 @@ public class VPNControllerStandIn : ControllerBase
     protected override Type ComInterface => typeof(IVPNControllerX);
 }
 
-/// <summary>Real-time protection: exclusions, game mode apps and the protection's on/off state.</summary>
+/// <summary>Real-time protection: exclusions, game mode apps, settings and the protection's on/off state.</summary>
 public class RTPControllerStandIn : ControllerBase
 {
     private readonly ItemStore _exclusions = new();
@@ -195,9 +195,18 @@ public class RTPControllerStandIn : ControllerBase
 
     protected override Type ComInterface => typeof(IRTPControllerX);
 
-    public void StartProtection() => Set("ProtectionStarted", true);
+    /// <summary>Protection turned on or off is reported by its state and its status.</summary>
+    public void StartProtection()
+    {
+        Raise("StateChangedCallback", _RTPState.RTPStateEnabled);
+        Raise("StatusChangedCallback", _RTPStatus.RTPSTATUS_ENABLED);
+    }
 
-    public void StopProtection() => Set("ProtectionStarted", false);
+    public void StopProtection()
+    {
+        Raise("StateChangedCallback", _RTPState.RTPStateDisabled);
+        Raise("StatusChangedCallback", _RTPStatus.RTPSTATUS_DISABLED);
+    }
 
     /// <summary>Integration with Windows Security Center is active while the setting enables it.</summary>
     public bool GetWacIntegrationActive() => Get<_WACIntegrationSetting>("WACIntegrationSetting") == _WACIntegrationSetting.WacIntegrationEnabled;
@@ -265,9 +274,17 @@ public class MWACControllerStandIn : ControllerBase
 
     protected override Type ComInterface => typeof(IMWACControllerX);
 
-    public void StartProtection() => Set("ProtectionStarted", true);
+    public void StartProtection()
+    {
+        Raise("StateChangedCallback", (int)_MwacState.MwacStateEnabled);
+        Raise("StatusChangedCallback", (int)_MwacStatus.MwacStatusOn);
+    }
 
-    public void StopProtection() => Set("ProtectionStarted", false);
+    public void StopProtection()
+    {
+        Raise("StateChangedCallback", (int)_MwacState.MwacStateDisabled);
+        Raise("StatusChangedCallback", (int)_MwacStatus.MwacStatusOff);
+    }
 
     public string[] GetMwacExclusionIDs() => _exclusions.Ids();
 
@@ -326,9 +343,17 @@ public class ArwControllerStandIn : ControllerBase
 
     protected override Type ComInterface => typeof(IArwControllerX);
 
-    public void StartProtection() => Set("ProtectionStarted", true);
+    public void StartProtection()
+    {
+        Raise("StateChangedCallback", _ArwState.ArwStateEnabled);
+        Raise("StatusChangedCallback", _ArwStatus.ARW_STATUS_ENABLED);
+    }
 
-    public void StopProtection() => Set("ProtectionStarted", false);
+    public void StopProtection()
+    {
+        Raise("StateChangedCallback", _ArwState.ArwStateDisabled);
+        Raise("StatusChangedCallback", _ArwStatus.ARW_STATUS_DISABLED);
+    }
 
     public string[] GetExclusionIDs() => _exclusions.Ids();
 

@@ -101,6 +101,15 @@ public class ValreTecControllerStandIn : ControllerBase
         }
     }
 
+    /// <summary>Whether the system is idle, as the last power notification told the service.</summary>
+    public bool IsSystemIdle() => Get<bool>("SystemIdle");
+
+    public void PowerIdleNotification(bool isIdle)
+    {
+        Set("SystemIdle", isIdle);
+        Raise("SystemPowerIdleChanged", isIdle);
+    }
+
     /// <summary>The UI update the service waits for goes ahead for the session named.</summary>
     public void ProceedWithUIUpdate(uint sessionID)
     {
