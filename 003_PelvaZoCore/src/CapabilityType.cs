@@ -48,5 +48,14 @@ public enum CapabilityType
     /// Fetch Trusted Advisor status for ScamGuard
     /// </summary>
     [JsonPropertyName("fetch_trusted_advisor_status")]
-    FetchTrustedAdvisorStatus
+    FetchTrustedAdvisorStatus,
+    ScanURL = ScanUrl,
+    UrlCapability = ScanUrl,
+    PhoneCapability = ScanPhone,
+    EmailCapability = ScanEmail,
+    Report = ReportIndicator,
+    scan_url = ScanUrl,
+    scan_phone_number = ScanPhone,
+    scan_email = ScanEmail,
+    report_indicator = ReportIndicator
 }

@@ -14,7 +14,8 @@ namespace PelvaZo.Core
             Tools,
             PrivacyControls,
             ScamGuard,
-            MySubscription
+            MySubscription,
+            Home = Dashboard
         }
 
         public enum ApplicationType
@@ -38,7 +39,10 @@ namespace PelvaZo.Core
             ServiceStopping = 3,
             Restart = 4,
             ServiceRequestedShutdownUI = 5,
-            SecondInstancePipeError = 6
+            SecondInstancePipeError = 6,
+            ServiceStopped = ServiceStopping,
+            ShutdownUI = ServiceRequestedShutdownUI,
+            HelperApp = SecondInstancePipeError
         }
 
         /// <summary>
@@ -58,7 +62,17 @@ namespace PelvaZo.Core
             ARW,
             AE,
             BFP,
-            Scan
+            Scan,
+            Website = MWAC,
+            ExploitProtectionForBrowsers = MWAC,
+            Malware = RTP,
+            RemediationProtection = RTP,
+            Ransomware = ARW,
+            ApplicationRemovalWindow = ARW,
+            Exploit = AE,
+            ApplicationExploitProtection = AE,
+            RDP = BFP,
+            Scanner = Scan
         }
 
         public enum Theme
@@ -130,7 +144,33 @@ namespace PelvaZo.Core
             OmniscanThreatScanResults,
             OmniscanDFPScanResults,
             OmniscanAdvisorScanResults,
-            OmniscanUpsell
+            OmniscanUpsell,
+            MainScanner,
+            MainDetectionHistory,
+            MainNotificationCenter,
+            MainWindowsFirewallControl,
+            MainOmniscan,
+            TrustedAdvisor,
+            CustomizeRule,
+            WarningPanel,
+            DetectionHistoryQuarantineList,
+            AllowlistPanel,
+            DetectionHistoryEventList,
+            DetectionHistoryDetectionPanel,
+            Home,
+            Configuration,
+            Hidden,
+            QuarantineItemsList = QuarantinedItems,
+            AllowListItems = AllowList,
+            DetectionHistoryOverview = DetectionOverview,
+            TrustedAdvisorThisPc = TrustedAdvisorThisPC,
+            IdentityScanError = IdentityScanFailed,
+            NotificationCenter = NotificationCenterNotifications,
+            WhatsNewHistory = NotificationCenterWhatsNew,
+            CustomizeRuleSettings = WindowsFirewallControlCustomizeStandardRule,
+            AdvancedCustomizeRuleSettings = WindowsFirewallControlCustomizeAdvancedRule,
+            OmniscanIdentityScanResults = OmniscanDFPScanResults,
+            OmniscanBuyNow = OmniscanUpsell
         }
 
         /// <summary>
@@ -143,7 +183,16 @@ namespace PelvaZo.Core
             EmailEntry,
             ScanInProgress,
             ScanFailed,
-            ScanResults
+            ScanResults,
+            None,
+            Marketing,
+            TangoWelcome,
+            PrivacyControls,
+            Home = Details,
+            Dashboard = Details,
+            Overview = Details,
+            ScanError = ScanFailed,
+            DataBreach = ScanResults
         }
 
         public enum VPNPauseType
@@ -163,6 +212,12 @@ namespace PelvaZo.Core
             OpenedByIrisHtmlNotification,
             OpenedByContextMenuScan,
             OpenedByAssistant,
+            Initialization = OpenedByAppInitialization,
+            Automation = OpenedByAssistant,
+            ArgumentsInvocation = OpenedByShortcut,
+            Notification = OpenedByNotification,
+            ContextMenu = OpenedByContextMenuScan,
+            TrayOptionMenu = OpenedByTray
         }
 
         public enum CloseReason
@@ -178,7 +233,14 @@ namespace PelvaZo.Core
             ScanAndDetections,
             Protection,
             VPN,
-            Notification
+            Notification,
+            Main = General,
+            GeneralSettings = General,
+            Scan = ScanAndDetections,
+            Antivirus = Protection,
+            Vpn = VPN,
+            VPNSettings = VPN,
+            Notifications = Notification
         }
 
         /// <summary>
@@ -218,12 +280,19 @@ namespace PelvaZo.Core
             KeepProtected,
             WelcomeToDraberia,
             TrialActivationResults,
+            EmailCollection,
+            SignIn,
+            Subscribe
         }
 
         public enum EmailCollectionPath
         {
             Free,
-            Trial
+            Trial,
+            Premium = Trial,
+            Asked = Trial,
+            PremiumWelcome = Trial,
+            Welcome = Free
         }
 
         public enum DurationType
@@ -245,7 +314,27 @@ namespace PelvaZo.Core
             Hash,
             RegKey,
             RegValue,
-            Unsupported
+            Unsupported,
+            ExecStackingCode,
+            ExecNonImageMem,
+            Wildcard,
+            Extension,
+            ProtectCommand,
+            PreventInjectionCommand,
+            Directory = FolderOrPath,
+            Folder = FolderOrPath,
+            FileFolder = FolderOrPath,
+            Website = Domain,
+            WEBSITE = Domain,
+            TrustedDomain = Domain,
+            Ip = IP,
+            TrustedWebsite = IP,
+            WEBSITE_IP = IP,
+            TrustedApplication = Application,
+            Process = Application,
+            ApplicationWebProcess = WebProcess,
+            Other = Unsupported,
+            UNKNOWN = Unsupported
         }
 
         public enum UIActionControlType
@@ -306,8 +395,47 @@ namespace PelvaZo.Core
             ShowNotificationSettings,
             SwitchToSilentProtection,
             SilenceNotifications,
+            OpenQuarantineFilterSearch,
+            OpenLocalPUPSettings,
+            OpenTopLevelPageFilterSearch,
+            NotificationDialogInteraction,
             PipeError = SecondInstancePipeError,
-            ErrorPELVAZOSecondInstancePipeError = SecondInstancePipeError
+            ErrorPELVAZOSecondInstancePipeError = SecondInstancePipeError,
+            AddAllowList = AddExclusion,
+            QuickScan = HyperScan,
+            StartQuickScan = HyperScan,
+            StartFullScan = ThreatScan,
+            Trial = ShowActivation,
+            Dashboard = ShowDashboard,
+            ManageAllowList = ShowExclusions,
+            DeviceInfo = ShowGlobalStats,
+            Detections = ShowIrisPopupFromTray,
+            History = ShowProtection,
+            History_QuarantinedItems = ShowQuarantine,
+            History_ScanReports = ShowReports,
+            History_ScanResults = ShowResults,
+            History_ScanScheduler = ShowScanPage,
+            History_ScheduledScans = ShowScanScheduler,
+            Settings = ShowSettings,
+            Summary = ShowSummary,
+            TrialSummary = ShowTrialSummary,
+            VPN = ShowVpnPanel,
+            SSOActivate = ActivateSSO,
+            Notification = ShowNotification,
+            Identity = ShowIdentity,
+            WindowsPrivacySettings = ShowPrivacyControls,
+            ScamGuard = ShowScamGuard,
+            VPNConnectionRules_Require = ShowRequireVpnSettings,
+            VPNConnectionRules_Bypass = ShowBypassVpnSettings,
+            WindowsFirewallOverview = ShowWindowsFirewallControl,
+            WindowsFirewallLogs = ShowWFCOverview,
+            WindowsFirewallRules = ShowWFCLogs,
+            WindowsFirewallTools = ShowWFCRules,
+            MonthlySummary = ShowMonthlySummary,
+            TrayMenu = ShowTray,
+            ActivateLicense = LicenseCheck,
+            NotificationSettings = ShowNotificationSettings,
+            ActivateSilentProtection = SwitchToSilentProtection
         }
     }
 }

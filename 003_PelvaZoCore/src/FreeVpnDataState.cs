@@ -12,4 +12,8 @@ public enum FreeVpnDataState
     Loading,
     Available,
     MaxedOut,
+    UncheckedServerDown = Unavailable,
+    UncheckedServerUp = Loading,
+    Standard = Available,
+    Reduced = MaxedOut
 }

@@ -11,4 +11,5 @@ public enum FreeVpnStatus
     Unavailable,
     SignInRequired,
     Available,
+    ConnectedToggleOn = Available
 }

@@ -15,5 +15,8 @@ public enum IndicatorType
     Email,
 
     [JsonPropertyName("phone")]
-    Phone
+    Phone,
+    url = Url,
+    phone_number = Phone,
+    email = Email
 }

@@ -18,5 +18,9 @@ public enum IndicatorVerdict
     Safe,
 
     [JsonPropertyName("unknown")]
-    Unknown
+    Unknown,
+    Good = Safe,
+    Fair = Suspicious,
+    Poor = Malicious,
+    NotScanned = Unknown
 }

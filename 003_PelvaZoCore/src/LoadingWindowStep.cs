@@ -12,5 +12,12 @@ public enum LoadingWindowStep
     Starting,
     ConnectToService,
     InitializingUI,
-    FinishingUp
+    FinishingUp,
+    Init = Starting,
+    ApplyTheme = Starting,
+    LoadFrequentlyUsed = ConnectToService,
+    Connect = ConnectToService,
+    LoadAll = InitializingUI,
+    UpdateDatabase = InitializingUI,
+    Complete = FinishingUp
 }

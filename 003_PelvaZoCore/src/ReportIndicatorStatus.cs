@@ -12,5 +12,6 @@ public enum ReportIndicatorStatus
     ConfirmationNeeded,
 
     [JsonPropertyName("reported")]
-    Reported
+    Reported,
+    Submitted = Reported
 }

@@ -18,5 +18,6 @@ public enum ResponseStatus
     Failed,
 
     [JsonPropertyName("queued")]
-    Queued
+    Queued,
+    error = Failed
 }

@@ -56,7 +56,10 @@ namespace PelvaZo.Core
             On = Ok,
             Issue = Problem,
             Off = Problem,
-            Confirm = Pending
+            Confirm = Pending,
+            NoErrors = Ok,
+            Complete = Ok,
+            Unattended = Problem
         }
 
         public enum MonitoredItem
@@ -143,7 +146,9 @@ namespace PelvaZo.Core
             ValreTecsStatus,
             DataFolderReset,
             MCDSStatus,
-            LicenseExpiration
+            LicenseExpiration,
+            DarkWebMonitor,
+            ManualUninstallProtection
         }
 
         /// <summary>
@@ -174,7 +179,16 @@ namespace PelvaZo.Core
             OpenedStateBelowGood,
             TrialEnded,
             ShowProgress,
-            ShowRecommendationsForUpgradeExperience
+            ShowRecommendationsForUpgradeExperience,
+            ProtectionLayersDisabled,
+            Interactable,
+            NotInteractable,
+            None = DeviceNotScanned,
+            Clean = NotOpenedStateExcellent,
+            NotOpened = NotOpenedStateBelowExcellent,
+            Opened = OpenedStateGoodAndAbove,
+            OpenedAndScanning = ShowProgress,
+            Mb5UpdateRecommendations = ShowRecommendationsForUpgradeExperience
         }
 
         /// <summary>
@@ -191,8 +205,19 @@ namespace PelvaZo.Core
             Excellent,
             Intervention = Poor,
             NeedsImprovement = Fair,
+            NotAvailable,
+            NoIssuesFound,
+            IssuesFound,
+            Scanning,
+            Loading,
+            Waiting,
             Ok = Good,
-            Great = Excellent
+            Great = Excellent,
+            None = Unknown,
+            Critical = Poor,
+            Bad = Poor,
+            ZeroLi = Poor,
+            Moderate = Fair
         }
     }
 }

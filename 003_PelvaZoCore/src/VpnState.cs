@@ -15,4 +15,15 @@ public enum VpnState
     FreeVpnSignInRequired,
     FreeNotAvailable,
     FreeTemporarilyUnavailable,
+    NotActivated,
+    Enabling,
+    Enabled,
+    EnabledClosed,
+    Disabling,
+    Disabled,
+    ConnectedClosed,
+    InUseByAnotherUser,
+    CONNECTED = Connected,
+    CONNECTING = Connecting,
+    On = Connected
 }

@@ -9,5 +9,9 @@ public enum LightDFPScanState
     Pending,
     InProgress,
     Completed,
-    Error
+    Error,
+    Hidden = NoEmail,
+    NotStarted = Pending,
+    Started = InProgress,
+    Failure = Error
 }
