@@ -64,7 +64,7 @@ public class CymeTro : ICymeTro
     #region Load/Init
     private void OnNewServiceContextCreated(DryIoc.IResolverContext _, _ControllerId controllerId)
     {
-        if (controllerId != _ControllerId.CID_UiAndIPC)
+        if (controllerId != _ControllerId.CID_Policies)
         {
             // Abort grabbing client config when ipcc is initializing to not to deadlock CID_ClientConfig
             return;

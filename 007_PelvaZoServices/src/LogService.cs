@@ -103,8 +103,8 @@ namespace PelvaZo.Services
 
         private void OnNewServiceContextCreated(IResolverContext resolverContext, _ControllerId controllerId)
         {
-            // Only the information controller's context supplies the log controller.
-            if (controllerId != _ControllerId.ControllerId_information)
+            // The log controller is registered in every context; the policies context, which comes first, supplies it.
+            if (controllerId != _ControllerId.CID_Policies)
             {
                 return;
             }

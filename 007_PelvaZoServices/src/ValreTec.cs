@@ -20,6 +20,7 @@ using PelvaZo.Services.Helpers;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Interfaces.Controllers;
 using Sentry.Protocol;
+using IContainer = DryIoc.IContainer;
 
 namespace PelvaZo.Services
 {
@@ -498,61 +499,73 @@ namespace PelvaZo.Services
 
             _controllerLoaders.Add(_ControllerId.CID_Policies, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_Policies,
                 LoadControllerAction = () => _resolverContext.Use((IPoliciesControllerX)_valreTecController.PoliciesController)
             });
 
             _controllerLoaders.Add(_ControllerId.CID_License, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_License,
                 LoadControllerAction = () => _resolverContext.Use((ILicenseControllerX)_valreTecController.LicenseController)
             });
 
             _controllerLoaders.Add(_ControllerId.CID_Scan, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_Scan,
                 LoadControllerAction = () => _resolverContext.Use((IScanControllerX)_valreTecController.ScanController)
             });
 
             _controllerLoaders.Add(_ControllerId.CID_Remediation, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_Remediation,
                 LoadControllerAction = () => _resolverContext.Use((ICleanControllerX)_valreTecController.CleanController)
             });
 
             _controllerLoaders.Add(_ControllerId.CID_Update, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_Update,
                 LoadControllerAction = () => _resolverContext.Use((IUpdateControllerX)_valreTecController.UpdateController)
             });
 
             _controllerLoaders.Add(_ControllerId.CID_Cloud, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_Cloud,
                 LoadControllerAction = () => _resolverContext.Use((ICloudControllerX)_valreTecController.CloudController)
             });
 
             _controllerLoaders.Add(_ControllerId.CID_Telemetry, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_Telemetry,
                 LoadControllerAction = () => _resolverContext.Use((ITelemetryControllerX)_valreTecController.TelemetryController)
             });
 
             _controllerLoaders.Add(_ControllerId.CID_SelfProtection, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_SelfProtection,
                 LoadControllerAction = () => _resolverContext.Use((ISPControllerX)_valreTecController.SPController)
             });
 
             _controllerLoaders.Add(_ControllerId.CID_VPN, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_VPN,
                 LoadControllerAction = () => _resolverContext.Use((IVPNControllerX)_valreTecController.VPNController)
             });
 
             _controllerLoaders.Add(_ControllerId.CID_RTP, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_RTP,
                 LoadControllerAction = () => _resolverContext.Use((IRTPControllerX)_valreTecController.RTPController)
             });
 
             _controllerLoaders.Add(_ControllerId.CID_MWAC, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_MWAC,
                 LoadControllerAction = () => _resolverContext.Use((IMWACControllerX)_valreTecController.MWACController)
             });
 
             _controllerLoaders.Add(_ControllerId.CID_ARW, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_ARW,
                 LoadControllerAction = () => _resolverContext.Use((IArwControllerX)_valreTecController.ArwController)
             });
 
@@ -560,6 +573,7 @@ namespace PelvaZo.Services
             // IAEControllerX under the same condition.
             _controllerLoaders.Add(_ControllerId.CID_AE, new ControllerLoader
             {
+                ControllerId = _ControllerId.CID_AE,
                 LoadControllerAction = () => _resolverContext.Use((IAEControllerX)_valreTecController.AeController),
                 SkipController = _processorArchitecture == Architecture.Arm64
             });
@@ -776,6 +790,7 @@ namespace PelvaZo.Services
         /// </summary>
         private record ControllerLoader()
         {
+            public required _ControllerId ControllerId { get; init; }
             public required Action LoadControllerAction { get; init; }
             public bool SkipController { get; init; }
             public bool? IsControllerImplementationLoaded { get; set; }

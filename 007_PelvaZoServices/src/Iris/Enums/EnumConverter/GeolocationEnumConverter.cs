@@ -7,7 +7,7 @@ public static class GeolocationEnumConverter
     /// </summary>
     /// <param name="msLocationValue">Native API return value.</param>
     /// <returns>Int representation of an IrisLocationEnum.</returns>
-    public static int ConvertMSLocationToIrisLocation(int msLocationValue)
+    public static int ConvertMSLocationToIrisLocation(this int msLocationValue)
     {
 
         IrisLocationEnum resultEnum = (MSLocationEnum)msLocationValue switch

@@ -1,0 +1,162 @@
+namespace PelvaZo.Services;
+
+/// <summary>
+/// The English strings of the sections that AddDefaultItems adds and no other part declares; a
+/// section holds the keys the code looks up for its feature.
+/// </summary>
+public partial class TranslationService
+{
+    private static void AddNotificationsSettingsItems()
+    {
+        s_dictionary!.Add("NoAppsAdded",                                   "No apps added");
+    }
+
+    private static void AddWindowsFirewallControlItems()
+    {
+        s_dictionary!.Add("WindowsFirewallControl",                        "Windows Firewall Control");
+        s_dictionary!.Add("WindowsFirewallControlDescription",             "Choose which programs may connect to the internet and create rules for the Windows firewall.");
+        s_dictionary!.Add("HighFiltering",                                 "High filtering");
+        s_dictionary!.Add("HighFilteringInformation",                      "Blocks every connection that no rule allows.");
+        s_dictionary!.Add("MediumFiltering",                               "Medium filtering");
+        s_dictionary!.Add("MediumFilteringInformation",                    "Blocks outbound connections that no rule allows.");
+        s_dictionary!.Add("LowFiltering",                                  "Low filtering");
+        s_dictionary!.Add("LowFilteringInformation",                       "Allows outbound connections that no rule blocks.");
+        s_dictionary!.Add("NoFiltering",                                   "No filtering");
+        s_dictionary!.Add("NoFilteringInformation",                        "The Windows firewall is turned off.");
+        s_dictionary!.Add("CreateRule",                                    "Create rule");
+        s_dictionary!.Add("CustomizeRule",                                 "Customize rule");
+        s_dictionary!.Add("ThisProgram",                                   "This program");
+        s_dictionary!.Add("AllPrograms",                                   "All programs");
+        s_dictionary!.Add("AllPorts",                                      "All ports");
+        s_dictionary!.Add("CustomPorts",                                   "Custom ports");
+        s_dictionary!.Add("CustomAddresses",                               "Custom addresses");
+        s_dictionary!.Add("ApplyToAll",                                    "Apply to all programs and services");
+        s_dictionary!.Add("ApplyToServicesOnly",                           "Apply to services only");
+        s_dictionary!.Add("All",                                           "All");
+        s_dictionary!.Add("Any",                                           "Any");
+        s_dictionary!.Add("Allow",                                         "Allow");
+        s_dictionary!.Add("Both",                                          "Both");
+        s_dictionary!.Add("NameValidation",                                "Enter a name for the rule.");
+        s_dictionary!.Add("EmptyFieldValidation",                          "This field can't be empty.");
+        s_dictionary!.Add("EmptyParametersValidation",                     "Remove the empty entries from the list.");
+        s_dictionary!.Add("EmptySpacesValidation",                         "Remove the spaces from the list.");
+        s_dictionary!.Add("DuplicateParametersValidation",                 "Remove the duplicate entries from the list.");
+        s_dictionary!.Add("NegativeParametersValidation",                  "Negative values aren't allowed.");
+        s_dictionary!.Add("IPAddressValidation",                           "Enter a valid IP address.");
+        s_dictionary!.Add("IPRangeValidation",                             "Enter a valid IP address range.");
+        s_dictionary!.Add("SubnetMaskValidation",                          "Enter a valid subnet mask.");
+        s_dictionary!.Add("PortValueValidation",                           "Enter a port from 0 to 65535.");
+        s_dictionary!.Add("PortRangeValidation",                           "Enter a valid port range.");
+    }
+
+    private static void AddSpotlightItems()
+    {
+        s_dictionary!.Add("MoreOptions",                                   "More options");
+        s_dictionary!.Add("OpenSelectionHelpText",                         "Opens the list of options");
+    }
+
+    private static void AddWebsiteBlockedNotificationItems()
+    {
+        s_dictionary!.Add("Malicious",                                     "Malicious");
+        s_dictionary!.Add("Suspicious",                                    "Suspicious");
+        s_dictionary!.Add("Safe",                                          "Safe");
+    }
+
+    private static void AddRestoreQuarantineDialogItems()
+    {
+        s_dictionary!.Add("FileNotFound",                                  "File not found");
+    }
+
+    private static void AddFreeWizardItems()
+    {
+        s_dictionary!.Add("PremiumTrial",                                  "Premium Trial");
+        s_dictionary!.Add("PremiumExpired",                                "Premium (expired)");
+        s_dictionary!.Add("PremiumPlus",                                   "Premium Plus");
+        s_dictionary!.Add("PremiumPlusExpired",                            "Premium Plus (expired)");
+        s_dictionary!.Add("DrabeRiaPremium",                               "Draberia Premium");
+        s_dictionary!.Add("DraberiaForTeamsPremium",                       "Draberia for Teams");
+        s_dictionary!.Add("DraberiaForTeamsPremiumExpired",                "Draberia for Teams (expired)");
+        s_dictionary!.Add("DraberiaForTeamsPremiumTrial",                  "Draberia for Teams Trial");
+        s_dictionary!.Add("DraberiaForTeamsPremiumTrialExpired",           "Draberia for Teams Trial (expired)");
+    }
+
+    private static void AddScamGuardItems()
+    {
+        s_dictionary!.Add("SGError.network_error",                         "We couldn't reach the assistant. Check your internet connection and try again.");
+        s_dictionary!.Add("SGError.unknown_error",                         "Something went wrong. Please try again.");
+        s_dictionary!.Add("ErrorSendingReportConfirmation",                "We couldn't send your report. Please try again.");
+        s_dictionary!.Add("Reported",                                      "Reported");
+        s_dictionary!.Add("Phone",                                         "Phone");
+        s_dictionary!.Add("UnsupportedFileType",                           "This file type isn't supported.");
+        s_dictionary!.Add("FileTooLargeTemplate",                          "Files can be at most {0}.");
+        s_dictionary!.Add("TotalFileSizeTooLargeTemplate",                 "All files together can be at most {0}.");
+        s_dictionary!.Add("TotalPDFSizeTooLargeTemplate",                  "All PDF files together can be at most {0}.");
+        s_dictionary!.Add("TooManyImagesTemplate",                         "You can attach at most {0} images.");
+    }
+
+    private static void AddFileShredderItems()
+    {
+        s_dictionary!.Add("FileShredder",                                  "File Shredder");
+        s_dictionary!.Add("FileShredderDescription",                       "Permanently delete files and folders so they can't be recovered.");
+        s_dictionary!.Add("ShredderPageDescription",                       "Add the files and folders you want to delete permanently.");
+        s_dictionary!.Add("ShredderPageInProgressDescription",             "Shredding your files. This can take a while.");
+        s_dictionary!.Add("ShredderPagePausingDescription",                "Pausing the shredding.");
+        s_dictionary!.Add("ShredderPagePausedDescription",                 "Shredding is paused.");
+        s_dictionary!.Add("ShredderPageCompleteDescription",               "Your files were shredded.");
+        s_dictionary!.Add("ShredderPageInterruptedDescription",            "Shredding was interrupted.");
+        s_dictionary!.Add("ShredderPageCancelledDescription",              "Shredding was cancelled.");
+        s_dictionary!.Add("ShredderPageErrorDescription",                  "Shredding finished, but some files couldn't be shredded.");
+        s_dictionary!.Add("ShredBadgeInProgress",                          "In progress");
+        s_dictionary!.Add("ShredBadgePausing",                             "Pausing");
+        s_dictionary!.Add("ShredBadgePaused",                              "Paused");
+        s_dictionary!.Add("ShredBadgeComplete",                            "Complete");
+        s_dictionary!.Add("ShredBadgeInterruped",                          "Interrupted");
+        s_dictionary!.Add("ShredBadgeCancelled",                           "Cancelled");
+        s_dictionary!.Add("ShredBadgeCompletedWithErrors",                 "Completed with errors");
+        s_dictionary!.Add("SuccessfullyShredded",                          "Successfully shredded");
+        s_dictionary!.Add("ErrorShredFile",                                "Couldn't shred this file (error {0}: {1}).");
+        s_dictionary!.Add("ErrorShredFolder",                              "Couldn't shred this folder (error {0}: {1}).");
+        s_dictionary!.Add("ErrorShredFolderSingleFile",                    "One file in this folder couldn't be shredded.");
+        s_dictionary!.Add("ErrorShredFolderMultipleFiles",                 "{0} files in this folder couldn't be shredded.");
+        s_dictionary!.Add("ForbidFolderShreddingTitle",                    "This folder can't be shredded");
+        s_dictionary!.Add("ForbidFolderShreddingDescription",              "System folders and drives can't be shredded, because Windows needs them.");
+    }
+
+    private static void AddQuarantineHelpItems()
+    {
+        s_dictionary!.Add("ProcessModule",                                 "Process module");
+        s_dictionary!.Add("Unknow",                                        "Unknown");
+    }
+
+    private static void AddWebcamMonitoringItems()
+    {
+    }
+
+    private static void AddNotificationsSuppressionItems()
+    {
+        s_dictionary!.Add("NotificationsSuppressionTitle",                 "Don't notify while these apps are running");
+        s_dictionary!.Add("AppAlreadyIncluded",                            "This app is already on the list.");
+    }
+
+    private static void AddAccessibilityItems()
+    {
+    }
+
+    private static void AddMonthlySummaryItems()
+    {
+        s_dictionary!.Add("ThreatsFoundAndBroughtToYourAttention",         "Threats found and brought to your attention");
+        s_dictionary!.Add("ThreatsLockedDownAndNeutralized",               "Threats locked down and neutralized");
+        s_dictionary!.Add("FilesScannedAndKeptInCheck",                    "Files scanned and kept in check");
+        s_dictionary!.Add("ActionsTakenToStrengthenYourProtection",        "Actions taken to strengthen your protection");
+    }
+
+    private static void AddFreeVpnItems()
+    {
+        s_dictionary!.Add("StandardSpeed",                                 "Standard speed");
+        s_dictionary!.Add("ReducedSpeed",                                  "Reduced speed");
+        s_dictionary!.Add("InfotipFreeVpnAvailable",                       "The free VPN is available on this device.");
+        s_dictionary!.Add("InfotipFreeVpnDataAvailable",                   "You have free VPN data left this month.");
+        s_dictionary!.Add("InfotipFreeVpnDataUsed",                        "You used your free VPN data for this month, so the VPN runs at reduced speed.");
+        s_dictionary!.Add("InfotipFreeDataUnavailable",                    "Your free VPN data can't be checked right now.");
+    }
+}
