@@ -3,7 +3,7 @@ namespace Draberia.UI.Controls.Enums;
 /// <summary>
 /// One entry of a feature list: a title, a description and the key of its icon resource.
 /// </summary>
-public class DisplayItem
+public record DisplayItem
 {
     public string Title { get; set; }
 
