@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.IO;
 using System.Windows;
 using PelvaZo.Core.Benchmarking;
 using PelvaZo.Services;

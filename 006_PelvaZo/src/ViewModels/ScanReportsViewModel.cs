@@ -3,6 +3,7 @@ using Microsoft.Extensions.Logging;
 using Prism.Commands;
 using Prism.Events;
 using System.Collections.ObjectModel;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using static PelvaZo.Enums.Enums;
