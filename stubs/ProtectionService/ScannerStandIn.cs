@@ -284,8 +284,11 @@ public class ScannerStandIn : ControllerBase
             ((uint)threat.ThreatId, threat.ThreatName, (uint)threat.RuleId, threat.ObjectType, threat.ObjectName, threat.TraceId, threat.ParentTraceId);
     }
 
+    /// <summary>The path of the detection results file, written afresh from the results so far.</summary>
+    public string GetIntermediateScanResults() => WriteResults();
+
     /// <summary>The detection results so far, as the JSON the results file holds.</summary>
-    public string GetIntermediateScanResults()
+    private string ResultsJson()
     {
         lock (Sync)
         {
@@ -314,14 +317,18 @@ public class ScannerStandIn : ControllerBase
         }
     }
 
-    /// <summary>The path of the detection results file, written afresh from the results so far.</summary>
+    /// <summary>The path of the detection results file of the scan.</summary>
     public string GetScanResults() => WriteResults();
 
     private string WriteResults()
     {
         Directory.CreateDirectory(_controller.ResultsDir);
         string path = Path.Combine(_controller.ResultsDir, $"{_scanId.Trim('{', '}')}.json");
-        File.WriteAllText(path, GetIntermediateScanResults());
+        lock (Sync)
+        {
+            File.WriteAllText(path, ResultsJson());
+        }
+
         return path;
     }
 }
