@@ -295,14 +295,38 @@ public class ScannerStandIn : ControllerBase
             return JsonSerializer.Serialize(new
             {
                 ScanId = _scanId,
-                ScanType = _parameters?.GetTypeV2().ToString(),
                 ClientId = _clientId,
                 ClientType = _clientType.ToString(),
-                ScanState = _state.ToString(),
                 StartTime = _startTime,
-                ElapsedTimeMs = _elapsed.ElapsedMilliseconds,
-                ObjectsScanned = _objectsScanned,
                 ThreatsDetected = _threats.Count,
+                SourceDetails = new
+                {
+                    Type = "scan",
+                    ScanResult = _state switch
+                    {
+                        _ScanState.ScanState_Completed => "completed",
+                        _ScanState.ScanState_Cancelled => "cancelled",
+                        _ => "scanning",
+                    },
+                    ObjectsScanned = _objectsScanned,
+                    ScanDurationSecs = _elapsed.ElapsedMilliseconds / 1000,
+                    ScanOptions = _parameters == null ? null : new
+                    {
+                        ScanType = _parameters.GetTypeV2() switch
+                        {
+                            _ScanType.CustomScan => "custom",
+                            _ScanType.QuickScan => "hyper",
+                            _ScanType.ScanType_Full => "deep",
+                            _ => "threat",
+                        },
+                        ScanMemoryObjects = _parameters.Option("ScanMemory"),
+                        ScanStartupAndRegistry = _parameters.Option("ScanStartup") || _parameters.Option("ScanRegistry"),
+                        ScanFileSystem = _parameters.Option("ScanFileSystem"),
+                        ScanArchives = _parameters.Option("ScanArchives"),
+                        ScanRookits = _parameters.Option("ScanRootkit"),
+                        FilesToScan = _parameters.GetCustomScanPaths(),
+                    },
+                },
                 Threats = _threats.Select(threat => new
                 {
                     threat.ThreatId,
