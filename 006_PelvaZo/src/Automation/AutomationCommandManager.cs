@@ -508,7 +508,7 @@ public class AutomationCommandManager : IAutomationCommandManager
 
         _uiContext.Send(_ =>
         {
-            _dialogService.ShowDialog(Services.Enums.EDialogName.NotificationsDisabledInfoDialog.ToString(), dialogParams, result =>
+            _dialogService.ShowDialog(Defines.DialogType.NotificationsDisabledInfoDialog.ToString(), dialogParams, result =>
             {
             });
         }, null);
@@ -765,7 +765,7 @@ public class AutomationCommandManager : IAutomationCommandManager
                             { "automationID", PelvaZo.Enums.Enums.DialogScreenAutomationIDs.ScanError },
                         };
 
-                        _dialogService.ShowDialog(Services.Enums.EDialogName.SimpleDialog.ToString(), dialogParams, result =>
+                        _dialogService.ShowDialog(Defines.DialogType.SimpleDialog.ToString(), dialogParams, result =>
                         {
                         });
                     },

@@ -1,6 +1,6 @@
 using PelvaZo.Core.Enums;
 using PelvaZo.Enums;
-using PelvaZo.Enums.Enums;
+using static PelvaZo.Enums.Enums;
 using Prism.Events;
 using Prism.Regions;
 

@@ -22,6 +22,7 @@ using Microsoft.Extensions.Logging;
 using Views.Tray;
 
 using UserControl = System.Windows.Controls.UserControl;
+using IContainer = DryIoc.IContainer;
 
 /// <summary>
 /// Main window open and close requests go out as Prism events. Window state is tracked from the

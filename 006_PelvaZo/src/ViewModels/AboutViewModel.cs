@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 using PelvaZo.Core;
 using PelvaZo.Core.Interfaces;
 using PelvaZo.Core.Utils;
-using PelvaZo.Enums.Enums;
+using static PelvaZo.Enums.Enums;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Services.Dto.Models;

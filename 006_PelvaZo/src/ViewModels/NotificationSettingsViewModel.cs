@@ -11,7 +11,6 @@ using PelvaZo.Services.Enums;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Notifications;
 using PelvaZo.Services.Providers;
-using PelvaZo.ViewModels.CommandModels;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;

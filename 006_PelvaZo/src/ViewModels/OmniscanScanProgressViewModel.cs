@@ -14,7 +14,6 @@ using Prism.Services.Dialogs;
 using Serilog;
 using System;
 using System.Net.Http;
-using PelvaZo.Resources.Static;
 using static PelvaZo.Core.Extensions.BoolExtensions;
 using System.Globalization;
 using System.Threading;

@@ -9,7 +9,6 @@ using PelvaZo.Core;
 using PelvaZo.Events;
 using PelvaZo.Models;
 using PelvaZo.Services;
-using PelvaZo.ViewModels.Dialogs;
 using Prism.Commands;
 using Prism.Common;
 using Prism.Events;

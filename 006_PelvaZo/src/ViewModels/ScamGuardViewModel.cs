@@ -1,7 +1,6 @@
 #nullable enable
 using Prism.Mvvm;
 using Prism.Regions;
-using PelvaZo.Constants;
 using PelvaZo.Extensions;
 using PelvaZo.Services.Dto;
 using PelvaZo.Services.Dto.Models;

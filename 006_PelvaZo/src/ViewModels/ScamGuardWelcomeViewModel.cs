@@ -1,5 +1,4 @@
 #nullable enable
-using PelvaZo.Constants;
 using PelvaZo.Core.Interfaces;
 using PelvaZo.Services.Dto;
 using PelvaZo.Services.Interfaces;

@@ -6,7 +6,6 @@ using Draberia.Protection.Interop;
 using PelvaZo.Core.Models;
 using PelvaZo.Enums;
 using PelvaZo.Events;
-using PelvaZo.Events.Scheduler;
 using PelvaZo.Extensions;
 using PelvaZo.Interfaces;
 using PelvaZo.Navigation;

@@ -2,7 +2,6 @@ using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;
 using Prism.Regions;
-using PelvaZo.Constants;
 using PelvaZo.Enums;
 using PelvaZo.Events;
 using PelvaZo.Extensions;

@@ -13,7 +13,6 @@ using PelvaZo.Models;
 using PelvaZo.Services;
 using PelvaZo.Services.Enums;
 using PelvaZo.Services.Interfaces;
-using PelvaZo.Utilities;
 using Microsoft.Extensions.Logging;
 using Prism.Commands;
 using Prism.Events;

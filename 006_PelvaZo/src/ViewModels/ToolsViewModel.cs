@@ -1,7 +1,7 @@
 using System.Collections.ObjectModel;
 using PelvaZo.Core.Interfaces;
 using PelvaZo.Enums;
-using PelvaZo.Enums.Enums;
+using static PelvaZo.Enums.Enums;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Services;

@@ -27,6 +27,7 @@ namespace PelvaZo.ViewModels;
 
 using static PelvaZo.Services.TranslationService;
 using static PelvaZo.Enums.Enums;
+using TrustedAdvisorCardState = PelvaZo.Services.Enums.TrialExpired.TrustedAdvisorCardState;
 
 public class TrialExpirationViewModel : BindableBase, INavigationAware, IRegionMemberLifetime
 {

@@ -1,5 +1,3 @@
-using PelvaZo.ViewModels.Alerts;
-using PelvaZo.ViewModels.HomePage;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
