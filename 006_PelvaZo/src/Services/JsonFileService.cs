@@ -1,6 +1,7 @@
 using PelvaZo.Interfaces;
 using Microsoft.Extensions.Logging;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
 
@@ -42,6 +43,27 @@ namespace PelvaZo.Services
                 _logger.LogError(ex, $"Failed to save data to file: {filePath}");
 
                 return new SaveToFileResult { Success = false, ErrorMessage = ex.Message };
+            }
+        }
+
+        /// <summary>
+        /// Reads a JSON array of T written by SaveToFile. A missing, unreadable or malformed file
+        /// gives a failed result with the error's message.
+        /// </summary>
+        public LoadFromFileResult<T> LoadFromFile<T>(string filePath)
+        {
+            try
+            {
+                var json = File.ReadAllText(filePath);
+                var data = JsonSerializer.Deserialize<List<T>>(json, _options) ?? new List<T>();
+
+                return new LoadFromFileResult<T> { Success = true, Data = data };
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError(ex, $"Failed to load data from file: {filePath}");
+
+                return new LoadFromFileResult<T> { Success = false, Data = new List<T>(), ErrorMessage = ex.Message };
             }
         }
     }

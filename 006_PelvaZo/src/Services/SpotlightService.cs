@@ -15,7 +15,7 @@ using PelvaZo.Services.Spotlight;
 using Microsoft.Extensions.Logging;
 using Prism.Events;
 using Prism.Regions;
-using static PelvaZo.Core.SecurityAdvisorEnums;
+using PelvaZo.Core.SecurityAdvisorEnums;
 using static PelvaZo.Enums.Enums;
 
 namespace PelvaZo.Services;

@@ -80,6 +80,35 @@ public class NotificationsScheduler : INotificationsScheduler
         }
     }
 
+    /// <summary>
+    /// Queues the notification by its metadata. NotificationAvailable is raised when nothing was
+    /// current (with no previous notification) or when the new head of the queue replaces the
+    /// current one (same group, or higher priority over a replaceable one).
+    /// </summary>
+    public void Add(IRawNotification notification)
+    {
+        NotificationMetadata? previous;
+        NotificationMetadata? next;
+        ReplaceReason reason;
+
+        lock (_locker)
+        {
+            Add(_notificationMetadataFactory.Create(notification));
+
+            previous = _current;
+            next = PeekNext();
+            reason = previous is null ? ReplaceReason.DoNotReplace : ShouldReplace(previous, next!);
+            if (previous is not null && reason == ReplaceReason.DoNotReplace)
+            {
+                return;
+            }
+
+            _current = next;
+        }
+
+        NotificationAvailable?.Invoke(previous?.Notification, next?.Notification, previous is null ? string.Empty : reason.ToString());
+    }
+
     public IRawNotification? Peek()
     {
         lock (_locker)
