@@ -2,9 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Forms;
+using PelvaZo.Services.Dto;
 using PelvaZo.Services.Enums.FileShredder;
 using PelvaZo.Services.Interfaces;
 using Microsoft.Extensions.Logging;
@@ -68,15 +69,10 @@ public class FileShredderService : IFileShredderService
         var result = itemType == ItemType.File
             ? _fileDialogService.OpenFileDialog(string.Empty, "*.*|*.*", string.Empty, ProtectedPaths())
             : _fileDialogService.OpenDirectoryDialog(string.Empty, ProtectedPaths());
-        if (result.DialogResult == DialogResult.Abort)
-        {
-            return false;
-        }
-
         var path = itemType == ItemType.File ? result.FileName : result.SelectedPath;
-        if (result.DialogResult != DialogResult.OK || string.IsNullOrEmpty(path))
+        if (string.IsNullOrEmpty(path))
         {
-            return true;
+            return !IsRefused(result);
         }
 
         ShredderItem item;
@@ -360,6 +356,13 @@ public class FileShredderService : IFileShredderService
             errorCodes.Add(ex.HResult);
         }
     }
+
+    /// <summary>
+    /// A dialog that gave no path was cancelled or refused a protected path. Kept apart so that the
+    /// Windows Forms result type is only loaded when no path was given.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static bool IsRefused(FileDialogResult result) => result.DialogResult == System.Windows.Forms.DialogResult.Abort;
 
     private static IReadOnlyCollection<string> ProtectedPaths() =>
         new[]
