@@ -209,7 +209,7 @@ namespace PelvaZo.ViewModels
             // Yes records acceptance and goes on to the restore-point prompt. Any other result,
             // including closing the window, leaves the Tools main page without saving acceptance,
             // so the warning appears again next time.
-            _dialogService.ShowDialog(nameof(Views.SimpleDialog), info, r => {
+            _dialogService.ShowDialog(nameof(Draberia.UI.Controls.Dialogs.SimpleDialog), info, r => {
                 if (r.Result == ButtonResult.Yes)
                 {
                     _amplitudeService.AddEvent("Close InAppDialog", new AmplitudeEventProperties()
@@ -259,7 +259,7 @@ namespace PelvaZo.ViewModels
                 { "automationID", restorePointTelemetry }
             };
 
-            _dialogService.ShowDialog(nameof(Views.SimpleDialog), info, r => {
+            _dialogService.ShowDialog(nameof(Draberia.UI.Controls.Dialogs.SimpleDialog), info, r => {
                 if (r.Result == ButtonResult.Yes)
                 {
                     _amplitudeService.AddEvent("Close InAppDialog", new AmplitudeEventProperties()
