@@ -2,7 +2,6 @@ using DryIoc;
 using PelvaZo.Core.Interfaces;
 using PelvaZo.Services.Helpers;
 using PelvaZo.Services.Interfaces;
-using PelvaZo.Services.Interfaces.Class;
 using PelvaZo.Services.Interfaces.Controllers;
 using Draberia.Protection.Interop;
 using Microsoft.Extensions.Logging;

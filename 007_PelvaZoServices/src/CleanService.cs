@@ -1,6 +1,5 @@
 using DryIoc;
 using Draberia.Protection.Interop;
-using PelvaZo.Core.Helpers.Interop;
 using PelvaZo.Services.Helpers;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Interfaces.Controllers;

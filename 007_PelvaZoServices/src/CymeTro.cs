@@ -16,7 +16,7 @@ using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.SerializerContexts.Settings;
 using Microsoft.Extensions.Logging;
 using PelvaZo.Core.Models;
-using static PelvaZo.Core.SecurityAdvisorEnums;
+using PelvaZo.Core.SecurityAdvisorEnums;
 using PelvaZo.Core.Utils;
 using System.Text.Json.Serialization;
 

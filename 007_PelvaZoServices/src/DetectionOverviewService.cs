@@ -7,7 +7,7 @@ using PelvaZo.Services.Dto;
 using PelvaZo.Services.Interfaces;
 using Microsoft.Extensions.Logging;
 using Draberia.Protection.Interop;
-using GlobalOverviewData = PelvaZo.Services.Dto.GlobalOverviewData;
+using GlobalOverviewData = PelvaZo.Services.GlobalOverviewData;
 
 namespace PelvaZo.Services;
 

@@ -1,6 +1,5 @@
 using DryIoc;
 using PelvaZo.Core;
-using PelvaZo.Core.Constants;
 using PelvaZo.Core.Interfaces;
 using PelvaZo.Core.Utils;
 using PelvaZo.Services.Dto;

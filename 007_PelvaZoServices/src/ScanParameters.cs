@@ -374,18 +374,17 @@ public class ScanParameters
 
     public virtual void AddCustomScanPath(string customScanPath)
     {
-        // The native result is discarded, so a rejected path goes unreported to the caller.
-        _ = _parameters.AddCustomScanPath(customScanPath);
+        _parameters.AddCustomScanPath(customScanPath);
     }
 
     public virtual void RemoveCustomScanPath(string pathToScan)
     {
-        _ = _parameters.RemoveCustomScanPath(pathToScan);
+        _parameters.RemoveCustomScanPath(pathToScan);
     }
 
     public virtual void ClearCustomScanPaths()
     {
-        _ = _parameters.ClearCustomScanPaths();
+        _parameters.ClearCustomScanPaths();
     }
 
     public List<string> GetCustomScanPaths()

@@ -7,6 +7,7 @@ using PelvaZo.Services.Iris.Interfaces;
 using PelvaZo.Services.Iris.TelemetryModels;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Interfaces.Controllers;
+using DryIoc;
 using Draberia.Protection.Interop;
 using Microsoft.Extensions.Logging;
 using System;

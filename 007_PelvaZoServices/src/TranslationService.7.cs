@@ -1,6 +1,4 @@
 using PelvaZo.Core;
-using PelvaZo.Interop;
-using PelvaZo.Models.Entities;
 using Microsoft.Extensions.Logging;
 
 namespace PelvaZo.Services

@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
 namespace PelvaZo.Services;
 
 /// <summary>
@@ -6,6 +11,47 @@ namespace PelvaZo.Services;
 /// </summary>
 public partial class TranslationService
 {
+    // The code a translation file gives a line break with; English keeps it as a line break.
+    private const string LinebreakMarker = @"\n";
+
+    private static string s_languageCode;
+
+    // English is built in; every other language is a translation file ending in "<code>.ini".
+    private static readonly List<string> s_supportedLanguages = new[] { "en-US" }
+        .Concat(GetAvailableTranslationFiles().Select(name => Path.GetFileNameWithoutExtension(name).Split('.').Last()))
+        .Distinct(StringComparer.OrdinalIgnoreCase)
+        .ToList();
+
+    /// <summary>
+    /// Lengthens a string by about 40 % with non-breaking spaces, so screens can be checked for
+    /// languages with longer wording.
+    /// </summary>
+    private static string WidenString(string value)
+    {
+        return value + new string(NON_BREAKING_SPACE, value.Length * 2 / 5);
+    }
+
+    private static void AddDeepScanModal()
+    {
+    }
+
+    private static void AddPrivacyControls()
+    {
+        s_dictionary!.Add("AllowAppsToUseAdvertisingId",                   "Let apps use your advertising ID");
+        s_dictionary!.Add("AllowAppsToUseAdvertisingIdDescription",        "Apps can show you ads based on your app activity.");
+        s_dictionary!.Add("AllowDiagnosticData",                           "Send optional diagnostic data");
+        s_dictionary!.Add("AllowDiagnosticDataDescription",                "Windows sends Microsoft extra data about how you use your device.");
+        s_dictionary!.Add("AllowSuggestedContentInWindowsSettings",        "Show suggested content in Settings");
+        s_dictionary!.Add("AllowSuggestedContentInWindowsSettingsDescription", "Windows suggests content and apps in the Settings app.");
+        s_dictionary!.Add("AllowThirdPartyContentInWindowsNotifications",  "Show tips and suggestions in notifications");
+        s_dictionary!.Add("AllowThirdPartyContentInWindowsNotificationsDescription", "Windows shows offers and tips as notifications.");
+        s_dictionary!.Add("AllowThirdPartyContentOnLockScreen",            "Show tips and ads on the lock screen");
+        s_dictionary!.Add("AllowThirdPartyContentOnLockScreenDescription", "Windows shows fun facts, tips and offers on the lock screen.");
+        s_dictionary!.Add("AllowThirdPartyContentOnStartMenu",             "Show suggestions in Start");
+        s_dictionary!.Add("AllowThirdPartyContentOnStartMenuDescription",  "Windows suggests apps and content in the Start menu.");
+        s_dictionary!.Add("AllowWebSearchAppsToShowResults",               "Show web results in Windows search");
+        s_dictionary!.Add("AllowWebSearchAppsToShowResultsDescription",    "Searches from the taskbar also look on the web.");
+    }
     private static void AddNotificationsSettingsItems()
     {
         s_dictionary!.Add("NoAppsAdded",                                   "No apps added");

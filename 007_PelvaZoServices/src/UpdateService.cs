@@ -1,3 +1,4 @@
+using DryIoc;
 using Draberia.Protection.Interop;
 using PelvaZo.Core.Interfaces;
 using PelvaZo.Services.Helpers;

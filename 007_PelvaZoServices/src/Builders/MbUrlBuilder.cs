@@ -47,83 +47,97 @@ public class MbUrlBuilder
         return _urlBuilder.Build();
     }
 
-    public void AddProductVersion(string productVersion)
+    public MbUrlBuilder AddProductVersion(string productVersion)
     {
         _urlBuilder.AddQueryParameter(PRODUCT_VERSION, productVersion);
+        return this;
     }
 
-    public void AddProductCode(string productCode)
+    public MbUrlBuilder AddProductCode(string productCode)
     {
         _urlBuilder.AddQueryParameter(PRODUCT_CODE, productCode);
+        return this;
     }
 
-    public void AddAffiliateID(string affiliateId)
+    public MbUrlBuilder AddAffiliateID(string affiliateId)
     {
         _urlBuilder.AddQueryParameter(AFFILIATE_ID, affiliateId);
+        return this;
     }
 
-    public void AddMostRecentSourceParameter(string mostRecentSource)
+    public MbUrlBuilder AddMostRecentSourceParameter(string mostRecentSource)
     {
         _urlBuilder.AddQueryParameter(MOST_RECENT_SOURCE, mostRecentSource);
+        return this;
     }
 
-    public void AddEncryptedInstallationToken(string encryptedInstallationToken)
+    public MbUrlBuilder AddEncryptedInstallationToken(string encryptedInstallationToken)
     {
         _urlBuilder.AddQueryParameter(ENCRYPTED_INSTALLATION_TOKEN, encryptedInstallationToken);
+        return this;
     }
 
     /// <summary>
     /// A null dictionary adds nothing; entries are added in the dictionary's enumeration order.
     /// </summary>
-    public void AddAdditionalQueryParameters(Dictionary<string, string> additionalQueryParameters)
+    public MbUrlBuilder AddAdditionalQueryParameters(Dictionary<string, string> additionalQueryParameters)
     {
         if (additionalQueryParameters == null)
-            return;
+            return this;
 
         foreach (var queryParameter in additionalQueryParameters)
             _urlBuilder.AddQueryParameter(queryParameter.Key, queryParameter.Value);
+        return this;
     }
 
-    public void AddMachineId(string machineId)
+    public MbUrlBuilder AddMachineId(string machineId)
     {
         _urlBuilder.AddQueryParameter(MACHINE_ID, machineId);
+        return this;
     }
 
-    public void AddUserId(string userId)
+    public MbUrlBuilder AddUserId(string userId)
     {
         _urlBuilder.AddQueryParameter(USER_ID, userId);
+        return this;
     }
 
-    public void AddDaysSinceInstall(string daysSinceInstall)
+    public MbUrlBuilder AddDaysSinceInstall(string daysSinceInstall)
     {
         _urlBuilder.AddQueryParameter(DAYS_SINCE_INSTALL, daysSinceInstall);
+        return this;
     }
 
     /// <summary>
     /// These calls take no argument and always add a fixed value.
     /// </summary>
-    public void AddSourceMbWin()
+    public MbUrlBuilder AddSourceMbWin()
     {
         _urlBuilder.AddQueryParameter(SOURCE, SOURCE_MBWIN);
+        return this;
     }
 
-    public void AddXSource()
+    public MbUrlBuilder AddXSource()
     {
         _urlBuilder.AddQueryParameter(XSOURCE, INPRODUCT);
+        return this;
     }
 
-    public void AddXLicense(string license)
+    public MbUrlBuilder AddXLicense(string license)
     {
         _urlBuilder.AddQueryParameter(XLICENSE, license);
+        return this;
     }
 
-    public void AddUtmMedium()
+    public MbUrlBuilder AddUtmMedium()
     {
         _urlBuilder.AddQueryParameter(UTM_MEDIUM, INPRODUCT);
+        return this;
     }
 
-    public void AddUtmSource()
+    public MbUrlBuilder AddUtmSource()
     {
         _urlBuilder.AddQueryParameter(UTM_SOURCE, SOLSALIX);
+        return this;
     }
 }

@@ -95,5 +95,9 @@ namespace PelvaZo.Services.Enums
         SendControlTelemetryForScanResultDialogExperiment,
         EnableMwacNotificationGroupingExperiment,
         SendControlTelemetryForMwacNotificationGroupingExperiment,
+
+        // The names the customization service and the licensing links use for the partner entries.
+        UseLanravexSubscriptionKba = UseAolSubscriptionKba,
+        RenewLinkForLANRAVEX = RenewLinkForAOL,
     }
 }

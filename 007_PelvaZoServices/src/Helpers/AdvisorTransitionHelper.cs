@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using PelvaZo.Core;
 using PelvaZo.Services.Dto.Models;
+using SecurityAdvisorEnums = PelvaZo.Core.SecurityAdvisorEnums;
 
 namespace PelvaZo.Services.Helpers;
 

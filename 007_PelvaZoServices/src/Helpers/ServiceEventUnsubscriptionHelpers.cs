@@ -14,7 +14,8 @@ public static class ServiceEventUnsubscriptionHelpers
     /// </summary>
     public static Func<Delegate, bool> DefaultViewModelFilter = item => item?.Target?.GetType().Name.ToLowerInvariant().EndsWith("viewmodel") == true;
 
-    public static void UnsubscribeViewModels<TAction>(this Delegate? sourceEvent, Action<TAction> unsubscribe, Func<object, bool>? delegateFilter = null)
+    public static void UnsubscribeViewModels<TAction>(this TAction? sourceEvent, Action<TAction> unsubscribe, Func<object, bool>? delegateFilter = null)
+        where TAction : Delegate
     {
         if (sourceEvent is null)
         {

@@ -2,6 +2,7 @@
 using System.Threading.Tasks;
 using PelvaZo.Core;
 using PelvaZo.Services.Dto;
+using SecurityAdvisorEnums = PelvaZo.Core.SecurityAdvisorEnums;
 
 namespace PelvaZo.Services.Interfaces;
 

@@ -1,9 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using PelvaZo.Core.Models;
-using PelvaZo.Services.WebcamMonitoring;
 
-namespace WebcamMonitoring
+namespace PelvaZo.Services.WebcamMonitoring
 {
     /// <summary>
     /// Watches which applications open the webcam.
@@ -22,10 +21,7 @@ namespace WebcamMonitoring
     {
         int GetCamerasCount();
     }
-}
 
-namespace PelvaZo.Services.WebcamMonitoring
-{
     /// <summary>Media Foundation attribute store (declaration only: no member is called here).</summary>
     [ComImport, Guid(MediaFoundationConstants.IMFAttributesGuid), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     internal interface IMFAttributes

@@ -1,5 +1,4 @@
 using Draberia.Protection.Interop;
-using PelvaZo.Core.Services;
 using PelvaZo.Services.Models;
 using PelvaZo.Services.DiRegistration;
 

@@ -1,4 +1,3 @@
-using PelvaZo.Core.Services;
 using PelvaZo.Services.DiRegistration;
 
 namespace PelvaZo.Services.Dto.Notifications;

@@ -1,5 +1,6 @@
 using PelvaZo.Core;
 using PelvaZo.Services.DiRegistration;
+using SecurityAdvisorEnums = PelvaZo.Core.SecurityAdvisorEnums;
 
 namespace PelvaZo.Services.Dto.Notifications;
 

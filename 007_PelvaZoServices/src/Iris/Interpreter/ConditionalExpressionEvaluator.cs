@@ -8,11 +8,11 @@ using System.Reflection;
 using Dto;
 using Enums;
 using Enums.EnumConverter;
-using Services.Enums;
+using PelvaZo.Services.Enums;
 using Core;
 using Core.Interfaces;
 using Interfaces;
-using Services.Interfaces;
+using PelvaZo.Services.Interfaces;
 using WebcamMonitoring;
 
 using Serilog;
@@ -546,7 +546,7 @@ public class ConditionalExpressionEvaluator : IConditionalExpressionEvaluator
     {
         // When the registry value is absent, DateTime.MinValue is used instead of throwing.
         // Malformed registry data still throws FormatException to the caller.
-        return DateTime.Parse(_osFacilities.ReadRegistryValueData(CommonStrings.InstallTimeKey, CommonStrings.InstallTimeValue) ?? DateTime.MinValue.ToString("O"), System.Globalization.CultureInfo.InvariantCulture);
+        return DateTime.Parse(_osFacilities.ReadRegistryValueData(CommonStrings.InstallTimeKey, CommonStrings.InstallTimeValue)?.ToString() ?? DateTime.MinValue.ToString("O"), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     private DateTime GetLastInstallationTimestamp()
@@ -613,7 +613,7 @@ public class ConditionalExpressionEvaluator : IConditionalExpressionEvaluator
 
     private int GetDurationSinceCleanInstallation(string conditionalParameter)
     {
-        var installTimeDateTime = DateTime.Parse(_osFacilities.ReadRegistryValueData(CommonStrings.InstallTimeKey, CommonStrings.InstallTimeValue) ?? DateTime.MinValue.ToString("O"), System.Globalization.CultureInfo.InvariantCulture);
+        var installTimeDateTime = DateTime.Parse(_osFacilities.ReadRegistryValueData(CommonStrings.InstallTimeKey, CommonStrings.InstallTimeValue)?.ToString() ?? DateTime.MinValue.ToString("O"), System.Globalization.CultureInfo.InvariantCulture);
 
         var now = _dateTimeService.Now;
         // An install time in the future, as with clock skew, reports 0 rather than a negative
