@@ -138,7 +138,7 @@ public class TrialService : ITrialService
             _pendingTrialStartSource = null;
         }
 
-        var succeeded = returnCode == _ReturnCode.ReturnCode_Ok;
+        var succeeded = returnCode == _ReturnCode.SDK_ERR_SUCCESS;
         _amplitudeService.AddEvent(succeeded ? AmplitudeEventNames.StartTrial : AmplitudeEventNames.FailStartTrial, new AmplitudeEventProperties
         {
             Source = source,
