@@ -21,6 +21,12 @@ namespace PelvaZo.Data.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.AddColumn<string>(
+                name: "EventProperties_WhatsNewVersion",
+                table: "AmplitudeEvents",
+                type: "TEXT",
+                nullable: true);
+
             // Both columns are nullable, so rows already queued before this migration get NULL
             // here and no default value is needed. The name follows the owned-type table-splitting
             // convention of navigation name, underscore, property name. It has to match the
@@ -44,6 +50,10 @@ namespace PelvaZo.Data.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DropColumn(
+                name: "EventProperties_WhatsNewVersion",
+                table: "AmplitudeEvents");
+
             // Rolling back removes the column and every value stored in it. Activation data queued
             // before the rollback cannot be recovered by running Up again.
             migrationBuilder.DropColumn(

@@ -10,6 +10,18 @@ namespace PelvaZo.Data.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.AddColumn<string>(
+                name: "EventProperties_DaysRemaining",
+                table: "AmplitudeEvents",
+                type: "TEXT",
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "EventProperties_Duration",
+                table: "AmplitudeEvents",
+                type: "TEXT",
+                nullable: true);
+
             migrationBuilder.AddColumn<bool>(
                 name: "AdsLockScreen_Ignored",
                 table: "AdvisorHistory",
@@ -56,6 +68,14 @@ namespace PelvaZo.Data.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DropColumn(
+                name: "EventProperties_DaysRemaining",
+                table: "AmplitudeEvents");
+
+            migrationBuilder.DropColumn(
+                name: "EventProperties_Duration",
+                table: "AmplitudeEvents");
+
             migrationBuilder.DropColumn(
                 name: "AdsLockScreen_Ignored",
                 table: "AdvisorHistory");

@@ -18,6 +18,12 @@ namespace PelvaZo.Data.Migrations
         protected override void Up(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.AddColumn<string>(
+                name: "EventProperties_IdtpStatus",
+                table: "AmplitudeEvents",
+                type: "TEXT",
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
                 name: "EventParameters",
                 table: "Notifications",
                 type: "TEXT",
@@ -39,6 +45,10 @@ namespace PelvaZo.Data.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DropColumn(
+                name: "EventProperties_IdtpStatus",
+                table: "AmplitudeEvents");
+
             migrationBuilder.DropColumn(
                 name: "EventParameters",
                 table: "Notifications");

@@ -23,22 +23,28 @@ namespace PelvaZo.Data.Migrations
     public class AddedBlockDriverNotifications : Migration
     {
         /// <summary>
-        /// The body is empty, so applying this step changes no tables. The blocked-driver alert
-        /// types below are further discriminator values in the shared Notifications table, and
-        /// every column they use already exists there.
+        /// Adds only the Action event property column. The blocked-driver alert types below are
+        /// further discriminator values in the shared Notifications table, and every column they
+        /// use already exists there.
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-
+            migrationBuilder.AddColumn<string>(
+                name: "EventProperties_Action",
+                table: "AmplitudeEvents",
+                type: "TEXT",
+                nullable: true);
         }
 
         /// <summary>
-        /// Also empty, because Up changes nothing. Rolling back past this step leaves the schema as
-        /// it is, and any rows whose Discriminator names a blocked-driver type stay in the table.
+        /// Drops the Action column again. Any rows whose Discriminator names a blocked-driver type
+        /// stay in the table.
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-
+            migrationBuilder.DropColumn(
+                name: "EventProperties_Action",
+                table: "AmplitudeEvents");
         }
 
         /// <summary>

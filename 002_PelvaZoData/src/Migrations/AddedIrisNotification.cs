@@ -20,6 +20,12 @@ namespace PelvaZo.Data.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.AddColumn<string>(
+                name: "EventProperties_ExperimentId",
+                table: "AmplitudeEvents",
+                type: "TEXT",
+                nullable: true);
+
             // Category must be nullable because Notifications is one table shared by every
             // notification type. Rows of other types, and rows written before this migration,
             // carry no value here.
@@ -42,8 +48,12 @@ namespace PelvaZo.Data.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            // Down drops only the two columns Up added, so a rollback returns the table to its
-            // earlier shape. Any Category values stored on IrisNotification rows are lost.
+            migrationBuilder.DropColumn(
+                name: "EventProperties_ExperimentId",
+                table: "AmplitudeEvents");
+
+            // Down drops the two Notifications columns Up added, so a rollback returns that table
+            // to its earlier shape. Any Category values stored on IrisNotification rows are lost.
             migrationBuilder.DropColumn(
                 name: "Category",
                 table: "Notifications");

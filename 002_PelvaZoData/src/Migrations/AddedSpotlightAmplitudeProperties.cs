@@ -21,6 +21,12 @@ public class AddedSpotlightAmplitudeProperties : Migration
     /// <inheritdoc />
     protected override void Up(MigrationBuilder migrationBuilder)
     {
+        migrationBuilder.AddColumn<string>(
+            name: "UserProperties_Architecture",
+            table: "AmplitudeEvents",
+            type: "TEXT",
+            nullable: true);
+
         // The column is nullable because rows already in AmplitudeEvents get NULL here; SQLite
         // cannot add a NOT NULL column without a default. The name is the owning navigation plus
         // the property name, so EventProperties.Spotlight in the model maps to
@@ -45,6 +51,10 @@ public class AddedSpotlightAmplitudeProperties : Migration
     /// <inheritdoc />
     protected override void Down(MigrationBuilder migrationBuilder)
     {
+        migrationBuilder.DropColumn(
+            name: "UserProperties_Architecture",
+            table: "AmplitudeEvents");
+
         // Any values stored in this column are lost when rolling back. Running Up again brings the
         // column back empty, not with its old contents.
         migrationBuilder.DropColumn(

@@ -15,6 +15,12 @@ namespace PelvaZo.Data.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.AddColumn<string>(
+                name: "EventProperties_Tab",
+                table: "AmplitudeEvents",
+                type: "TEXT",
+                nullable: true);
+
             // SQLite cannot change a primary key in place, so the EF Core SQLite provider rebuilds
             // the table for this step and for the AddPrimaryKey below. A table holds only one
             // primary key, so the Date key must be dropped before the Id key can be added.
@@ -44,6 +50,10 @@ namespace PelvaZo.Data.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DropColumn(
+                name: "EventProperties_Tab",
+                table: "AmplitudeEvents");
+
             // Down undoes Up in reverse order: it drops the key, then drops the column, then
             // restores the old key. The Id key has to be dropped first because the table can have
             // only one primary key.
