@@ -13,10 +13,10 @@ using PelvaZo.Events;
 using DryIoc;
 using Prism.Events;
 using Prism.Regions;
-using Services.Dto;
-using Services.Enums;
-using Services.Events;
-using Services.Interfaces;
+using PelvaZo.Services.Dto;
+using PelvaZo.Services.Enums;
+using PelvaZo.Services.Events;
+using PelvaZo.Services.Interfaces;
 using Microsoft.Extensions.Logging;
 
 using Views.Tray;

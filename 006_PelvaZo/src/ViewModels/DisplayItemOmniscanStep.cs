@@ -1,3 +1,4 @@
+using Draberia.UI.Controls.Enums;
 using PelvaZo.Models;
 
 namespace PelvaZo.ViewModels

@@ -1,3 +1,4 @@
+using Draberia.UI.Controls.Enums;
 using PelvaZo.Core;
 using PelvaZo.Enums;
 using PelvaZo.Models;

@@ -1,5 +1,6 @@
 namespace PelvaZo.ViewModels
 {
+    using Draberia.UI.Controls.Enums;
     using System;
     using Prism.Regions;
     using Prism.Mvvm;

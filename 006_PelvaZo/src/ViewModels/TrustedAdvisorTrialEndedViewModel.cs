@@ -1,3 +1,4 @@
+using Draberia.UI.Controls.Enums;
 using System;
 using Prism.Commands;
 using Prism.Events;
