@@ -46,8 +46,6 @@ public class ValreTecControllerStandIn : ControllerBase
 
     internal LogControllerStandIn Log { get; }
 
-    internal T Controller<T>(_ControllerId id) where T : ControllerBase => (T)_controllers[id];
-
     public string DataDir => Get<string>(nameof(DataDir));
 
     public string InstallDir => Get<string>(nameof(InstallDir));

@@ -1,0 +1,239 @@
+using Draberia.Protection.Interop;
+using Draberia.ProtectionService;
+using DryIoc;
+using Microsoft.Extensions.Logging.Abstractions;
+using PelvaZo.Core;
+using PelvaZo.Services;
+using PelvaZo.Services.Interfaces;
+using PelvaZo.Services.Interfaces.Controllers;
+using PelvaZo.Services.Services;
+using Xunit;
+
+namespace PelvaZo.Tests.Services
+{
+    /// <summary>
+    /// The services on the connection the program makes: each gets its controller from the
+    /// protection service's stand-in and works through it.
+    /// </summary>
+    [Collection(ProtectionServiceCollection.Name)]
+    public sealed class ConnectedServicesTests : IDisposable
+    {
+        private static readonly string s_testSignature = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$" + "EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
+        private static readonly TimeSpan s_timeout = TimeSpan.FromSeconds(20);
+
+        private readonly DirectoryInfo _root = Directory.CreateTempSubdirectory();
+        private readonly ConnectedValreTec _valreTec = new();
+        private readonly UnsubscriptionService _unsubscription = new();
+
+        public ConnectedServicesTests()
+        {
+            ProtectionServiceHost.Stop();
+            ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
+        }
+
+        public void Dispose()
+        {
+            ProtectionServiceHost.Stop();
+            ProtectionServiceHost.Start();
+            _root.Delete(true);
+        }
+
+        [Fact]
+        public async Task A_scan_reports_its_phases_progress_and_the_threats_of_the_items_given()
+        {
+            var scanService = new ScanService(_valreTec, NullLoggerFactory.Instance, _unsubscription);
+            _valreTec.Connect();
+            var (folder, infected) = ItemsToScan();
+            var phases = new List<_ScanPhase>();
+            var threats = new List<string>();
+            var completed = new TaskCompletionSource();
+            scanService.ScanProgressEvent += progress => phases.Add(progress.ScanPhase);
+            scanService.ThreatDetectedEvent += threat => threats.Add(threat.ObjectName);
+            scanService.ScanStateChanged += state =>
+            {
+                if (state == ScanState.ScanState_Completed)
+                {
+                    completed.TrySetResult();
+                }
+            };
+
+            var parameters = scanService.GetScanParameters(_ScanType.ScanType_Custom);
+            parameters.AddCustomScanPath(folder);
+            scanService.StartScan(parameters);
+            await completed.Task.WaitAsync(s_timeout);
+
+            Assert.Equal(Enum.GetValues<_ScanPhase>().Distinct(), phases.Distinct());
+            Assert.Equal([infected], threats);
+            Assert.Single(scanService.CurrentScanThreats);
+            Assert.Equal(2ul, scanService.TotalScannedItems);
+            Assert.Equal(1ul, scanService.TotalThreatsDetected);
+        }
+
+        [Fact]
+        public async Task Quarantined_items_are_listed_restored_and_deleted()
+        {
+            var scanService = new ScanService(_valreTec, NullLoggerFactory.Instance, _unsubscription);
+            var cleanService = new CleanService(_valreTec, _unsubscription);
+            _valreTec.Connect();
+            var (folder, infected) = ItemsToScan();
+
+            string resultsPath = await ScanAsync(scanService, folder);
+            var quarantined = await CleanAsync(cleanService, resultsPath);
+
+            Assert.False(File.Exists(infected));
+            Assert.Equal([quarantined], cleanService.GetQuarantineItems());
+            Assert.Equal(infected, cleanService.GetQuarantineData(quarantined, out bool found).ObjectPath);
+            Assert.True(found);
+
+            var restored = new TaskCompletionSource<RestoreQuarantineItemsCompleteDetails>();
+            cleanService.RestoreQuarantineItemsComplete += details => restored.TrySetResult(details);
+            Assert.True(cleanService.StartRestoreQuarantineItems(_ClientType.ClientType_UI, "test", [quarantined]));
+            var restoreResult = await restored.Task.WaitAsync(s_timeout);
+
+            Assert.Equal(1, restoreResult.ItemsRestoredCount);
+            Assert.True(File.Exists(infected));
+            Assert.Empty(cleanService.GetQuarantineItems());
+
+            quarantined = await CleanAsync(cleanService, await ScanAsync(scanService, folder));
+            cleanService.DeleteQuarantineItems(_ClientType.ClientType_UI, "test", [quarantined], out var errorCode, out _);
+
+            Assert.Equal(_CCErrorCode._CC_ERROR_CODE_SUCCESS, errorCode);
+            Assert.Empty(cleanService.GetQuarantineItems());
+            Assert.False(File.Exists(infected));
+        }
+
+        [Fact]
+        public void Settings_set_through_the_services_read_back()
+        {
+            var policiesService = new PoliciesService(_valreTec, _unsubscription, NullLoggerFactory.Instance);
+            var scannerController = new ScannerController(_valreTec, NullLoggerFactory.Instance, _unsubscription);
+            _valreTec.Connect();
+
+            policiesService.CloseNotifyTimeout = 30;
+            policiesService.DisplayLanguage = "de";
+            scannerController.ScanRootkit = true;
+
+            Assert.Equal(30u, policiesService.CloseNotifyTimeout);
+            Assert.Equal("de", policiesService.DisplayLanguage);
+            Assert.True(scannerController.ScanRootkit);
+        }
+
+        [Fact]
+        public async Task Activating_with_a_key_is_refused()
+        {
+            var policiesService = new PoliciesService(_valreTec, _unsubscription, NullLoggerFactory.Instance);
+            _valreTec.Register<ICymeTro>(new CymeTro(_valreTec, policiesService, NullLoggerFactory.Instance));
+            var licenseService = new LicenseService(_valreTec, NullLoggerFactory.Instance, _unsubscription, _valreTec.Resolve<ICymeTro>(), new OSFacilities());
+            _valreTec.Connect();
+
+            var result = await licenseService.ActivateV3Async("ABCD-EFGH-IJKL-MNOP", _LicenseRedeemMethod.LicenseRedeemKey);
+
+            Assert.NotEqual(_ReturnCode.SDK_ERR_SUCCESS, result);
+            Assert.Equal(_LicenseStateEnum.Free, licenseService.LicenseStatePremium);
+        }
+
+        private (string Folder, string Infected) ItemsToScan()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(_root.FullName, "items")).FullName;
+            File.WriteAllText(Path.Combine(folder, "readme.txt"), "nothing to find here");
+            string infected = Path.Combine(folder, "sample.com");
+            File.WriteAllText(infected, s_testSignature);
+            return (folder, infected);
+        }
+
+        private static async Task<string> ScanAsync(ScanService scanService, string folder)
+        {
+            var completed = new TaskCompletionSource();
+            void OnStateChanged(ScanState state)
+            {
+                if (state == ScanState.ScanState_Completed)
+                {
+                    completed.TrySetResult();
+                }
+            }
+
+            scanService.ScanStateChanged += OnStateChanged;
+            var parameters = scanService.GetScanParameters(_ScanType.ScanType_Custom);
+            parameters.AddCustomScanPath(folder);
+            scanService.StartScan(parameters);
+            await completed.Task.WaitAsync(s_timeout);
+            scanService.ScanStateChanged -= OnStateChanged;
+            return scanService.GetIntermediateScanResults();
+        }
+
+        private static async Task<string> CleanAsync(CleanService cleanService, string resultsPath)
+        {
+            var added = new TaskCompletionSource<string>();
+            void OnAdded(QuarantineItemAddedDetails details) => added.TrySetResult(details.QuarantineItemId);
+            cleanService.QuarantineItemAdded += OnAdded;
+            cleanService.QueueClean(_ClientType.ClientType_UI, "test", resultsPath, [], false);
+            string id = await added.Task.WaitAsync(s_timeout);
+            cleanService.QuarantineItemAdded -= OnAdded;
+            return id;
+        }
+    }
+}
+
+namespace PelvaZo.Tests.Services
+{
+    /// <summary>
+    /// Joins the services to the connection as ValreTec does after connecting (ValreTec itself
+    /// needs a WPF dispatcher): one scope per connection holding each controller under its X
+    /// interface, and one NewServiceContextCreated per controller.
+    /// </summary>
+    internal sealed class ConnectedValreTec : IValreTec
+    {
+        private readonly Container _container = new();
+
+        public event Action<bool> DelayedStartChanged;
+        public event Action<int> DelayIntervalChanged;
+        public event Action<_SCLogLevel> LogLevelChanged;
+        public event Action ServiceStopping;
+        public event Action UIComponentsUpdated;
+        public event Action ShutdownUI;
+        public event Action<IResolverContext, _ControllerId> NewServiceContextCreated;
+        public event Action<bool> SystemIdleStateChanged;
+
+        public string AffiliateId => null;
+        public string AffiliateName => null;
+        public bool DelayedStart { get; set; }
+        public int DelayInterval { get; set; }
+        public _SCLogLevel LogLevel { get; set; }
+        public string ProductBuild => null;
+        public string ProductCode => null;
+        public string ShortProductName => null;
+        public string LongProductName => null;
+        public string ProductVersion => null;
+        public bool TryAccessSolsalixController => false;
+        public bool IsSystemIdle => false;
+        public string DataDir => null;
+        public string InstallDir => null;
+
+        public void Register<T>(T instance) => _container.RegisterInstance(typeof(T), instance);
+
+        public T Resolve<T>() => _container.Resolve<T>();
+
+        public void Connect(bool isReconnecting = false)
+        {
+            var controller = new ValreTecConnectionFactory().ConnectAsync(isReconnecting).GetAwaiter().GetResult();
+            var context = _container.OpenScope();
+            context.Use(controller);
+            context.Use((IPoliciesControllerX)controller.PoliciesController);
+            context.Use((ILicenseControllerX)controller.LicenseController);
+            context.Use((IScanControllerX)controller.ScanController);
+            context.Use((ICleanControllerX)controller.CleanController);
+            context.Use((IUpdateControllerX)controller.UpdateController);
+            context.Use((ICloudControllerX)controller.CloudController);
+            context.Use((ITelemetryControllerX)controller.TelemetryController);
+            context.Use((ILogControllerX)controller.LogController);
+            foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation })
+            {
+                NewServiceContextCreated?.Invoke(context, controllerId);
+            }
+        }
+
+        public void ProceedWithUIUpdate(uint sessionID) => throw new NotSupportedException();
+
+        public void Stop() => throw new NotSupportedException();
+    }
+}
