@@ -12,8 +12,7 @@ internal class StatisticalTelemetryCumulativeValuesEntityTypeConfiguration : IEn
 {
     public void Configure(EntityTypeBuilder<StatisticalTelemetryCumulativeValues> builder)
     {
-        // ID is a shadow property with no CLR member. The seed below can still set it because
-        // HasData accepts it by name.
+        // The key is ID by convention; the seed below gives it a fixed value.
         builder.Property<Guid>("ID").ValueGeneratedOnAdd();
 
         builder.Property(x => x.LastManualScanTime).HasColumnName("LastManualScanTime");
