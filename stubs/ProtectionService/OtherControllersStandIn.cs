@@ -69,8 +69,10 @@ public class UpdateControllerStandIn : ControllerBase
     public void Update(bool chkInstaller, bool chkSdkCtlr, bool chkDbClsEng, bool autoApply, out uint status)
     {
         status = 0;
-        Set("HasCheckedForDbUpdate", chkDbClsEng || Get<bool>("HasCheckedForDbUpdate"));
+        Set("DbUpdateChecked", chkDbClsEng || Get<bool>("DbUpdateChecked"));
     }
+
+    public void HasCheckedForDbUpdate(out bool hasChecked) => hasChecked = Get<bool>("DbUpdateChecked");
 
     public void GetUpdateDetails(_UpdatePackageType updPkgType, out bool updatePending, out string filePath, out string newVersion)
     {
@@ -208,6 +210,12 @@ public class RTPControllerStandIn : ControllerBase
         Raise("StatusChangedCallback", _RTPStatus.RTPSTATUS_DISABLED);
     }
 
+    /// <summary>The service prompts for no action here, so a reply names no pending prompt.</summary>
+    public void SendReply(uint messageId, _RTPAction action) => throw new ArgumentException($"No prompt {messageId} is pending.", nameof(messageId));
+
+    public void SendReplyV2(ulong messageId, _RTPDetectedThreatType threatType, string eventParameters, _RTPAction action) =>
+        throw new ArgumentException($"No prompt {messageId} is pending.", nameof(messageId));
+
     /// <summary>Integration with Windows Security Center is active while the setting enables it.</summary>
     public bool GetWacIntegrationActive() => Get<_WACIntegrationSetting>("WACIntegrationSetting") == _WACIntegrationSetting.WacIntegrationEnabled;
 
@@ -307,6 +315,9 @@ public class MWACControllerStandIn : ControllerBase
     public void ClearMwacExclusions() => _exclusions.Clear();
 
     public void SetUserSid(string sid) => Set("UserSid", sid);
+
+    /// <summary>The service prompts for no action here, so a reply names no pending prompt.</summary>
+    public void SendReply(uint messageId, _MWACAction action) => throw new ArgumentException($"No prompt {messageId} is pending.", nameof(messageId));
 
     public void SetBFPSettings(int numAttempts, int attemptDurationSecs, int blockDurationSecs, bool skipLocalTraffic) =>
         Set("BFPSettings", (numAttempts, attemptDurationSecs, blockDurationSecs, skipLocalTraffic));
@@ -461,6 +472,15 @@ public class AEControllerStandIn : ControllerBase
     public void ClearProtectedApps() => _protectedApps.Clear();
 
     public int GetAeOption(_AeOptionName optionName) => _options[(int)optionName];
+
+    /// <summary>Each option applies to every application family: one bit per family.</summary>
+    public int GetAeOptionValidFamilies(_AeOptionName optionName) => (1 << Enum.GetValues<_AeAppFamilyId>().Distinct().Count()) - 1;
+
+    public int[] GetAllAeOptionValidFamilies() => _options.Select(_ => GetAeOptionValidFamilies(default)).ToArray();
+
+    /// <summary>The browser cache files the UI collected for a blocked exploit, kept under the block's id.</summary>
+    public void ProcessBrowserCacheFileList(string blockId, string cacheFileListFileName) =>
+        Set("BrowserCacheFiles," + blockId, File.ReadAllLines(cacheFileListFileName));
 
     public int[] GetAllAeOptions() => (int[])_options.Clone();
 
