@@ -62,6 +62,23 @@ public class UpdateControllerStandIn : ControllerBase
 
     protected override Type ComInterface => typeof(IUpdateControllerStandIn);
 
+    private static readonly Dictionary<string, _UpdateConfigOptions> s_configOptions = new()
+    {
+        ["UpdateCheckInterval"] = _UpdateConfigOptions.UpdateConfigOptions_UpdateCheckInterval,
+        ["AutoUpdateDbCls"] = _UpdateConfigOptions.UpdateConfigOptions_AutoUpdateDbCls,
+        ["AutoUpdateSdkCtlr"] = _UpdateConfigOptions.UpdateConfigOptions_AutoUpdateSdkCtlr,
+        ["BetaChannelUpdates"] = _UpdateConfigOptions.UpdateConfigOption_BetaChannelUpdates,
+    };
+
+    /// <summary>An update setting set is reported back to every client.</summary>
+    protected override void PropertySet(string name, object value)
+    {
+        if (s_configOptions.TryGetValue(name, out var option))
+        {
+            Raise("ConfigurationChanged", option, value);
+        }
+    }
+
     /// <summary>
     /// A check for updates; the maker's update server is not rebuilt, so none is ever found and
     /// nothing is pending.
@@ -114,6 +131,14 @@ public class CloudControllerStandIn : ControllerBase
     }
 
     protected override Type ComInterface => typeof(ICloudControllerStandIn);
+
+    protected override void PropertySet(string name, object value)
+    {
+        if (name == "AllowDataCollection")
+        {
+            Raise("UpdateCtlrConfigChanged", _UpdateCtlrConfigOptionName._UpdateCtlrConfigOptionName_AllowDataCollection, value);
+        }
+    }
 }
 
 public class TelemetryControllerStandIn : ControllerBase
@@ -123,6 +148,14 @@ public class TelemetryControllerStandIn : ControllerBase
     }
 
     protected override Type ComInterface => typeof(ITelemetryControllerStandIn);
+
+    protected override void PropertySet(string name, object value)
+    {
+        if (name == "AllowDataCollection")
+        {
+            Raise("TelemetryConfigChanged", _TelemetryConfigOptionName.TelemetryConfigOptionName_AllowDataCollection, value);
+        }
+    }
 
     private readonly List<(int StreamId, string Record)> _records = new();
 
@@ -197,6 +230,35 @@ public class RTPControllerStandIn : ControllerBase
 
     protected override Type ComInterface => typeof(IRTPControllerX);
 
+    private static readonly Dictionary<string, _RTPConfigOptions> s_configOptions = new()
+    {
+        ["AutoClean"] = _RTPConfigOptions.RTP_AUTO_CLEAN,
+        ["PUMHandling"] = _RTPConfigOptions.PROTECTION_MODULES,
+        ["PUPHandling"] = _RTPConfigOptions.PUP_HANDLING,
+        ["WACIntegrationSetting"] = _RTPConfigOptions.WAC_INTEGRATION,
+    };
+
+    /// <summary>A protection setting set is reported back to every client.</summary>
+    protected override void PropertySet(string name, object value)
+    {
+        if (s_configOptions.TryGetValue(name, out var option))
+        {
+            Raise("ConfigOptionChanged", option, value);
+        }
+        else if (name == "EnableShuriken")
+        {
+            Raise("EnableShurikenOptionChanged", value);
+        }
+        else if (name == "AutoGameModeSwitching")
+        {
+            Raise("AutoGameModeSwitchingChanged", value);
+        }
+        else if (name.StartsWith("RTPFeatureEnabled,") && Enum.TryParse<_RTPFeature>(name[(name.IndexOf(',') + 1)..], out var feature))
+        {
+            Raise("RTPFeatureEnabledChanged", feature, value);
+        }
+    }
+
     /// <summary>Protection turned on or off is reported by its state and its status.</summary>
     public void StartProtection()
     {
@@ -221,21 +283,30 @@ public class RTPControllerStandIn : ControllerBase
 
     public string[] GetExclusionIDs() => _exclusions.Ids();
 
-    public void AddExclusion(object type, string path) => _exclusions.Add(type, path);
+    public void AddExclusion(_RtpExclusionType type, string path)
+    {
+        string id = _exclusions.Add(type, path);
+        Raise("ExclusionNotification", _RtpExclusionEventType.RTP_EVENT_EXCLUSION_ADDED, id, type, path);
+    }
 
-    public void GetExclusion(string id, ref object type, ref string path)
+    public void GetExclusion(string id, ref _RtpExclusionType type, ref string path)
     {
         var exclusion = _exclusions.Get(id);
-        (type, path) = (exclusion[0], (string)exclusion[1]);
+        (type, path) = ((_RtpExclusionType)exclusion[0], (string)exclusion[1]);
     }
 
     public void RemoveExclusion(string id)
     {
-        _exclusions.Get(id);
+        var exclusion = _exclusions.Get(id);
         _exclusions.Remove(id);
+        Raise("ExclusionNotification", _RtpExclusionEventType.RTP_EVENT_EXCLUSION_REMOVED, id, exclusion[0], exclusion[1]);
     }
 
-    public void ClearExclusions() => _exclusions.Clear();
+    public void ClearExclusions()
+    {
+        _exclusions.Clear();
+        Raise("ExclusionNotification", _RtpExclusionEventType.RTP_EVENT_EXCLUSIONS_CLEARED, string.Empty, default(_RtpExclusionType), string.Empty);
+    }
 
     public string[] GetGameModeAppIDs() => _gameModeApps.Ids();
 
@@ -248,20 +319,20 @@ public class RTPControllerStandIn : ControllerBase
     public void AddGameModeApp(string appDisplayName, string fileName, out string id)
     {
         id = _gameModeApps.Add(appDisplayName, fileName);
-        Raise("GameModeAppAdded", appDisplayName, Path.GetFileName(fileName), fileName);
+        Raise("GameModeAppAdded", id, appDisplayName, fileName);
     }
 
     public void UpdateGameModeApp(string id, string appDisplayName, string fileName)
     {
         _gameModeApps.Update(id, appDisplayName, fileName);
-        Raise("GameModeAppUpdated", appDisplayName, Path.GetFileName(fileName), fileName);
+        Raise("GameModeAppUpdated", id, appDisplayName, fileName);
     }
 
     public void RemoveGameModeApp(string id)
     {
         var app = _gameModeApps.Get(id);
         _gameModeApps.Remove(id);
-        Raise("GameModeAppRemoved", (string)app[0], Path.GetFileName((string)app[1]), (string)app[1]);
+        Raise("GameModeAppRemoved", id, (string)app[0], (string)app[1]);
     }
 
     public void ClearGameModeApps()
@@ -368,21 +439,30 @@ public class ArwControllerStandIn : ControllerBase
 
     public string[] GetExclusionIDs() => _exclusions.Ids();
 
-    public void AddExclusion(object type, string data) => _exclusions.Add(type, data);
+    public void AddExclusion(_ArwExclusionType type, string data)
+    {
+        string id = _exclusions.Add(type, data);
+        Raise("ExclusionsUpdated", _ArwExclusionEventType.ARW_EXCLUSION_EVENT_ADD, id, type, data);
+    }
 
-    public void GetExclusion(string id, out object type, out string path)
+    public void GetExclusion(string id, out _ArwExclusionType type, out string data)
     {
         var exclusion = _exclusions.Get(id);
-        (type, path) = (exclusion[0], (string)exclusion[1]);
+        (type, data) = ((_ArwExclusionType)exclusion[0], (string)exclusion[1]);
     }
 
     public void RemoveExclusion(string id)
     {
-        _exclusions.Get(id);
+        var exclusion = _exclusions.Get(id);
         _exclusions.Remove(id);
+        Raise("ExclusionsUpdated", _ArwExclusionEventType.ARW_EXCLUSION_EVENT_REMOVE, id, exclusion[0], exclusion[1]);
     }
 
-    public void ClearExclusions() => _exclusions.Clear();
+    public void ClearExclusions()
+    {
+        _exclusions.Clear();
+        Raise("ExclusionsUpdated", _ArwExclusionEventType.ARW_EXCLUSION_EVENT_CLEAR, string.Empty, default(_ArwExclusionType), string.Empty);
+    }
 }
 
 /// <summary>Exploit protection: exclusions, protected apps and options.</summary>
