@@ -367,9 +367,17 @@ public class MWACControllerStandIn : ControllerBase
 
     public string[] GetMwacExclusionIDs() => _exclusions.Ids();
 
-    public void AddMwacExclusion(_MwacExclusionType type, string data) => _exclusions.Add(type, data);
+    public void AddMwacExclusion(_MwacExclusionType type, string data)
+    {
+        string id = _exclusions.Add(type, data);
+        Raise("ExclusionsUpdated", _ExclusionEventType.MwacExclusionEventAdded, id, type, data);
+    }
 
-    public void UpdateMwacExclusion(string id, _MwacExclusionType type, string data) => _exclusions.Update(id, type, data);
+    public void UpdateMwacExclusion(string id, _MwacExclusionType type, string data)
+    {
+        _exclusions.Update(id, type, data);
+        Raise("ExclusionsUpdated", _ExclusionEventType.MwacExclusionEventUpdated, id, type, data);
+    }
 
     public void GetMwacExclusionID(string id, out _MwacExclusionType type, out string data)
     {
@@ -379,11 +387,16 @@ public class MWACControllerStandIn : ControllerBase
 
     public void RemoveMwacExclusion(string id)
     {
-        _exclusions.Get(id);
+        var exclusion = _exclusions.Get(id);
         _exclusions.Remove(id);
+        Raise("ExclusionsUpdated", _ExclusionEventType.MwacExclusionEventRemoved, id, exclusion[0], exclusion[1]);
     }
 
-    public void ClearMwacExclusions() => _exclusions.Clear();
+    public void ClearMwacExclusions()
+    {
+        _exclusions.Clear();
+        Raise("ExclusionsUpdated", _ExclusionEventType.MwacExclusionEventCleared, string.Empty, default(_MwacExclusionType), string.Empty);
+    }
 
     public void SetUserSid(string sid) => Set("UserSid", sid);
 
@@ -493,8 +506,8 @@ public class AEControllerStandIn : ControllerBase
 
     public void AddExclusion(string hash, string path)
     {
-        _exclusions.Add(hash, path);
-        Raise("ExclusionNotification", _AeExclusionEventType.AeExclusionEventTypeAdded, path, DateTime.Now.ToString("s"), DateTime.Now.ToString("s"));
+        string id = _exclusions.Add(hash, path);
+        Raise("ExclusionNotification", _AeExclusionEventType.AeExclusionEventTypeAdded, id, hash, path);
     }
 
     public void GetExclusion(string id, ref string hash, ref string path)
@@ -507,7 +520,7 @@ public class AEControllerStandIn : ControllerBase
     {
         var exclusion = _exclusions.Get(id);
         _exclusions.Remove(id);
-        Raise("ExclusionNotification", _AeExclusionEventType.AeExclusionEventTypeRemoved, (string)exclusion[1], string.Empty, string.Empty);
+        Raise("ExclusionNotification", _AeExclusionEventType.AeExclusionEventTypeRemoved, id, (string)exclusion[0], (string)exclusion[1]);
     }
 
     public void ClearExclusions()
@@ -527,13 +540,17 @@ public class AEControllerStandIn : ControllerBase
     public string[] GetProtectedAppIDs() => _protectedApps.Ids();
 
     /// <summary>Apps the user adds are shown and marked as the user's.</summary>
-    public void AddProtectedApp(string displayName, string fileName, _AeAppFamilyId family, bool shielded) =>
-        _protectedApps.Add(displayName, fileName, family, shielded, false, true);
+    public void AddProtectedApp(string displayName, string fileName, _AeAppFamilyId family, bool shielded)
+    {
+        string id = _protectedApps.Add(displayName, fileName, family, shielded, false, true);
+        Raise("ProtectedAppNotification", _AeProtectedAppEventType.AeProtectedAppEventTypeAdded, id);
+    }
 
     public void ModProtectedApp(string id, string displayName, string fileName, _AeAppFamilyId family, bool shielded)
     {
         var app = _protectedApps.Get(id);
         _protectedApps.Update(id, displayName, fileName, family, shielded, app[4], app[5]);
+        Raise("ProtectedAppNotification", _AeProtectedAppEventType.AeProtectedAppEventTypeUpdated, id);
     }
 
     public void GetProtectedApp(string id, ref string displayName, ref string fileName, ref _AeAppFamilyId family, ref bool shielded,
@@ -547,9 +564,14 @@ public class AEControllerStandIn : ControllerBase
     {
         _protectedApps.Get(id);
         _protectedApps.Remove(id);
+        Raise("ProtectedAppNotification", _AeProtectedAppEventType.AeProtectedAppEventTypeRemoved, id);
     }
 
-    public void ClearProtectedApps() => _protectedApps.Clear();
+    public void ClearProtectedApps()
+    {
+        _protectedApps.Clear();
+        Raise("ProtectedAppNotification", _AeProtectedAppEventType.AeProtectedAppEventTypeCleared, null);
+    }
 
     public int GetAeOption(_AeOptionName optionName) => _options[(int)optionName];
 
