@@ -77,6 +77,7 @@ public class ScannerStandIn : ControllerBase
     {
         _controller.OnScanStarted(this);
         Raise("ScanStateChangedCallback", _ScanState.ScanState_Scanning);
+        bool failed = false;
         try
         {
             foreach (_ScanPhase phase in Enum.GetValues<_ScanPhase>().Distinct())
@@ -95,16 +96,20 @@ public class ScannerStandIn : ControllerBase
         catch (OperationCanceledException)
         {
         }
+        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException)
+        {
+            failed = true;
+        }
 
         _elapsed.Stop();
         bool cancelled = _cancel.IsCancellationRequested;
         lock (Sync)
         {
-            _state = cancelled ? _ScanState.ScanState_Cancelled : _ScanState.ScanState_Completed;
+            _state = cancelled ? _ScanState.ScanState_Cancelled : failed ? _ScanState.ScanState_Error : _ScanState.ScanState_Completed;
         }
 
         WriteResults();
-        if (!cancelled)
+        if (_state == _ScanState.ScanState_Completed)
         {
             _controller.OnScanCompleted(_objectsScanned, (uint)_threats.Count);
         }
@@ -143,6 +148,13 @@ public class ScannerStandIn : ControllerBase
         bool infected;
         try
         {
+            // A file shorter than the signature can't hold it; this also passes over devices and
+            // the system's virtual files, which report no length.
+            if (new FileInfo(file).Length < TestSignature.Length)
+            {
+                return;
+            }
+
             using var stream = File.OpenRead(file);
             infected = StartsWithSignature(stream)
                 || (_parameters.Option("ScanArchives") && Path.GetExtension(file).Equals(".zip", StringComparison.OrdinalIgnoreCase) && ArchiveHoldsSignature(file));
@@ -306,6 +318,7 @@ public class ScannerStandIn : ControllerBase
                     {
                         _ScanState.ScanState_Completed => "completed",
                         _ScanState.ScanState_Cancelled => "cancelled",
+                        _ScanState.ScanState_Error => "failed",
                         _ => "scanning",
                     },
                     ObjectsScanned = _objectsScanned,
