@@ -513,7 +513,9 @@ namespace Draberia.Protection.Interop
     public enum _VPNAutoConnectReason
     {
         VPNCR_WifiConnectedInsecure,
-        VPNCR_EmailClientInitiatedNetworkAccess
+        VPNCR_EmailClientInitiatedNetworkAccess,
+        VPN_AUTOCONN_REASON_PublicNetwork,
+        VPN_AUTOCONN_REASON_InsecureWifi = VPNCR_WifiConnectedInsecure
     }
 
     public enum _VPNConnectionMode
