@@ -318,6 +318,13 @@ public partial class App : PrismApplication
     /// <inheritdoc />
     protected override Window CreateShell()
     {
+        // Prism calls this once the container is built and before OnInitialized: the first place
+        // where the start can resolve what CreateShell and OnInitialized use.
+        if (_valreTec == null)
+        {
+            ResolveStartupServices();
+        }
+
         // noWindow argument still needs few things initialized e.g. connect to ValreTec/cache licenses/init settings
         // check OnInitialized()
         // but not to return window and Container.Resolve<MainWindow>(), RegionManager
@@ -359,6 +366,67 @@ public partial class App : PrismApplication
         RegionManager.SetRegionManager(window, _regionManager);
 
         return window;
+    }
+
+    /// <inheritdoc />
+    protected override void RegisterTypes(IContainerRegistry containerRegistry)
+    {
+        // Logging first: the factory is built on first use, after IOSFacilities has set the paths
+        // the log file goes to (see ResolveStartupServices).
+        containerRegistry.RegisterServices(services => services.AddLogging(builder =>
+            builder.Services.AddSingleton<ILoggerProvider>(provider => new Serilog.Extensions.Logging.SerilogLoggerProvider(
+                new Serilog.LoggerConfiguration()
+                    .MinimumLevel.ControlledBy(_loggingLevelSwitch)
+                    .Enrich.WithSystemInformation()
+                    .WriteTo.File(System.IO.Path.Combine(OSFacilities.AppDataPath ?? AppContext.BaseDirectory, "Logs", "PelvaZo.log"),
+                        outputTemplate: LOG_OUTPUT_TEMPLATE,
+                        fileSizeLimitBytes: LOG_FILESIZE_LIMIT_BYTES,
+                        rollOnFileSizeLimit: true,
+                        retainedFileCountLimit: LOG_FILE_COUNT_LIMIT)
+                    .CreateLogger(), dispose: true))));
+
+        // The instances Program.Main made before the container existed.
+        containerRegistry.RegisterInstance(ValreTecConnectionFactory);
+        containerRegistry.RegisterInstance(BenchmarkService);
+        containerRegistry.RegisterInstance(SentryService);
+
+        containerRegistry.RegisterDbServices();
+
+        // Services, repositories, navigators and notifiers live as long as the program: each class
+        // that implements the interface of its own name (AeService: IAEService) is that interface's
+        // single instance, and a class that is resolved by itself is one too.
+        var assemblies = new[] { typeof(App).Assembly, typeof(IValreTec).Assembly, typeof(OSFacilities).Assembly, typeof(ITrayService).Assembly };
+        foreach (var type in assemblies.SelectMany(a => a.GetTypes()).Where(t => t.IsClass && !t.IsAbstract && !t.IsGenericTypeDefinition))
+        {
+            var serviceInterface = type.GetInterfaces().FirstOrDefault(i => i.Name.Equals("I" + type.Name, StringComparison.OrdinalIgnoreCase));
+            if (serviceInterface != null && !containerRegistry.IsRegistered(serviceInterface))
+            {
+                containerRegistry.RegisterSingleton(serviceInterface, type);
+            }
+            else if (type.Namespace?.StartsWith("PelvaZo.Models.NotificationModels") == true)
+            {
+                containerRegistry.RegisterSingleton(type, type);
+            }
+        }
+
+        containerRegistry.RegisterSingleton<MainWindowViewModel>();
+
+        // Views are navigated to, and dialogs opened, by their class name; Prism finds each one's
+        // view model by name (Views.XView -> ViewModels.XViewModel).
+        foreach (var view in typeof(App).Assembly.GetTypes().Where(t => t.Namespace?.StartsWith("PelvaZo.Views") == true
+                     && typeof(FrameworkElement).IsAssignableFrom(t) && !t.IsAbstract && !typeof(Window).IsAssignableFrom(t)))
+        {
+            containerRegistry.Register(typeof(object), view, view.Name);
+        }
+
+        containerRegistry.RegisterDialogWindow<Dialogs.DialogWindow>();
+        // The tray shows these by class name.
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.VpnConnectedNotificationView>();
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.WebcamAccessNotificationView>();
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.WebsiteBlockedNotificationView>();
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.WelcomeToMb5NotificationView>();
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.WhatsNewNotificationView>();
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.OptionsMenu.OptionsMenuView>();
     }
 
     private void ResolveStartupServices()

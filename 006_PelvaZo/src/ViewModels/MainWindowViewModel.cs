@@ -1,0 +1,119 @@
+using PelvaZo.Core;
+using PelvaZo.Core.Enums;
+using PelvaZo.Events;
+using PelvaZo.Interfaces;
+using PelvaZo.Navigation;
+using Prism.Events;
+using Prism.Regions;
+using static PelvaZo.Enums.Enums;
+
+namespace PelvaZo.ViewModels;
+
+/// <summary>
+/// The shell's view model (Prism wires it to MainWindow by name). It answers the events that open
+/// pages and modals by navigating the main window's regions: a modal type or page names its view
+/// ("About" opens "AboutView"), and the subpage travels as the parameter its page reads.
+/// </summary>
+public class MainWindowViewModel
+{
+    private readonly IRegionManager _regionManager;
+    private readonly IIdentityNavigator _identityNavigator;
+
+    public MainWindowViewModel(IEventAggregator eventAggregator, IRegionManager regionManager, IIdentityNavigator identityNavigator)
+    {
+        _regionManager = regionManager;
+        _identityNavigator = identityNavigator;
+
+        eventAggregator.GetEvent<DisplayPrimaryModalEvent>().Subscribe(p => NavigateModal(RegionNames.MainWindowPrimaryModalRegion, p.ModalType.ToString(), p.NavigationParameters));
+        eventAggregator.GetEvent<DisplaySecondaryModalEvent>().Subscribe(p => NavigateModal(RegionNames.MainWindowSecondaryModalRegion, p.ModalType.ToString(), p.NavigationParameters));
+        eventAggregator.GetEvent<DisplayTertiaryModalEvent>().Subscribe(p => NavigateModal(RegionNames.MainWindowTertiaryModalRegion, p.ModalType.ToString(), p.NavigationParameters));
+        eventAggregator.GetEvent<ClosePrimaryModalEvent>().Subscribe(() => ClearRegion(RegionNames.MainWindowPrimaryModalRegion));
+        eventAggregator.GetEvent<CloseSecondaryModalEvent>().Subscribe(() => ClearRegion(RegionNames.MainWindowSecondaryModalRegion));
+        // The event stands in two namespaces; callers publish whichever they import.
+        eventAggregator.GetEvent<Events.MainContentRegionNavigationRequested>().Subscribe(NavigateMainContent);
+        eventAggregator.GetEvent<Navigation.MainContentRegionNavigationRequested>().Subscribe(NavigateMainContent);
+        eventAggregator.GetEvent<MainWindowNavigationRequested>().Subscribe(Navigate);
+    }
+
+    private void Navigate(IMainWindowNavigationPayload payload)
+    {
+        switch (payload)
+        {
+            case IMainContentRegionNavigationEventPayload content:
+                NavigateMainContent(content.MainContentRegionNavigationParams, content.NavigationParameters);
+                break;
+            case IMainWindowOpenEventPayload<PrimaryModalType> primary:
+                NavigateModal(RegionNames.MainWindowPrimaryModalRegion, primary.ModalType.ToString(), primary.NavigationParameters);
+                break;
+            case IMainWindowOpenEventPayload<SecondaryModalType> secondary:
+                NavigateModal(RegionNames.MainWindowSecondaryModalRegion, secondary.ModalType.ToString(), secondary.NavigationParameters);
+                break;
+            case IMainWindowOpenEventPayload<TertiaryModalType> tertiary:
+                NavigateModal(RegionNames.MainWindowTertiaryModalRegion, tertiary.ModalType.ToString(), tertiary.NavigationParameters);
+                break;
+        }
+    }
+
+    private void NavigateMainContent(IMainContentRegionNavigationParams request) => NavigateMainContent(request, null);
+
+    private void NavigateMainContent(IMainContentRegionNavigationParams request, NavigationParameters? extraParameters)
+    {
+        if (request == null)
+        {
+            return;
+        }
+
+        if (request.CloseModals)
+        {
+            ClearRegion(RegionNames.MainWindowPrimaryModalRegion);
+            ClearRegion(RegionNames.MainWindowSecondaryModalRegion);
+            ClearRegion(RegionNames.MainWindowTertiaryModalRegion);
+        }
+
+        var parameters = new NavigationParameters();
+        foreach (var source in new[] { (request as MainContentRegionNavigationParams)?.Parameters, extraParameters })
+        {
+            foreach (var parameter in (IEnumerable<KeyValuePair<string, object>>)source ?? [])
+            {
+                parameters.Add(parameter.Key, parameter.Value);
+            }
+        }
+
+        // Each page reads its subpage under its own key.
+        switch (request)
+        {
+            case SettingsMainContentRegionNavigationParams settings:
+                parameters.Add("page", settings.SettingsPage);
+                break;
+            case ToolsMainContentRegionNavigationParams tools:
+                parameters.Add("preferredPage", tools.ToolsPage);
+                break;
+            case PrivacyControlsMainContentRegionNavigationParams privacy:
+                parameters.Add("tab", privacy.PrivacyControlsTab);
+                break;
+        }
+
+        _regionManager.RequestNavigate(RegionNames.MainWindowContentRegion, ViewName(request.NavigationPage.ToString()), parameters);
+
+        if (request is IdentityMainContentRegionNavigationParams identity)
+        {
+            _identityNavigator.NavigateIdentityPage(identity.IdentityPage, identity.Parameters);
+        }
+    }
+
+    private void NavigateModal(string regionName, string modalName, NavigationParameters parameters) =>
+        _regionManager.RequestNavigate(regionName, ViewName(modalName), parameters);
+
+    private void ClearRegion(string regionName)
+    {
+        if (_regionManager.Regions.ContainsRegionWithName(regionName))
+        {
+            _regionManager.Regions[regionName].RemoveAll();
+        }
+    }
+
+    /// <summary>
+    /// A few modal types already carry the suffix, such as ActivateWithMBCodeView.
+    /// </summary>
+    private static string ViewName(string name) => name.EndsWith("View") ? name : name + "View";
+}

@@ -1,0 +1,83 @@
+using PelvaZo.Core;
+using PelvaZo.Events;
+using PelvaZo.Extensions;
+using PelvaZo.Interfaces;
+using PelvaZo.Navigation;
+using PelvaZo.ViewModels;
+using Microsoft.Extensions.Logging.Abstractions;
+using Prism.DryIoc;
+using Prism.Events;
+using Prism.Ioc;
+using Prism.Regions;
+using Xunit;
+using PelvaZo.Core.Enums;
+using static PelvaZo.Enums.Enums;
+
+namespace PelvaZo.Tests.PelvaZo;
+
+/// <summary>
+/// The main window's view model answers the modal and page events by navigating the shell's regions.
+/// </summary>
+public class MainWindowNavigationTests
+{
+    private sealed class PageView : INavigationAware
+    {
+        public NavigationParameters Parameters { get; private set; }
+        public void OnNavigatedTo(NavigationContext navigationContext) => Parameters = navigationContext.Parameters;
+        public bool IsNavigationTarget(NavigationContext navigationContext) => true;
+        public void OnNavigatedFrom(NavigationContext navigationContext) { }
+    }
+
+    private readonly EventAggregator _events = new();
+    private readonly RegionManager _regions = new();
+
+    public MainWindowNavigationTests()
+    {
+        var container = new DryIocContainerExtension();
+        foreach (var name in new[] { "AboutView", "WhatsNewView", "ActivateWithMBCodeView", "SettingsView" })
+        {
+            container.Register(typeof(object), typeof(PageView), name);
+        }
+
+        ContainerLocator.SetContainerExtension(() => container);
+        foreach (var name in new[] { RegionNames.MainWindowContentRegion, RegionNames.MainWindowPrimaryModalRegion,
+                     RegionNames.MainWindowSecondaryModalRegion, RegionNames.MainWindowTertiaryModalRegion })
+        {
+            _regions.Regions.Add(new SingleActiveRegion { Name = name });
+        }
+
+        _ = new MainWindowViewModel(_events, _regions, new IdentityNavigator(_regions, NullLoggerFactory.Instance));
+    }
+
+    private object Active(string region) => _regions.Regions[region].ActiveViews.SingleOrDefault();
+
+    [Fact]
+    public void ModalEventsOpenAndCloseTheirRegions()
+    {
+        var parameters = new NavigationParameters { { "source", "test" } };
+        _events.GetEvent<DisplayPrimaryModalEvent>().Publish(PrimaryModalType.About, parameters);
+        _events.GetEvent<DisplayTertiaryModalEvent>().Publish(TertiaryModalType.WhatsNew);
+        _events.GetEvent<MainWindowNavigationRequested>().Publish(OpenReason.Automation, SecondaryModalType.ActivateWithMBCodeView);
+
+        Assert.Equal("test", ((PageView)Active(RegionNames.MainWindowPrimaryModalRegion)).Parameters["source"]);
+        Assert.NotNull(Active(RegionNames.MainWindowTertiaryModalRegion));
+        Assert.NotNull(Active(RegionNames.MainWindowSecondaryModalRegion));
+
+        _events.GetEvent<ClosePrimaryModalEvent>().Publish();
+        Assert.Null(Active(RegionNames.MainWindowPrimaryModalRegion));
+        Assert.NotNull(Active(RegionNames.MainWindowSecondaryModalRegion));
+    }
+
+    [Fact]
+    public void MainContentRequestNavigatesThePageWithItsSubpageAndClosesModals()
+    {
+        _events.GetEvent<DisplayPrimaryModalEvent>().Publish(PrimaryModalType.About);
+
+        _events.GetEvent<Events.MainContentRegionNavigationRequested>()
+            .Publish(IMainContentRegionNavigationParams.Settings(SettingsPage.Protection));
+
+        var page = (PageView)Active(RegionNames.MainWindowContentRegion);
+        Assert.Equal(SettingsPage.Protection, page.Parameters["page"]);
+        Assert.Null(Active(RegionNames.MainWindowPrimaryModalRegion));
+    }
+}
