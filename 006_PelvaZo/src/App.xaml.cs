@@ -43,6 +43,7 @@ using PelvaZo.Services.Iris.Interfaces;
 using PelvaZo.Services.Logging;
 using PelvaZo.Services.Spotlight;
 using PelvaZo.Services.WebcamMonitoring;
+using PelvaZo.Tray.Extensions;
 using PelvaZo.Tray.Interfaces;
 using PelvaZo.Views;
 using PelvaZo.ViewModels;
