@@ -30,6 +30,10 @@ using System.Windows;
 using System.Windows.Threading;
 using static PelvaZo.Enums.Enums;
 using static PelvaZo.Enums.ScannerEnums;
+// Both names stand twice among the imported namespaces: the scan service hands out its own scan
+// parameters, and the pages listen on the event in PelvaZo.Events.
+using MainContentRegionNavigationRequested = PelvaZo.Events.MainContentRegionNavigationRequested;
+using ScanParameters = PelvaZo.Services.ScanParameters;
 
 namespace PelvaZo.Automation;
 
