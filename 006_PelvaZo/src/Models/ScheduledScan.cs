@@ -7,6 +7,8 @@ using Draberia.Protection.Interop;
 
 using Prism.Mvvm;
 
+using ScanParameters = PelvaZo.Services.ScanParameters;
+
 namespace PelvaZo.Models
 {
     /// <summary>

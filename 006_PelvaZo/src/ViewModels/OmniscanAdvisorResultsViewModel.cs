@@ -1,4 +1,5 @@
 using Draberia.UI.Controls.Enums;
+using SecurityAdvisorEnums = PelvaZo.Core.SecurityAdvisorEnums;
 using PelvaZo.Core;
 using PelvaZo.Enums;
 using PelvaZo.Models;

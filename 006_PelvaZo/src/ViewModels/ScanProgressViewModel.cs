@@ -22,6 +22,7 @@ using _ScanType = Draberia.Protection.Interop._ScanType;
 using PelvaZo.Core.Interfaces;
 using Prism.Commands;
 using static PelvaZo.Enums.Enums;
+using ScanParameters = PelvaZo.Services.ScanParameters;
 
 namespace PelvaZo.ViewModels
 {

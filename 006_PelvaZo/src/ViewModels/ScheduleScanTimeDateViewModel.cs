@@ -14,6 +14,7 @@ using Prism.Events;
 using Prism.Mvvm;
 using Prism.Regions;
 using static PelvaZo.Enums.Enums;
+using ScanParameters = PelvaZo.Services.ScanParameters;
 
 namespace PelvaZo.ViewModels
 {

@@ -1,4 +1,5 @@
 using System;
+using Draberia.UI.Controls.Enums;
 using System.Collections.ObjectModel;
 using System.Linq;
 using PelvaZo.Core.Enums;
