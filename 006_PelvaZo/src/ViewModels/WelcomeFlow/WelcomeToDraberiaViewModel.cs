@@ -12,6 +12,7 @@ using Prism.Commands;
 using Prism.Mvvm;
 using Prism.Regions;
 using System;
+using Draberia.UI.Controls.Enums;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
