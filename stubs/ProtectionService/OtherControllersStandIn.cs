@@ -207,6 +207,10 @@ public class SPControllerStandIn : ControllerBase
     }
 
     protected override Type ComInterface => typeof(ISPControllerX);
+
+    public void StartProtection() => Raise("StateChangedCallback2", _SProtState.SProtStateEnabled);
+
+    public void StopProtection() => Raise("StateChangedCallback2", _SProtState.SProtStateDisabled);
 }
 
 public class VPNControllerStandIn : ControllerBase

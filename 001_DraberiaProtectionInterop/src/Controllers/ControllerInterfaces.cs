@@ -193,6 +193,9 @@ namespace PelvaZo.Services.Interfaces.Controllers
 
     public interface ISPControllerX : _ISPControllerEvents_Event, _ISPControllerEventsV2_Event, _ISPControllerEventsV3_Event, _ISPControllerEventsV4_Event
     {
+        _SpStartMode StartMode { get; set; }
+        void StartProtection();
+        void StopProtection();
     }
 
     public interface IVPNControllerX : _IVPNControllerEvents_Event, _IVPNControllerEventsV2_Event, _IVPNControllerEventsV3_Event
