@@ -8,6 +8,7 @@ using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.Extensions.Logging.Abstractions;
 using PelvaZo.Core.SecurityAdvisorEnums;
 using PelvaZo.Data;
+using PelvaZo.Data.Repositories;
 using PelvaZo.Data.Services;
 using PelvaZo.Services;
 using PelvaZo.Services.Dto;
@@ -161,23 +162,20 @@ public class DatabaseTests
     public void SavedNotifications_ReadBackAsTheirTypes()
     {
         var timeStamp = new DateTime(2026, 3, 4, 5, 6, 7, DateTimeKind.Utc);
-        using (var context = _factory.CreateDbContext())
+        var service = new NotificationsService(_factory);
+        service.Add(new LicenseExpiredNotification("License", TimeSpan.FromDays(-2), false, true)
         {
-            context.Notifications.Add(new LicenseExpiredNotification("License", TimeSpan.FromDays(-2), false, true)
-            {
-                TimeStamp = timeStamp,
-                IrisMessageId = 7,
-                ExperimentId = "exp",
-            });
-            context.Notifications.Add(new ArwThreatNotification("ARW", new ARWThreatDetails { DetectionId = "d1", ThreatName = "Ransom.X", ObjectName = "C:\\x.exe" }, true));
-            context.Notifications.Add(new FileShredderNotification("Shredder", ShredderStatus.Error, 3, 5, 4096));
-            context.Notifications.Add(new MonthlySummaryNotification("Monthly"));
-            context.SaveChanges();
-        }
+            TimeStamp = timeStamp,
+            IrisMessageId = 7,
+            ExperimentId = "exp",
+        });
+        service.Add(new ArwThreatNotification("ARW", new ARWThreatDetails { DetectionId = "d1", ThreatName = "Ransom.X", ObjectName = "C:\\x.exe" }, true));
+        service.Add(new FileShredderNotification("Shredder", ShredderStatus.Error, 3, 5, 4096));
+        service.Add(new MonthlySummaryNotification("Monthly"));
 
-        using (var context = _factory.CreateDbContext())
         {
-            var license = context.Notifications.OfType<LicenseExpiredNotification>().Single();
+            var saved = new NotificationsService(_factory).GetRawNotifications().ToList();
+            var license = saved.OfType<LicenseExpiredNotification>().Single();
             Assert.Equal(NotificationType.LicenseExpired, license.NotificationType);
             Assert.Equal(TimeSpan.FromDays(-2), license.TimeRemaining);
             Assert.True(license.AutoRenewEnabled);
@@ -186,15 +184,15 @@ public class DatabaseTests
             Assert.Equal(timeStamp, license.TimeStamp);
             Assert.Equal(DateTimeKind.Utc, license.TimeStamp.Kind);
 
-            var arw = context.Notifications.OfType<ArwThreatNotification>().Single();
+            var arw = saved.OfType<ArwThreatNotification>().Single();
             Assert.Equal(NotificationType.RansomwareBlocked, arw.NotificationType);
             Assert.Equal("Ransom.X", arw.ThreatName);
 
-            var shredder = context.Notifications.OfType<FileShredderNotification>().Single();
+            var shredder = saved.OfType<FileShredderNotification>().Single();
             Assert.Equal(ShredderStatus.Error, shredder.ShredderStatus);
             Assert.Equal(4096, shredder.ShreddedSizeBytes);
 
-            Assert.Single(context.Notifications.OfType<MonthlySummaryNotification>());
+            Assert.Single(saved.OfType<MonthlySummaryNotification>());
         }
     }
 
@@ -208,15 +206,11 @@ public class DatabaseTests
         }
 
         entry = entry with { Firewall = new AdvisorItemState { State = ItemState.Problem, Ignored = true } };
-        using (var context = _factory.CreateDbContext())
-        {
-            context.AdvisorHistory.Add(entry);
-            context.SaveChanges();
-        }
+        var repository = new AdvisorRepository(NullLoggerFactory.Instance, _factory);
+        Assert.True(repository.Add(entry));
 
-        using (var context = _factory.CreateDbContext())
         {
-            var read = context.AdvisorHistory.Single();
+            var read = repository.GetAdvisorHistory().Single();
             Assert.Equal(MonitoredItem.Firewall, read.ChangedItemType);
             Assert.Equal(new AdvisorItemState { State = ItemState.Problem, Ignored = true }, read.Firewall);
             Assert.Equal(ItemState.Ok, read.WebProtection.State);
@@ -232,15 +226,11 @@ public class DatabaseTests
             EventProperties = new AmplitudeEventProperties { Source = "tray", FileSize = 12, ShredErrors = [new ShredError { ErrorCode = 5, FilesCount = 2 }] },
             UserProperties = new AmplitudeUserProperties { SettingsAutoUpdateEnabled = true, AdvisorOpenIssues = ["Firewall"] },
         };
-        using (var context = _factory.CreateDbContext())
-        {
-            context.AmplitudeEvents.Add(saved);
-            context.SaveChanges();
-        }
+        var repository = new AmplitudeRepository(NullLoggerFactory.Instance, _factory);
+        Assert.True(repository.Add(saved));
 
-        using (var context = _factory.CreateDbContext())
         {
-            var read = context.AmplitudeEvents.Single();
+            var read = repository.GetAllPaged(10).Single().Result.Single();
             Assert.Equal(saved.ID, read.ID);
             Assert.Equal("tray", read.EventProperties.Source);
             Assert.Equal(12, read.EventProperties.FileSize);
