@@ -1,10 +1,11 @@
+using PelvaZo.Core.Interfaces;
 using Prism.Events;
 
 namespace PelvaZo.Events;
 
 /// <summary>
-/// Unlike MainWindowOpenRequested, this carries no payload and no navigation details.
+/// Published once the main window is open, with the navigation it was opened for.
 /// </summary>
-public class MainWindowOpened : PubSubEvent
+public class MainWindowOpened : PubSubEvent<IMainWindowNavigationPayload>
 {
 }
