@@ -29,8 +29,6 @@ public class MainWindowViewModel
         eventAggregator.GetEvent<DisplayTertiaryModalEvent>().Subscribe(p => NavigateModal(RegionNames.MainWindowTertiaryModalRegion, p.ModalType.ToString(), p.NavigationParameters));
         eventAggregator.GetEvent<ClosePrimaryModalEvent>().Subscribe(() => ClearRegion(RegionNames.MainWindowPrimaryModalRegion));
         eventAggregator.GetEvent<CloseSecondaryModalEvent>().Subscribe(() => ClearRegion(RegionNames.MainWindowSecondaryModalRegion));
-        // The event stands in two namespaces; callers publish whichever they import.
-        eventAggregator.GetEvent<Events.MainContentRegionNavigationRequested>().Subscribe(NavigateMainContent);
         eventAggregator.GetEvent<Navigation.MainContentRegionNavigationRequested>().Subscribe(NavigateMainContent);
         eventAggregator.GetEvent<MainWindowNavigationRequested>().Subscribe(Navigate);
     }
