@@ -19,5 +19,10 @@ public enum SettingId
     LicenseTelemetrySettings,
     HolocronServiceSettings,
     TelemetrySettings,
-    AmplitudeClientFlagSettings
+    AmplitudeClientFlagSettings,
+
+    // The names the program's settings listeners compare against.
+    Id_SpotlightSettings = SpotlightSettings,
+    Id_ScanSchedulesSettings = ScanSettings,
+    SecurityAdvisorLocalSettings = SecurityAdvisorSettings,
 }

@@ -103,6 +103,22 @@ public class CustomizationService : ICustomizationService
         { CustomizationType.SendControlTelemetryForScanResultDialogExperiment, CustomizableModule.ScanResult },
         { CustomizationType.EnableMwacNotificationGroupingExperiment, CustomizableModule.MwacNotifications },
         { CustomizationType.SendControlTelemetryForMwacNotificationGroupingExperiment, CustomizableModule.MwacNotifications },
+        { CustomizationType.ProtectionDisabledNotification, CustomizableModule.Resources },
+        { CustomizationType.NegativeNotificationEnabled, CustomizableModule.NotificationCenter },
+        { CustomizationType.OnlyShowActionsAndHelp, CustomizableModule.TrayIconContextMenu },
+        { CustomizationType.VpnLicenseTypeIsMonitorOnly, CustomizableModule.TrayIconContextMenu },
+        { CustomizationType.ConsoleHideCustomization, CustomizableModule.Console },
+        { CustomizationType.HideAllCustomization, CustomizableModule.Console },
+        { CustomizationType.FreeVpnForSsoUsersAndNonAccelerate, CustomizableModule.ActivationResult },
+        { CustomizationType.UHF_Admin_Console, CustomizableModule.AdminConfig },
+        { CustomizationType.HideDraberiaBranding, CustomizableModule.OptionsUI },
+        { CustomizationType.DisplayManageAlertsFunctionality, CustomizableModule.Alerts },
+        { CustomizationType.NoConsumerLicensingScreens, CustomizableModule.Licensing },
+        { CustomizationType.ProductTeams, CustomizableModule.ProductDetection },
+        { CustomizationType.SetupContinueTrialNoSurveyTest, CustomizableModule.UpsellSurveyExperiment },
+        { CustomizationType.ModuleTeams, CustomizableModule.WebsiteBlocking },
+        { CustomizationType.ShowThreatProtectionContentAlwaysOnThreatProtection, CustomizableModule.ThreatProtection },
+        { CustomizationType.WelcomeFlowOfferAffiliate, CustomizableModule.WelcomeFlowOfferAffiliate },
     };
     
     /// <summary>
