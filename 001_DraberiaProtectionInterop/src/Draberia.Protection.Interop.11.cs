@@ -262,7 +262,16 @@ namespace Draberia.Protection.Interop
         LicenseRedeemByController,
         LicenseRedeemSSO2,
         VTLicenseRedeemMethodUnknown,
-        VTLicenseRedeemMethodMbCode = LicenseRedeemKey
+        VTLicenseRedeemMethodMbCode = LicenseRedeemKey,
+        /// <summary>
+        /// Default activates the account's default subscription; the other four are the account
+        /// offers an activation can come from.
+        /// </summary>
+        Default = LicenseRedeemMyAccount,
+        Free = VTLicenseRedeemMethodUnknown + 1,
+        Accelerate,
+        OneLabs,
+        StickyDeal
     }
 
     /// <summary>
@@ -522,7 +531,23 @@ namespace Draberia.Protection.Interop
         kGeneralError = ReturnCode_UnknownError,
         kUnexpectedException = ReturnCode_UnknownError,
         PROCESSING_ABORTED_APP = ReturnCode_UnknownError,
-        SSO_GATEWAY_ERROR = ReturnCode_GeneralNetworkError
+        SSO_GATEWAY_ERROR = ReturnCode_GeneralNetworkError,
+        /// <summary>
+        /// The names the activation result screen gives the codes it explains.
+        /// </summary>
+        Success = ReturnCode_Ok,
+        GeneralError = ReturnCode_UnknownError,
+        DeviceLimitExceeded = ReturnCode_Maxed,
+        NoSubscriptionFound = ReturnCode_EntitlementNotFound,
+        InvalidEntitlementKey = ReturnCode_KeyNotFound,
+        SignInAuthentication2FA = ReturnCode_Require2FA,
+        Failure = ReturnCode_GeneralNetworkError,
+        FailureNetwork = ReturnCode_NoNetworkConnection,
+        LoginFailed = ReturnCode_InvalidCredentials,
+        AccountSuspended = ReturnCode_AccessLocked,
+        AccountClosed = ReturnCode_Disabled,
+        InvalidVerificationCode = ReturnCode_BadHttpOrAuthToken,
+        LicenseKeyAlreadyActivated = ReturnCode_MBCodeNotFound
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 using PelvaZo.Core;
-using PelvaZo.Data.Entities;
+using ReturnCode = Draberia.Protection.Interop._ReturnCode;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Interfaces;
@@ -8,7 +8,7 @@ using PelvaZo.Services.Dto;
 using PelvaZo.Services.Dto.Models;
 using PelvaZo.Services.Enums;
 using PelvaZo.Services.Interfaces;
-using PelvaZo.Services.RequestParameters;
+using LicenseRedeemMethod = Draberia.Protection.Interop._LicenseRedeemMethod;
 using Draberia.Protection.Interop;
 using Microsoft.Extensions.Logging;
 using Prism.Commands;

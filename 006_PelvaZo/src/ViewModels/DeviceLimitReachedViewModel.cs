@@ -143,7 +143,7 @@ namespace PelvaZo.ViewModels
                 return;
 
             // The campaign tag is added before opening so the visit is attributed to this dialog.
-            var upgradeLink = _licensingUrlService.AppendAttributionParams(AdditionalSeatsLink, campaign: "mb5-mysubscription-devicelimit-ams");
+            var upgradeLink = _licensingUrlService.AppendAttributionParams(AdditionalSeatsLink, varId: "mb5-mysubscription-devicelimit-ams");
             _osFacilities.OpenUrl(new Uri(upgradeLink));
             _amplitudeService.AddEvent("Launch Page", new AmplitudeEventProperties
             {

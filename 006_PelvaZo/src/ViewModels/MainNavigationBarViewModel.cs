@@ -5,6 +5,7 @@ using PelvaZo.Core.Enums;
 using PelvaZo.Core.Extensions;
 using PelvaZo.Core.Interfaces;
 using PelvaZo.Enums;
+using static PelvaZo.Enums.Enums;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Navigation;

@@ -12,7 +12,6 @@ using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Interfaces;
 using PelvaZo.Services;
-using PelvaZo.Services.Dto.Enums;
 using PelvaZo.Services.Dto.Models;
 using PelvaZo.Services.Enums;
 using PelvaZo.Services.Enums.TrialExpired;

@@ -9,6 +9,8 @@ namespace PelvaZo.Services.Enums
         Enrolled,
         Activated,
         Pending,
-        Cancelled
+        Cancelled,
+        Eligible,
+        Ineligible
     }
 }

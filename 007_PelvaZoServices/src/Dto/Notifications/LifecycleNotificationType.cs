@@ -21,5 +21,17 @@ namespace PelvaZo.Services.Dto.Notifications
         /// identifier used elsewhere.
         /// </summary>
         MilionBlocksPerDay = 8,
+        /// <summary>
+        /// The trial lifecycle notifier names each message by the trial day it opens on: day 2 is
+        /// the scheduled-scan message and so on, and the legacy day-8 message is
+        /// MilionBlocksPerDay. Unknown is no message.
+        /// </summary>
+        Day2 = ScheduleScan,
+        Day3 = VPN,
+        Day4 = RTP,
+        Day5 = Settings,
+        Day6 = SecurityStats,
+        Legacy = MilionBlocksPerDay,
+        Unknown = None,
     }
 }

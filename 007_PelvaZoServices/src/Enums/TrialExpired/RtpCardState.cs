@@ -9,5 +9,8 @@ namespace PelvaZo.Services.Enums.TrialExpired
         RtpMonitoredRtpBlocked,
         RtpMonitoredRtpDidNotBlock,
         RtpNotUsed,
+        FullPerfomance = RtpMonitoredRtpBlocked,
+        SmallPerfomance = RtpMonitoredRtpDidNotBlock,
+        NoPerfomance = RtpNotUsed,
     }
 }

@@ -9,5 +9,8 @@ namespace PelvaZo.Services.Enums.TrialExpired
         ScannerUsedThreatsFound,
         ScannerUsedThreatsNotFound,
         ScannerNotUsed,
+        FullPeformance = ScannerUsedThreatsFound,
+        SmallPerformance = ScannerUsedThreatsNotFound,
+        NoPerfomance = ScannerNotUsed,
     }
 }

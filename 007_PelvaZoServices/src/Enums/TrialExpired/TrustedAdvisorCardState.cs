@@ -8,6 +8,9 @@ namespace PelvaZo.Services.Enums.TrialExpired
         Invalid,
         SomeIssuesResolved,
         NoIssuesResolvedSomeOpen,
-        NoIssuesResolvedNoneOpen
+        NoIssuesResolvedNoneOpen,
+        FullScore = SomeIssuesResolved,
+        SomeIssuesFound = NoIssuesResolvedSomeOpen,
+        NoIssuesResolved = NoIssuesResolvedNoneOpen
     }
 }
