@@ -61,7 +61,12 @@ namespace PelvaZo.Core
             Confirm = Pending,
             NoErrors = Ok,
             Complete = Ok,
-            Unattended = Problem
+            Unattended = Problem,
+            Success = Ok,
+            Pass = Ok,
+            Discovered = Problem,
+            Maintenance = Pending,
+            UserDisabled = Disabled
         }
 
         public enum MonitoredItem
@@ -150,7 +155,56 @@ namespace PelvaZo.Core
             MCDSStatus,
             LicenseExpiration,
             DarkWebMonitor,
-            ManualUninstallProtection
+            ManualUninstallProtection,
+            Payment,
+            Social,
+            Privacy,
+            AttackSurfaceReduction,
+            ScamGuard,
+            Webcam = WebcamMonitoringEnable,
+            Web_Protection = WebProtection,
+            Malware_Protection = MalwareProtection,
+            Ransomware_Protection = RansomwareProtection,
+            Exploit_Protection = ExploitProtection,
+            Draberia_Firewall = Firewall,
+            Draberia_BruteForceProtection = BruteForceProtection,
+            Draberia_RecentScans = RecentScans,
+            Windows_Updates = WindowsUpdates,
+            Draberia_TamperProtection = TamperProtection,
+            Draberia_ScheduledScans = ScheduledScans,
+            Draberia_DeviceUptime = DeviceUptime,
+            Draberia_AutomaticUpdates = MBAutoUpdates,
+            Common_AntiVirus = AntiVirusPrograms,
+            UAC_Settings = UACSettings,
+            DFP_Scan = DFPScan,
+            IDTP_Activated = IDTPActivation,
+            Windows_PrivacySettings = WindowsPrivacySettings,
+            Common_RemoteDesktop = RemoteDesktopPrograms,
+            Draberia_BrowserGuardActivation = BrowserGuard,
+            Draberia_FreeMonthlyScan = FreeMonthlyScan,
+            Draberia_WebcamMonitoringEnable = WebcamMonitoringEnable
+        }
+
+        /// <summary>
+        /// The checklist's categories; privacy cards count ignored items, the others count the rest.
+        /// </summary>
+        public enum MonitoredCategory
+        {
+            Security,
+            Privacy
+        }
+
+        /// <summary>
+        /// The checklist cards, each named by its own translation key.
+        /// </summary>
+        public enum MonitoredCard
+        {
+            Scanner,
+            Tray,
+            Update,
+            Scan,
+            Privacy,
+            Security
         }
 
         /// <summary>
