@@ -1,6 +1,7 @@
-// Stand-in for the protection service's clean controller: quarantines what a scan detected, lists, restores and deletes it.
+// Stand-in for the protection service's clean controller: quarantines what a scan detected, lists, restores and deletes it, and keeps the history log of scans and cleans.
 using System.Runtime.InteropServices;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using Draberia.Protection.Interop;
 using PelvaZo.Services.Interfaces.Controllers;
 
@@ -10,6 +11,7 @@ public class CleanControllerStandIn : ControllerBase
 {
     private readonly Dictionary<string, QuarantineItem> _quarantine = new();
     private readonly List<string> _order = new();
+    private readonly List<HistoryEntry> _history = new();
     private bool _dorRequired;
 
     public CleanControllerStandIn(ValreTecControllerStandIn service) : base(service)
@@ -58,6 +60,7 @@ public class CleanControllerStandIn : ControllerBase
         Raise("CleanStateChanged", clientType, clientID, detectionResultsPath, detections.ScanId, _CleanState.PRODUCT_CLEANING_IN_PROGRESS, 0, 0, 0);
 
         int quarantined = 0, remediated = 0, lastError = 0;
+        var actions = new Dictionary<string, string>();
         Directory.CreateDirectory(QuarantineDir);
         foreach (var threat in detections.Threats)
         {
@@ -78,6 +81,7 @@ public class CleanControllerStandIn : ControllerBase
                 _dorRequired = true;
             }
 
+            actions[threat.ObjectName] = result == _QuarantineResult.CC_QUARANLINTE_SUCCESS ? "quarantined" : "failed";
             var item = new QuarantineItem(id, threat.ObjectName, _CCObjectType.CC_OBJECT_TYPE_FILE, threat.ThreatId, threat.ThreatName,
                 DateTime.Now.ToString("s"), result, size);
             if (result == _QuarantineResult.CC_QUARANLINTE_SUCCESS)
@@ -95,6 +99,7 @@ public class CleanControllerStandIn : ControllerBase
             }
         }
 
+        LogClean(detections.ScanId, actions);
         Raise("CleanStateChanged", clientType, clientID, detectionResultsPath, detections.ScanId,
             _dorRequired ? _CleanState.CS_COMPLETED_RESTART_REQUIRED : _CleanState.CS_COMPLETED_NO_RESTART, lastError, quarantined, remediated);
     }
@@ -209,5 +214,90 @@ public class CleanControllerStandIn : ControllerBase
         }
 
         return result;
+    }
+
+    private string HistoryDir => Path.Combine(Service.DataDir, "History");
+
+    /// <summary>
+    /// Writes a history log and tells the clients; a log written again under the same id replaces
+    /// the one before it.
+    /// </summary>
+    internal void LogHistory(_CCHistoryLogType logType, string logId, DateTime time, string contents)
+    {
+        Directory.CreateDirectory(HistoryDir);
+        var entry = new HistoryEntry { LogType = logType, TimeStamp = time, FilePath = Path.Combine(HistoryDir, logId.Trim('{', '}') + ".json"), LogID = logId };
+        lock (Sync)
+        {
+            File.WriteAllText(entry.FilePath, contents);
+            _history.RemoveAll(logged => logged.LogID == logId);
+            _history.Add(entry);
+        }
+
+        Raise("HistoryLogAdded", logType, time, logId, entry.FilePath);
+    }
+
+    /// <summary>Marks in the scan's history log what the clean did with each object it was given.</summary>
+    private void LogClean(string scanId, Dictionary<string, string> actions)
+    {
+        HistoryEntry entry;
+        JsonNode log;
+        lock (Sync)
+        {
+            entry = _history.FirstOrDefault(logged => logged.LogID == scanId);
+            if (entry.FilePath == null)
+            {
+                return;
+            }
+
+            log = JsonNode.Parse(File.ReadAllText(entry.FilePath));
+        }
+
+        foreach (var trace in log["Threats"].AsArray().Select(threat => threat["MainTrace"]))
+        {
+            if (actions.TryGetValue((string)trace["ObjectPath"], out string action))
+            {
+                trace["ActionTaken"] = action;
+            }
+        }
+
+        log["ObjectsQuarantined"] = actions.Values.Count(action => action == "quarantined");
+        LogHistory(entry.LogType, scanId, entry.TimeStamp, log.ToJsonString());
+    }
+
+    public HistoryEntry[] GetHistoryEntries()
+    {
+        lock (Sync)
+        {
+            return _history.ToArray();
+        }
+    }
+
+    /// <summary>The contents of a log of the history; any other file is refused.</summary>
+    public string GetHistoryLogContents(string filePath, int schemaVersion)
+    {
+        lock (Sync)
+        {
+            return _history.Any(logged => logged.FilePath == filePath)
+                ? File.ReadAllText(filePath)
+                : throw new ArgumentException($"{filePath} is not a history log.", nameof(filePath));
+        }
+    }
+
+    public void DeleteHistoryLog(string filePath)
+    {
+        HistoryEntry entry;
+        lock (Sync)
+        {
+            entry = _history.FirstOrDefault(logged => logged.FilePath == filePath);
+            if (entry.FilePath == null)
+            {
+                throw new ArgumentException($"{filePath} is not a history log.", nameof(filePath));
+            }
+
+            File.Delete(filePath);
+            _history.Remove(entry);
+        }
+
+        Raise("HistoryLogRemoved", entry.TimeStamp.ToString("s"), entry.LogID);
     }
 }

@@ -109,6 +109,7 @@ public class ScannerStandIn : ControllerBase
         }
 
         WriteResults();
+        Service.Clean.LogHistory(_CCHistoryLogType.CCHistoryLogType_Scan, _scanId, _startTime, HistoryJson());
         if (_state == _ScanState.ScanState_Completed)
         {
             _controller.OnScanCompleted(_objectsScanned, (uint)_threats.Count);
@@ -299,6 +300,31 @@ public class ScannerStandIn : ControllerBase
     /// <summary>The path of the detection results file, written afresh from the results so far.</summary>
     public string GetIntermediateScanResults() => WriteResults();
 
+    /// <summary>The scan's report for the history log: what it found, none of it acted on yet.</summary>
+    private string HistoryJson()
+    {
+        lock (Sync)
+        {
+            return JsonSerializer.Serialize(new
+            {
+                Id = _scanId,
+                DetectionDateTime = _startTime.ToUniversalTime(),
+                ClientType = _clientType.ToString(),
+                FilesDetected = _threats.Count,
+                Detections = _threats.Count,
+                ObjectsQuarantined = 0,
+                SourceDetails = SourceDetails(),
+                Threats = _threats.Select(threat => new
+                {
+                    ThreatID = threat.ThreatId,
+                    threat.ThreatName,
+                    threat.RuleId,
+                    MainTrace = new { ObjectType = "file", ObjectPath = threat.ObjectName, ActionTaken = "noActionByUser" },
+                }),
+            });
+        }
+    }
+
     /// <summary>The detection results so far, as the JSON the results file holds.</summary>
     private string ResultsJson()
     {
@@ -311,35 +337,7 @@ public class ScannerStandIn : ControllerBase
                 ClientType = _clientType.ToString(),
                 StartTime = _startTime,
                 ThreatsDetected = _threats.Count,
-                SourceDetails = new
-                {
-                    Type = "scan",
-                    ScanResult = _state switch
-                    {
-                        _ScanState.ScanState_Completed => "completed",
-                        _ScanState.ScanState_Cancelled => "cancelled",
-                        _ScanState.ScanState_Error => "failed",
-                        _ => "scanning",
-                    },
-                    ObjectsScanned = _objectsScanned,
-                    ScanDurationSecs = _elapsed.ElapsedMilliseconds / 1000,
-                    ScanOptions = _parameters == null ? null : new
-                    {
-                        ScanType = _parameters.GetTypeV2() switch
-                        {
-                            _ScanType.CustomScan => "custom",
-                            _ScanType.QuickScan => "hyper",
-                            _ScanType.ScanType_Full => "deep",
-                            _ => "threat",
-                        },
-                        ScanMemoryObjects = _parameters.Option("ScanMemory"),
-                        ScanStartupAndRegistry = _parameters.Option("ScanStartup") || _parameters.Option("ScanRegistry"),
-                        ScanFileSystem = _parameters.Option("ScanFileSystem"),
-                        ScanArchives = _parameters.Option("ScanArchives"),
-                        ScanRookits = _parameters.Option("ScanRootkit"),
-                        FilesToScan = _parameters.GetCustomScanPaths(),
-                    },
-                },
+                SourceDetails = SourceDetails(),
                 Threats = _threats.Select(threat => new
                 {
                     threat.ThreatId,
@@ -353,6 +351,36 @@ public class ScannerStandIn : ControllerBase
             });
         }
     }
+
+    private object SourceDetails() => new
+    {
+        Type = "scan",
+        ScanResult = _state switch
+        {
+            _ScanState.ScanState_Completed => "completed",
+            _ScanState.ScanState_Cancelled => "cancelled",
+            _ScanState.ScanState_Error => "failed",
+            _ => "scanning",
+        },
+        ObjectsScanned = _objectsScanned,
+        ScanDurationSecs = _elapsed.ElapsedMilliseconds / 1000,
+        ScanOptions = _parameters == null ? null : new
+        {
+            ScanType = _parameters.GetTypeV2() switch
+            {
+                _ScanType.CustomScan => "custom",
+                _ScanType.QuickScan => "hyper",
+                _ScanType.ScanType_Full => "deep",
+                _ => "threat",
+            },
+            ScanMemoryObjects = _parameters.Option("ScanMemory"),
+            ScanStartupAndRegistry = _parameters.Option("ScanStartup") || _parameters.Option("ScanRegistry"),
+            ScanFileSystem = _parameters.Option("ScanFileSystem"),
+            ScanArchives = _parameters.Option("ScanArchives"),
+            ScanRookits = _parameters.Option("ScanRootkit"),
+            FilesToScan = _parameters.GetCustomScanPaths(),
+        },
+    };
 
     /// <summary>The path of the detection results file of the scan.</summary>
     public string GetScanResults() => WriteResults();

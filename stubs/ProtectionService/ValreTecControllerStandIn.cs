@@ -46,6 +46,8 @@ public class ValreTecControllerStandIn : ControllerBase
 
     internal LogControllerStandIn Log { get; }
 
+    internal CleanControllerStandIn Clean => (CleanControllerStandIn)_controllers[_ControllerId.CID_Remediation];
+
     public string DataDir => Get<string>(nameof(DataDir));
 
     public string InstallDir => Get<string>(nameof(InstallDir));
