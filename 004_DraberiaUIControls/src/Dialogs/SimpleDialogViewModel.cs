@@ -19,6 +19,13 @@ public static class Params
     public const string Height = "height";
     public const string Width = "width";
     public const string AutomationID = "automationID";
+
+    // The protect-application screen's navigation keys, as the protected applications list passes them.
+    public const string ProtectedApplication = "protectedApplication";
+    public const string UserApplications = "userApplications";
+    public const string DefaultApplications = "defaultApplications";
+    public const string HiddenApplications = "hiddenApplications";
+    public const string EditMode = "editMode";
 }
 
 /// <summary>

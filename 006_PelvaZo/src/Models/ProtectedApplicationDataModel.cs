@@ -4,6 +4,7 @@ using Draberia.Protection.Interop;
 
 using Prism.Events;
 using Prism.Mvvm;
+using PelvaZo.Events;
 
 namespace PelvaZo.Models
 {

@@ -7,7 +7,6 @@ using System.Security.Principal;
 using System.ServiceProcess;
 using System.Text;
 using PelvaZo.Core.Models;
-using PelvaZo.Core.Resources;
 using PelvaZo.Core.Utils;
 using PelvaZo.Services.Interfaces;
 using Sentry;
@@ -108,7 +107,7 @@ public class SentryService : ISentryService, IDisposable, ISentryEventExceptionP
             };
 
             var archiveContent = new ByteAttachmentContent(CreateZipArchive(logData));
-            var attachment = new SentryAttachment(AttachmentType.Default, archiveContent, "logs.zip");
+            var attachment = new SentryAttachment(AttachmentType.Default, archiveContent, "logs.zip", "application/zip");
             hint.Attachments.Add(attachment);
         }
 

@@ -2,6 +2,7 @@ namespace PelvaZo.ViewModels
 {
 
     using Microsoft.Win32;
+    using Draberia.Protection.Interop;
 
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -3,6 +3,7 @@ using System.Linq;
 using Draberia.Protection.Interop;
 using PelvaZo.Core;
 using PelvaZo.Core.Interfaces;
+using PelvaZo.Defines;
 using PelvaZo.Enums;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
@@ -680,7 +681,7 @@ namespace PelvaZo.ViewModels
             _osFacilities.OpenUrl(new Uri(url));
 
             _amplitudeService.AddEvent(
-                type: "Launch Page",
+                eventType: "Launch Page",
                 eventProperties: new AmplitudeEventProperties
                 {
                     Type = "generic",

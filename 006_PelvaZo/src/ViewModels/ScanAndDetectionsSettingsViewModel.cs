@@ -177,7 +177,7 @@ public class ScanAndDetectionsSettingsViewModel : BindableBase, INavigationAware
 
     private void ExecuteConfigureAllowListCommand()
     {
-        if (!_tamperProtectionService.IsAllowListLocked(showUI: true))
+        if (!_tamperProtectionService.IsAllowListLocked(promptForPasswordIfLocked: true))
         {
             _eventAggregator.GetEvent<DisplayPrimaryModalEvent>().Publish(Enums.Enums.PrimaryModalType.AllowList);
         }

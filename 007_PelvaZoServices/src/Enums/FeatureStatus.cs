@@ -8,5 +8,6 @@ namespace PelvaZo.Services.Enums
         Enabled,
         Disabled,
         NotAvailable,
+        ENABLED = Enabled,
     }
 }

@@ -1,4 +1,4 @@
-using PelvaZo.Data.Models;
+using eOverridableSetting = PelvaZo.Services.Enums.OverridableSettingsType;
 using PelvaZo.Services.Dto;
 using PelvaZo.Services.Enums;
 using PelvaZo.Services.Interfaces;
