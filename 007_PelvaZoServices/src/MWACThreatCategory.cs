@@ -116,5 +116,25 @@ public enum MWACThreatCategory
     EThreatSpyware = Spyware,
     EThreatTrojan = Trojan,
     EThreatWorm = Worm,
-    BruteForceProtection = BFP
+    BruteForceProtection = BFP,
+    MWAC_THREAT_CATEGORY_ADWARE = Adware,
+    MWAC_THREAT_CATEGORY_COMPROMISED = Compromised,
+    MWAC_THREAT_CATEGORY_EXPLOIT = Exploit,
+    MWAC_THREAT_CATEGORY_FRAUD = Fraud,
+    MWAC_THREAT_CATEGORY_HIJACK = Hijack,
+    MWAC_THREAT_CATEGORY_MALVERTISING = Malvertising,
+    MWAC_THREAT_CATEGORY_MALWARE = Malware,
+    MWAC_THREAT_CATEGORY_PUP = PUP,
+    MWAC_THREAT_CATEGORY_PHARMA = Pharma,
+    MWAC_THREAT_CATEGORY_PHISHING = Phishing,
+    MWAC_THREAT_CATEGORY_RANSOMWARE = Ransomware,
+    MWAC_THREAT_CATEGORY_RISKWARE = RiskWare,
+    MWAC_THREAT_CATEGORY_SPAM = Spam,
+    MWAC_THREAT_CATEGORY_SPYWARE = Spyware,
+    MWAC_THREAT_CATEGORY_TROJAN = Trojan,
+    MWAC_THREAT_CATEGORY_WORM = Worm,
+    // Brute force (RDP, SSH) blocks: the attacker is locked out.
+    MWAC_THREAT_CATEGORY_ABUSE_RDP = BFP,
+    Brute_Force_SSH = BFP,
+    Lockdown = BFP
 }

@@ -52,5 +52,6 @@ namespace PelvaZo.Services
         public string? BlockedFileName { get; set; }
         public string? LayerText { get; set; }
         public string? ProtectionTechnique { get; set; }
+        public string? Url { get; set; }
     }
 }

@@ -139,6 +139,11 @@ public static class Enums
         Rules,
     }
 
+    public enum SecurityAdvisorTab
+    {
+        ThisPc,
+    }
+
     public enum ScanPhaseIndicator
     {
         Pending,

@@ -16,6 +16,8 @@ using Prism.Events;
 using Prism.Mvvm;
 using Prism.Regions;
 using Prism.Services.Dialogs;
+using static PelvaZo.Enums.Enums;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace PelvaZo.ViewModels;
 
@@ -222,9 +224,9 @@ public class DetectionHistoryViewModel : BindableBase, IAsyncNavigationAware
             return;
         }
 
-        // With showModal set, the locked case is reported to the user from inside this call, so it
-        // just stops here.
-        if (_tamperProtectionService.IsAllowListLocked(showModal: true))
+        // With the password prompt asked for, a locked list that stays locked is reported to the
+        // user from inside this call, so it just stops here.
+        if (_tamperProtectionService.IsAllowListLocked(promptForPasswordIfLocked: true))
         {
             return;
         }

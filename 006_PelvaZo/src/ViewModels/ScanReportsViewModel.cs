@@ -18,6 +18,7 @@ using PelvaZo.Services.Interfaces;
 using Prism.Mvvm;
 using Prism.Regions;
 using Prism.Services.Dialogs;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace PelvaZo.ViewModels;
 

@@ -157,9 +157,9 @@ namespace PelvaZo.ViewModels
 
         private void ExecuteSettingsCommand(string automationId)
         {
-            // Passing true shows the tamper protection flyout when locked. In that case settings
-            // are not opened.
-            if (!_tamperProtectionService.IsScanAndDetectionsLocked(showTamperProtectionFlyout: true))
+            // Passing true asks for the tamper protection password when locked. If it stays
+            // locked, settings are not opened.
+            if (!_tamperProtectionService.IsScanAndDetectionsLocked(promptForPasswordIfLocked: true))
             {
                 _eventAggregator.GetEvent<MainContentRegionNavigationRequested>()
                     .Publish(IMainContentRegionNavigationParams.Settings(Core.Enums.SettingsPage.Scan));

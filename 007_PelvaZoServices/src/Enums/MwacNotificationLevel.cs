@@ -8,6 +8,8 @@ namespace PelvaZo.Services.Enums
         Level0,
         Level1,
         Level2,
-        Suppress
+        Suppress,
+        None = Level0,
+        Low = Suppress
     }
 }

@@ -9,6 +9,7 @@ using PelvaZo.Services.Dto.Notifications;
 using PelvaZo.Services.Events;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Notifications;
+using ScanCompleteNotification = PelvaZo.Services.Dto.Notifications.ScanNotification;
 using Prism.Events;
 using static PelvaZo.Enums.Enums;
 
