@@ -73,7 +73,7 @@ public class MainWindowNavigationTests
     {
         _events.GetEvent<DisplayPrimaryModalEvent>().Publish(PrimaryModalType.About);
 
-        _events.GetEvent<Events.MainContentRegionNavigationRequested>()
+        _events.GetEvent<Navigation.MainContentRegionNavigationRequested>()
             .Publish(IMainContentRegionNavigationParams.Settings(SettingsPage.Protection));
 
         var page = (PageView)Active(RegionNames.MainWindowContentRegion);
