@@ -549,14 +549,24 @@ namespace Draberia.Protection.Interop
 
     public enum _VPNConnectionState
     {
+        VPNConnectionStateDisconnected,
+        VPNConnectionStateConnecting,
+        VPNConnectionStateConnected,
+        VPNConnectionStateDisconnecting,
+        VPNConnectionStatePaused,
+        VPNConnectionStateRerouting
     }
 
     public enum _VPNIPAddressType
     {
+        VPNIPAddressTypePublic,
+        VPNIPAddressTypePrivate
     }
 
     public enum _VPNStatusCode
     {
+        VPNStatusCodeSuccess,
+        VPNStatusCodeNotEntitled
     }
 
     public enum _VPNBackendProvider

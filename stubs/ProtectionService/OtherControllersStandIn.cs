@@ -1,4 +1,4 @@
-// Stand-ins for the protection service's other controllers (policies, update, log, cloud, telemetry, RTP, MWAC, AE, ARW, SP, VPN): settings and lists kept in memory.
+// Stand-ins for the protection service's other controllers (policies, update, log, cloud, telemetry, RTP, MWAC, AE, ARW, SP): settings and lists kept in memory.
 using System.Net.NetworkInformation;
 using System.Text.Json;
 using Draberia.Protection.Interop;
@@ -211,15 +211,6 @@ public class SPControllerStandIn : ControllerBase
     public void StartProtection() => Raise("StateChangedCallback2", _SProtState.SProtStateEnabled);
 
     public void StopProtection() => Raise("StateChangedCallback2", _SProtState.SProtStateDisabled);
-}
-
-public class VPNControllerStandIn : ControllerBase
-{
-    public VPNControllerStandIn(ValreTecControllerStandIn service) : base(service)
-    {
-    }
-
-    protected override Type ComInterface => typeof(IVPNControllerX);
 }
 
 /// <summary>Real-time protection: exclusions, game mode apps, settings and the protection's on/off state.</summary>

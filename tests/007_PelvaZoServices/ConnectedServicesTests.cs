@@ -226,7 +226,8 @@ namespace PelvaZo.Tests.Services
             context.Use((ICloudControllerX)controller.CloudController);
             context.Use((ITelemetryControllerX)controller.TelemetryController);
             context.Use((ILogControllerX)controller.LogController);
-            foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation })
+            context.Use((IVPNControllerX)controller.VPNController);
+            foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation, _ControllerId.CID_VPN })
             {
                 NewServiceContextCreated?.Invoke(context, controllerId);
             }

@@ -200,5 +200,38 @@ namespace PelvaZo.Services.Interfaces.Controllers
 
     public interface IVPNControllerX : _IVPNControllerEvents_Event, _IVPNControllerEventsV2_Event, _IVPNControllerEventsV3_Event
     {
+        _VPNConnectionState ConnectionState { get; }
+        _VPNBackendProvider BackendProvider { get; }
+        bool IsMultihopAvailable { get; }
+        bool IsRefreshAvailable { get; }
+        /// <summary>The server regions as JSON (a ServerRegionList).</summary>
+        string ServerRegionList { get; }
+        /// <summary>The connection rules as JSON (a ConnectionRules object), as the rules-changed event carries them.</summary>
+        string ConnectionRules { get; }
+        /// <summary>The free bandwidth data as JSON, as the bandwidth-changed event carries it.</summary>
+        string FreeBandwidth { get; }
+        bool AllowIpv6 { get; set; }
+        bool AllowLocalTraffic { get; set; }
+        bool AutoConnect { get; set; }
+        bool AutoConnectInsecureNetworks { get; set; }
+        bool KillSwitch { get; set; }
+        bool FirewallNotifications { get; set; }
+        string DNSServerOverride { get; set; }
+        _VPNDriverType VPNDriverType { get; set; }
+        _VPNConnectionMode ConnectionMode { get; set; }
+        void Connect();
+        void Disconnect();
+        /// <summary>Disconnects and reconnects after the seconds given.</summary>
+        void Pause(uint seconds);
+        void GetSelectedServerRegion(out string exitServer, out string entryServer);
+        void SetSelectedServerRegion(string exitServer, string entryServer);
+        void RefreshServerRegions();
+        void RefreshBandwidth();
+        string GetSystemIPAddress(_VPNIPAddressType ipAddressType);
+        string[] GetAvailableTunnelDrivers();
+        /// <summary>Takes and removes one rule as JSON (a ConnectionRule).</summary>
+        void AddConnectionRule(string connectionRule);
+        void RemoveConnectionRule(string connectionRule);
+        void MarkFreeVpnAware();
     }
 }

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Draberia.Protection.Interop;
+using Draberia.ProtectionService;
+using Microsoft.Extensions.Logging.Abstractions;
+using PelvaZo.Core;
+using PelvaZo.Core.Enums;
+using PelvaZo.Services;
+using PelvaZo.Services.Dto;
+using Xunit;
+
+namespace PelvaZo.Tests.Services
+{
+    /// <summary>The VPN through the protection service's VPN controller.</summary>
+    [Collection(ProtectionServiceCollection.Name)]
+    public sealed class VPNServiceTests : IDisposable
+    {
+        private readonly DirectoryInfo _root = Directory.CreateTempSubdirectory();
+        private readonly ConnectedValreTec _valreTec = new();
+        private readonly VPNService _vpnService;
+        private readonly List<(VpnState, _VPNStatusCode)> _states = new();
+
+        public VPNServiceTests()
+        {
+            ProtectionServiceHost.Stop();
+            ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
+            _vpnService = new VPNService(_valreTec, NullLoggerFactory.Instance);
+            _valreTec.Connect();
+            _vpnService.VpnStateChanged += (state, code) => _states.Add((state, code));
+        }
+
+        public void Dispose()
+        {
+            ProtectionServiceHost.Stop();
+            ProtectionServiceHost.Start();
+            _root.Delete(true);
+        }
+
+        [Fact]
+        public void A_connect_reaches_the_connected_state_and_a_region_change_reads_back()
+        {
+            var selected = new List<(string, string)>();
+            _vpnService.SelectedServerRegionChanged += (exit, entry) => selected.Add((exit, entry));
+
+            _vpnService.Connect();
+            _vpnService.SetSelectedRegion("de_fra", "se_sto");
+
+            Assert.Equal(VpnState.Connected, _vpnService.VpnState);
+            Assert.Equal(VpnState.Connecting, _states[0].Item1);
+            Assert.Equal([("de_fra", "se_sto")], selected);
+            _vpnService.GetSelectedRegion(out string exitServer, out string entryServer);
+            Assert.Equal(("de_fra", "se_sto"), (exitServer, entryServer));
+            Assert.Contains(_vpnService.ServerRegionList.ServerRegions, region => region.UniqueID == "de_fra");
+        }
+
+        [Fact]
+        public void A_region_with_no_free_server_is_refused_and_an_unknown_one_fails()
+        {
+            _vpnService.SetSelectedRegion("us_nyc", string.Empty);
+            _vpnService.Connect();
+
+            Assert.Equal([(VpnState.Disconnected, _VPNStatusCode.VPNStatusCodeNotEntitled)], _states);
+            Assert.Throws<ArgumentException>(() => _vpnService.SetSelectedRegion("xx_none", string.Empty));
+        }
+
+        [Fact]
+        public void A_pause_counts_down_to_the_reconnect_and_a_disconnect_ends_it()
+        {
+            _vpnService.Connect();
+            _vpnService.PauseVPN(VPNPauseType.Pause15Mins);
+
+            Assert.Equal(VpnState.Paused, _vpnService.VpnState);
+            Assert.Equal(15 * 60, _vpnService.PauseSecondsRemaining);
+            Assert.True(_vpnService.ScheduledReconnectTickCount > (ulong)Environment.TickCount64);
+
+            _vpnService.Disconnect();
+
+            Assert.Equal(VpnState.Disconnected, _vpnService.VpnState);
+            Assert.Equal(0, _vpnService.PauseSecondsRemaining);
+        }
+
+        [Fact]
+        public void Connection_rules_and_settings_read_back_with_their_events()
+        {
+            var rules = new List<int>();
+            bool? killSwitch = null;
+            _vpnService.ConnectionRulesListChanged += list => rules.Add(list.Count);
+            _vpnService.KillSwitchEnabledChanged += enabled => killSwitch = enabled;
+            var bypass = new ConnectionRule { RuleAction = _VPNConnectionRuleAction.VPNConnectionRuleActionBypassVpn, RuleType = _VPNConnectionRuleType.VPNConnectionRuleTypePortNumber, Target = "8080" };
+
+            _vpnService.AddConnectionRule(bypass);
+            _vpnService.AddConnectionRule(new ConnectionRule { RuleAction = _VPNConnectionRuleAction.VPNConnectionRuleActionRequireVpn, RuleType = _VPNConnectionRuleType.VPNConnectionRuleTypeFilePath, Target = @"C:\mail.exe" });
+            _vpnService.RemoveConnectionRule(bypass);
+            _vpnService.KillSwitchEnabled = true;
+
+            Assert.Equal([1, 2, 1], rules);
+            Assert.Equal(@"C:\mail.exe", _vpnService.ConnectionRules.Single().Target);
+            Assert.Equal(0, _vpnService.GetRulesCount(_VPNConnectionRuleAction.VPNConnectionRuleActionBypassVpn));
+            Assert.True(_vpnService.KillSwitchEnabled);
+            Assert.True(killSwitch);
+            Assert.Throws<ArgumentException>(() => _vpnService.RemoveConnectionRule(bypass));
+        }
+    }
+}
