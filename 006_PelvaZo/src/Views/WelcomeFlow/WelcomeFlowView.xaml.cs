@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace PelvaZo.Views.WelcomeFlow;
+
+/// <summary>
+/// Interaction logic for WelcomeFlowView.xaml
+/// </summary>
+public partial class WelcomeFlowView : UserControl
+{
+    public WelcomeFlowView()
+    {
+        InitializeComponent();
+    }
+}
