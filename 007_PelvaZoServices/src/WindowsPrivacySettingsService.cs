@@ -36,7 +36,7 @@ public class WindowsPrivacySettingsService : IWindowsPrivacySettingsService
     /// <summary>Reads the current state of every supported setting.</summary>
     public void Configure()
     {
-        _privacySettings = Enum.GetValues<SupportedPrivacySetting>()
+        _privacySettings = Enum.GetValues<SupportedPrivacySetting>().Distinct()
             .Select(setting => new WindowsPrivacySetting { SettingType = setting, IsEnabled = IsSettingEnabled(setting) })
             .ToList();
     }

@@ -18,7 +18,7 @@ namespace PelvaZo.Tests.Services
 
             service.Configure();
 
-            Assert.Equal(System.Enum.GetValues<SupportedPrivacySetting>().Length, service.PrivacySettings.Count());
+            Assert.Equal(System.Enum.GetValues<SupportedPrivacySetting>().Distinct().Count(), service.PrivacySettings.Count());
             Assert.False(service.IsSettingEnabled(SupportedPrivacySetting.WindowsAdvertisingID));
             Assert.True(service.IsSettingEnabled(SupportedPrivacySetting.WebSearchInStartMenu));
 

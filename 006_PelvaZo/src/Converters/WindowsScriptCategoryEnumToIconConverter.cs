@@ -1,4 +1,5 @@
 using PelvaZo.Core;
+using PelvaZo.Services;
 using System;
 using System.Globalization;
 using System.Windows;

@@ -139,6 +139,15 @@ public static class Enums
         Rules,
     }
 
+    /// <summary>
+    /// The tabs of the firewall's customize-rule modal, by index.
+    /// </summary>
+    public enum CustomizeRuleTab
+    {
+        Settings,
+        Advanced,
+    }
+
     public enum SecurityAdvisorTab
     {
         ThisPc,

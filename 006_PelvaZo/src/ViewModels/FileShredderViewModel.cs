@@ -15,7 +15,6 @@ using PelvaZo.Enums;
 using PelvaZo.Helpers;
 using PelvaZo.Models.FileShredder;
 using PelvaZo.Services;
-using PelvaZo.Services.Constants;
 using PelvaZo.ViewModels;
 using Microsoft.Extensions.Logging;
 using Prism.Commands;

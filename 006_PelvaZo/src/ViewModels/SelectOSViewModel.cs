@@ -4,7 +4,6 @@ using Prism.Events;
 using Prism.Mvvm;
 using Prism.Regions;
 using System.Windows;
-using Enums = PelvaZo.Enums.Enums;
 using Events = PelvaZo.Events;
 using PelvaZo.Core.Interfaces;
 using PelvaZo.Services.Interfaces;
@@ -12,6 +11,8 @@ using PelvaZo.Services.Dto.Models;
 
 namespace PelvaZo.ViewModels
 {
+    using Enums = PelvaZo.Enums.Enums;
+
     /// <summary>
     /// Dialog for choosing a device platform; each platform button forwards to the download view
     /// with that platform, and the close button dismisses the secondary modal.

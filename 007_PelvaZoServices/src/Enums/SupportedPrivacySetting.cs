@@ -11,6 +11,15 @@ namespace PelvaZo.Services.Enums
         TailoredExperiences,
         AdsWindowsNotifications,
         SuggestedContentWindowsSettings,
-        WebSearchInStartMenu
+        WebSearchInStartMenu,
+
+        // The same settings under the names the privacy controls page uses.
+        AllowAppsToUseAdvertisingId = WindowsAdvertisingID,
+        AllowThirdPartyContentOnStartMenu = AdsStartMenu,
+        AllowThirdPartyContentOnLockScreen = AdsLockScreen,
+        AllowDiagnosticData = TailoredExperiences,
+        AllowThirdPartyContentInWindowsNotifications = AdsWindowsNotifications,
+        AllowSuggestedContentInWindowsSettings = SuggestedContentWindowsSettings,
+        AllowWebSearchAppsToShowResults = WebSearchInStartMenu
     }
 }

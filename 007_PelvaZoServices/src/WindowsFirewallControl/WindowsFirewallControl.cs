@@ -44,7 +44,14 @@ public enum Profile
     Medium,
     Low,
     Disabled,
-    NotSet
+    NotSet,
+
+    // The same profiles under the names the firewall page's converters use.
+    HighFiltering = High,
+    MediumFiltering = Medium,
+    LowFiltering = Low,
+    NoFilteringBlocked = Disabled,
+    NoFilteringOff = NotSet
 }
 
 public enum RegValue
@@ -71,7 +78,11 @@ public enum RuleDirection
 {
     Out,
     In,
-    BothWays
+    BothWays,
+    Outbound = Out,
+    Inbound = In,
+    Both = BothWays,
+    IO = BothWays
 }
 
 public enum RuleEnabled

@@ -26,6 +26,94 @@ public class ScamGuardRepository : IScamGuardRepository
     }
 
     /// <summary>
+    /// Stores the whole thread as JSON under its id, replacing the row of an earlier save.
+    /// </summary>
+    public bool SaveChatThread(ChatThread chatThread)
+    {
+        if (string.IsNullOrEmpty(chatThread?.ThreadId))
+        {
+            return false;
+        }
+
+        try
+        {
+            using var db = _dbContextFactory.CreateDbContext();
+            var json = JsonSerializer.Serialize(chatThread, _jsonOptions);
+            var entry = db.ScamGuardChatThreadHistory.Find(chatThread.ThreadId);
+
+            if (entry is null)
+            {
+                db.Add(new ScamGuardChatThreadHistory { ThreadId = chatThread.ThreadId, ChatThreadJson = json });
+            }
+            else
+            {
+                entry.ChatThreadJson = json;
+            }
+
+            db.SaveChanges();
+            return true;
+        }
+        catch (Exception e) when (e is SqliteException or DbUpdateException)
+        {
+            _logger.ErrorDbException(e, $"Failed to save ChatThread {chatThread.ThreadId}");
+            return false;
+        }
+    }
+
+    public ChatThread? GetChatThread(string threadId)
+    {
+        if (string.IsNullOrEmpty(threadId))
+        {
+            return null;
+        }
+
+        try
+        {
+            using var db = _dbContextFactory.CreateDbContext();
+            var entry = db.ScamGuardChatThreadHistory.Find(threadId);
+            return entry is null ? null : Deserialize(entry);
+        }
+        catch (SqliteException e)
+        {
+            _logger.ErrorDbException(e, $"Failed to read ChatThread {threadId}");
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// A row whose JSON no longer reads as a thread is left out.
+    /// </summary>
+    public IEnumerable<ChatThread>? GetAllChatThreads()
+    {
+        try
+        {
+            using var db = _dbContextFactory.CreateDbContext();
+            return db.ScamGuardChatThreadHistory.ToList()
+                .Select(Deserialize)
+                .Where(chatThread => chatThread != null)
+                .ToList();
+        }
+        catch (SqliteException e)
+        {
+            _logger.ErrorDbException(e, "Failed to read all ChatThreads");
+            return [];
+        }
+    }
+
+    private ChatThread? Deserialize(ScamGuardChatThreadHistory entry)
+    {
+        try
+        {
+            return JsonSerializer.Deserialize<ChatThread>(entry.ChatThreadJson, _jsonOptions);
+        }
+        catch (JsonException e)
+        {
+            _logger.LogWarning(e, $"ChatThread {entry.ThreadId} could not be read");
+            return null;
+        }
+    }
+
+    /// <summary>
     /// Null or empty ids return false without opening a context.
     /// </summary>
     public bool DeleteChatThread(string threadId)

@@ -18,7 +18,7 @@ public class ResponseError
     public string Message { get; set; }
 
     [JsonPropertyName("details")]
-    public string Details { get; set; }
+    public Dictionary<string, object> Details { get; set; }
 }
 
 /// <summary>

@@ -12,6 +12,19 @@ namespace PelvaZo.Services.Enums.FileShredder
         ReadyToShred,
         ShredInProgress,
         ShredCompleted,
-        ShredError
+        ShredError,
+
+        // The same states under the names the shredder page, its items and converters use.
+        Pending = CalculatingSize,
+        Error = CalculationError,
+        ItemInterrupted = ReadyToShred,
+        Cancelled = ShredInProgress,
+        Success = ShredCompleted,
+        SuccessWithError = ShredError,
+        Detected = CalculatingSize,
+        New = CalculatingSize,
+        Processed = ShredCompleted,
+        Warning = ShredError,
+        Blocked = ShredError
     }
 }

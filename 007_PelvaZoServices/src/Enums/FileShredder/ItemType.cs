@@ -6,6 +6,7 @@ namespace PelvaZo.Services.Enums.FileShredder
     public enum ItemType
     {
         File,
-        Folder
+        Folder,
+        Directory = Folder
     }
 }

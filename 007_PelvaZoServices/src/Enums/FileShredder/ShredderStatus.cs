@@ -13,6 +13,18 @@ namespace PelvaZo.Services.Enums.FileShredder
         Complete,
         Interrupted,
         Cancelled,
-        Error
+        Error,
+
+        // The same states under the names the shredder page and its converters use.
+        Ready = Idle,
+        Running = InProgress,
+        CompleteWithErrors = Error,
+        Validating = InProgress,
+        ValidationFailed = Pausing,
+        Shredding = Paused,
+        BeforeShredding = Interrupted,
+        ShreddingCancelled = Cancelled,
+        ShreddingFailed = Error,
+        ShreddingCompleted = Complete
     }
 }

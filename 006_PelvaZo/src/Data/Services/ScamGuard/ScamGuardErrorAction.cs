@@ -39,4 +39,14 @@ public enum ScamGuardErrorAction
     /// Implementation: Same as UserIntervention - clear cache and stop all attempts
     /// </summary>
     Fail = 4,
+
+    /// <summary>
+    /// The names the API and the service switch on: Retry is the retry with backoff and ShowError
+    /// the failure shown to the user; the other three end the call with an error response.
+    /// </summary>
+    Retry = RetryWithBackoff,
+    ShowError = Fail,
+    Authenticate = 5,
+    WaitAndContinue = 6,
+    ModifyRequest = 7,
 }
