@@ -1,6 +1,7 @@
 using System.Globalization;
 using System.Windows.Data;
 using PelvaZo.Core;
+using SecurityAdvisorEnums = PelvaZo.Core.SecurityAdvisorEnums;
 using PelvaZo.Enums;
 
 namespace PelvaZo.Converters;

@@ -1,5 +1,6 @@
 using PelvaZo.Core.Enums;
 using PelvaZo.Enums;
+using PelvaZo.Views;
 using Microsoft.Extensions.Logging;
 using Prism.Regions;
 using static PelvaZo.Enums.OmniscanPage;

@@ -120,8 +120,7 @@ public class OmniscanStartViewModel : BindableBase, IDataErrorInfo, INavigationA
     private async Task OnStartScanCommand(string? automationId)
     {
         // The email is cached and sent only when valid. StartOmniscan still receives Email exactly
-        // as entered. The send is awaited, so the omniscan starts only after it returns, and its
-        // result is discarded.
+        // as entered. The send is awaited, so the omniscan starts only after it returns.
         if (IsValidEmail)
         {
             // Any license state other than LS_FREE is treated as the premium path.
@@ -129,7 +128,7 @@ public class OmniscanStartViewModel : BindableBase, IDataErrorInfo, INavigationA
                 EmailCollectionPath.Free : EmailCollectionPath.Premium;
 
             _emailAddressCacheService.CacheEmailAddress(Email);
-            _ = await _emailCollectorService.SendCollectedEmailAsync(Email, type, "flowOmniscan." + _rootTelemetry);
+            await _emailCollectorService.SendCollectedEmailAsync(Email, type, "flowOmniscan." + _rootTelemetry);
         }
 
         string automationID = $"{_navigationSource}.{_rootTelemetry}.{automationId}";

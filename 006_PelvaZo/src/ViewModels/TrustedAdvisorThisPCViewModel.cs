@@ -9,7 +9,6 @@ using Draberia.Protection.Interop;
 using PelvaZo.Core;
 using PelvaZo.Core.Enums;
 using PelvaZo.Core.Interfaces;
-using PelvaZo.Data.Dao;
 using PelvaZo.Enums;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
@@ -25,6 +24,7 @@ using Prism.Mvvm;
 using Prism.Regions;
 using Prism.Services.Dialogs;
 using SecurityAdvisorEnums = PelvaZo.Core.SecurityAdvisorEnums;
+using static PelvaZo.Enums.Enums;
 
 namespace PelvaZo.ViewModels
 {

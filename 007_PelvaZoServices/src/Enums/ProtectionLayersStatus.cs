@@ -8,5 +8,7 @@ namespace PelvaZo.Services.Enums
         Unknown,
         Changing,
         Changed,
+        // The advisor card's name for the layers being switched after a licence change.
+        Disabled = Changing,
     }
 }

@@ -18,6 +18,7 @@ namespace PelvaZo.Services.Enums
         /// They act as a fallback items which should be included on the list only in case we don't
         /// have enough other items
         /// </summary>
-        Fallback = 2
+        Fallback = 2,
+        Omniscan = Fallback
     }
 }

@@ -19,5 +19,13 @@ namespace PelvaZo.Services.Enums
         NotificationsSettings,
         ProtectionSettings,
         VpnDetails,
+        V5StartHere,
+        QuickScanNoScan = NoScan,
+        SpotlightTrialAvailable = TrialEligible,
+        AdvisorVeryPoor = AdvisorScoreFair,
+        AdvisorPoor = AdvisorScoreGood,
+        ScheduledScanAction = ScheduleScan,
+        NotificationsConfigure = NotificationsSettings,
+        LetUsKnowWhatYouThink = GiveFeedback,
     }
 }

@@ -7,6 +7,7 @@ using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Notifications;
 using Microsoft.Extensions.Logging;
 using MonitoredItem = PelvaZo.Core.SecurityAdvisorEnums.MonitoredItem;
+using SecurityAdvisorEnums = PelvaZo.Core.SecurityAdvisorEnums;
 
 namespace PelvaZo.Models.NotificationModels;
 

@@ -8,6 +8,6 @@ namespace PelvaZo.Services.Interfaces;
 /// </summary>
 public interface IIdentityLogoService
 {
-    object? GetLogo(LogoType logoType, string logo);
+    object? GetLogo(LogoType logoType, string? logo = null);
 }
 #nullable restore

@@ -19,5 +19,10 @@ namespace PelvaZo.Services.Iris.Models.ControlStatementChain
         Security,
         [JsonPropertyName("Privacy")]
         Privacy,
+        WebProtectionBullet,
+        RtpBullet = RTP,
+        IdentityBullet = IDTP,
+        SecurityBullet = Security,
+        PrivacyBullet = Privacy,
     }
 }
