@@ -15,18 +15,21 @@ namespace PelvaZo.Services;
 
 /// <summary>
 /// The VPN through the protection service's VPN controller: connection, pause, server regions,
-/// settings and connection rules; the controller's events are handed on as the service's.
+/// settings and connection rules; the controller's events are handed on as the service's. That
+/// the VPN was used and that the free VPN offer was seen are kept in the application settings.
 /// </summary>
 public class VPNService : IVPNService
 {
     private readonly ILogger _logger;
+    private readonly ICymeTro _cymeTro;
     private readonly object _sync = new();
     private IVPNControllerX? _vpnController;
     private Timer? _pauseTimer;
 
-    public VPNService(IValreTec valreTec, ILoggerFactory loggerFactory)
+    public VPNService(IValreTec valreTec, ICymeTro cymeTro, ILoggerFactory loggerFactory)
     {
         _logger = loggerFactory.CreateLogger<VPNService>();
+        _cymeTro = cymeTro;
         valreTec.NewServiceContextCreated += OnNewServiceContextCreated;
     }
 
@@ -146,7 +149,7 @@ public class VPNService : IVPNService
 
     public void RefreshBandwidth() => Controller.RefreshBandwidth();
 
-    public void MarkFreeVpnAware() => Controller.MarkFreeVpnAware();
+    public void MarkFreeVpnAware() => _cymeTro.AddOrUpdate<ApplicationSettings>(settings => settings.FreeVpnAware = true);
 
     public void AddConnectionRule(ConnectionRule connectionRule) => Controller.AddConnectionRule(JsonSerializer.Serialize(connectionRule));
 
@@ -208,6 +211,11 @@ public class VPNService : IVPNService
     private void OnConnectionStateChanged(_VPNConnectionState connectionState, _VPNStatusCode statusCode)
     {
         VpnState = ToVpnState(connectionState);
+        if (VpnState == VpnState.Connected && !_cymeTro.GetModel<ApplicationSettings>().WasVpnUsed)
+        {
+            _cymeTro.AddOrUpdate<ApplicationSettings>(settings => settings.WasVpnUsed = true);
+        }
+
         if (VpnState != VpnState.Paused)
         {
             StopPauseCountdown();

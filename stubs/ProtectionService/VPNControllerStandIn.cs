@@ -219,8 +219,6 @@ public class VPNControllerStandIn : ControllerBase
         Raise("VPNConnectionRulesListChangedCallback", ConnectionRules);
     }
 
-    public void MarkFreeVpnAware() => Set("FreeVpnAware", true);
-
     protected override void PropertySet(string name, object value)
     {
         if (s_settingEvents.TryGetValue(name, out string eventName))

@@ -19,6 +19,7 @@ namespace PelvaZo.Tests.Services
     {
         private readonly DirectoryInfo _root = Directory.CreateTempSubdirectory();
         private readonly ConnectedValreTec _valreTec = new();
+        private readonly CymeTro _settings;
         private readonly VPNService _vpnService;
         private readonly List<(VpnState, _VPNStatusCode)> _states = new();
 
@@ -26,7 +27,8 @@ namespace PelvaZo.Tests.Services
         {
             ProtectionServiceHost.Stop();
             ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
-            _vpnService = new VPNService(_valreTec, NullLoggerFactory.Instance);
+            _settings = new CymeTro(_valreTec, new PoliciesService(_valreTec, new UnsubscriptionService(), NullLoggerFactory.Instance), NullLoggerFactory.Instance);
+            _vpnService = new VPNService(_valreTec, _settings, NullLoggerFactory.Instance);
             _valreTec.Connect();
             _vpnService.VpnStateChanged += (state, code) => _states.Add((state, code));
         }
@@ -49,6 +51,7 @@ namespace PelvaZo.Tests.Services
 
             Assert.Equal(VpnState.Connected, _vpnService.VpnState);
             Assert.Equal(VpnState.Connecting, _states[0].Item1);
+            Assert.True(_settings.GetModel<ApplicationSettings>().WasVpnUsed);
             Assert.Equal([("de_fra", "se_sto")], selected);
             _vpnService.GetSelectedRegion(out string exitServer, out string entryServer);
             Assert.Equal(("de_fra", "se_sto"), (exitServer, entryServer));

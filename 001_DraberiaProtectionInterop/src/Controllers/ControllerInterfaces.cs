@@ -232,6 +232,5 @@ namespace PelvaZo.Services.Interfaces.Controllers
         /// <summary>Takes and removes one rule as JSON (a ConnectionRule).</summary>
         void AddConnectionRule(string connectionRule);
         void RemoveConnectionRule(string connectionRule);
-        void MarkFreeVpnAware();
     }
 }
