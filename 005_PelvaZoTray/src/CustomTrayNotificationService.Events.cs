@@ -21,6 +21,7 @@ public partial class CustomTrayNotificationService
     {
         _notificationClosed = true;
         var closedNotificationId = _currentNotification?.ID;
+        _closedNotification = _currentNotification;
 
         if (closedNotificationId != null)
         {

@@ -29,6 +29,7 @@ public partial class CustomTrayNotificationService : ICustomTrayNotificationServ
     private readonly Timer               _presentationModeTimer;
     private readonly INotificationsScheduler _notificationsScheduler;
     private          IRawNotification        _currentNotification;
+    private          IRawNotification        _closedNotification;
 
     private          bool             _notificationClosed = true;
     private readonly ICustomTrayNotificationsFactory _customTrayNotificationsFactory;
@@ -116,6 +117,19 @@ public partial class CustomTrayNotificationService : ICustomTrayNotificationServ
     public void CloseCurrentNotification(string reason, string ctaName)
     {
         _uiContext.Send(_ => _mbTrayNotificationService.CloseCurrentNotification(reason, ctaName), null);
+    }
+
+    /// <summary>
+    /// A snooze follows the close of its notice, which already took it off the scheduler; it is
+    /// added back once the minutes have passed and is shown from there like a new notice.
+    /// </summary>
+    public void NotificationSnoozed(NavigationParameters parameters, int minutes)
+    {
+        var snoozed = _closedNotification;
+        if (snoozed != null)
+        {
+            Task.Delay(TimeSpan.FromMinutes(minutes)).ContinueWith(_ => _notificationsScheduler.Add(snoozed));
+        }
     }
 
     private void Show(string source, NavigationParameters parameters, TrayNotificationOptions notificationOptions)

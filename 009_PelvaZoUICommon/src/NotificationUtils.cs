@@ -11,7 +11,7 @@ namespace PelvaZo.UICommon
         /// <summary>
         /// Get the full notification title
         /// </summary>
-        public static string GetTitle(NotificationType type)
+        public static string GetTitle(this NotificationType type)
         {
             return type switch
             {
@@ -34,7 +34,7 @@ namespace PelvaZo.UICommon
         /// <summary>
         /// Get the full notification description
         /// </summary>
-        public static string GetDescription(NotificationType type) =>
+        public static string GetDescription(this NotificationType type) =>
             type switch
             {
                 NotificationType.RtpBlockMalware => TranslationService.GetValue("MalwareBlockedDescription"),
@@ -55,7 +55,7 @@ namespace PelvaZo.UICommon
         /// <summary>
         /// Get the full notification description based on mwac category
         /// </summary>
-        public static string GetMWACThreatCategory(MWACThreatCategory type) =>
+        public static string GetMWACThreatCategory(this MWACThreatCategory type) =>
             type switch
             {
                 MWACThreatCategory.EThreatAdware => TranslationService.GetValue("adware"),

@@ -39,9 +39,14 @@ public interface ICustomTrayNotificationService
     /// Closes the currently displayed notification, specifying the reason and the call-to-action name for analytics or
     /// tracking purposes.
     /// </summary>
-    /// <param name="reason">A string describing the reason for closing the notification. This information can be used for logging or
+    /// <param name="notificationResult">A string describing the reason for closing the notification. This information can be used for logging or
     /// analytics.</param>
-    /// <param name="ctaName">The name of the call-to-action associated with the notification. This value is used to identify which action
+    /// <param name="buttonClicked">The name of the call-to-action associated with the notification. This value is used to identify which action
     /// was presented to the user.</param>
-    void CloseCurrentNotification(string reason, string ctaName);
+    void CloseCurrentNotification(string notificationResult = "", string buttonClicked = "");
+
+    /// <summary>
+    /// Shows the notice that was just closed again once the given number of minutes has passed.
+    /// </summary>
+    void NotificationSnoozed(NavigationParameters parameters, int minutes);
 }

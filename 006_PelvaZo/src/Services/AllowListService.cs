@@ -15,6 +15,7 @@ using PelvaZo.Interfaces;
 using Microsoft.Extensions.Logging;
 
 using Models;
+using PelvaZo.Models;
 
 /// <summary>
 /// Restores replace the allow list: every component is cleared first, then each item in the file is

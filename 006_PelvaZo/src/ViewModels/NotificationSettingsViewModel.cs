@@ -1,7 +1,6 @@
 using PelvaZo.Core.Extensions;
 using PelvaZo.Core.Interfaces;
 using PelvaZo.Data;
-using PelvaZo.Data.Providers;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Services;
@@ -10,7 +9,6 @@ using PelvaZo.Services.Dto.Models;
 using PelvaZo.Services.Enums;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Notifications;
-using PelvaZo.Services.Providers;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;
@@ -209,9 +207,9 @@ public class NotificationSettingsViewModel : BindableBase, INavigationAware, IRe
 		{
 			if (_restoreDefaultSettingsCommand == null)
 			{
-				// CanExecute is false while notification settings are locked. withMessage: true
-				// asks the lock check to show its message when evaluated.
-				_restoreDefaultSettingsCommand = new DelegateCommand<string>(ExecuteRestoreDefaultSettingsCommand, (string _) => !_tamperProtectionService.IsNotificationsLocked(withMessage: true));
+				// CanExecute is false while notification settings are locked. true asks the lock
+				// check to prompt for the password when evaluated.
+				_restoreDefaultSettingsCommand = new DelegateCommand<string>(ExecuteRestoreDefaultSettingsCommand, (string _) => !_tamperProtectionService.IsNotificationsLocked(true));
 				return _restoreDefaultSettingsCommand;
 			}
 			return _restoreDefaultSettingsCommand;

@@ -45,6 +45,7 @@ public enum NotificationType
     WebcamAccess,
     MonthlySummary,
     FreeVPNBandwidth,
+    IdentityProtectionAlert,
     RtpBlockMalware = RtpBlockedMalware,
     RtpBlockPup = RtpBlockedPup,
     RtpBlockPum = RtpBlockedPum,
@@ -55,5 +56,14 @@ public enum NotificationType
     ArwFreemiumCtaAfterThreat = RansomwareBlockedAndQuarantined,
     BrowserProtection = WebsiteBlocked,
     RtpBlockExploit = ExploitBlocked,
-    QuarantineRestore = MassUnquarantineCompleted
+    QuarantineRestore = MassUnquarantineCompleted,
+    WebsiteBlockedNotification = WebsiteBlocked,
+    MwacActionPromptedNotification = MwacActionPromptedDetails,
+    // Apps on the suppression list silence the web-block alert they are checked against.
+    SuppressAppAlerts = WebsiteBlocked,
+    WelcomeToMB5 = WelcomeToMb5,
+    UpdateAvailable = UpdateNotification,
+    // The scan-new-downloads reminder's settings row.
+    DownloadedFilesAlert = ScanNewDownloads,
+    ExploitProtectionFilterAndBlobProtectionProEditionEnabled = ScanNewDownloads
 }

@@ -53,6 +53,8 @@ namespace PelvaZo.Services.Notifications
         Added,
         Removed,
         Read,
+        Created = Added,
+        Add = Added,
     }
 
     /// <summary>
@@ -64,5 +66,7 @@ namespace PelvaZo.Services.Notifications
         RemovedAll = 4,
         ReadAll = 8,
         ReadStateChanged = 16,
+        MarkedAsRead = ReadAll,
+        Removed = RemovedAll,
     }
 }

@@ -361,6 +361,23 @@ public partial class AmplitudeService : IAmplitudeService
     }
 
     /// <summary>
+    /// Removes the events with the given IDs from the database; once removed they no longer wait
+    /// in _eventsToRemove.
+    /// This method does not throw.
+    /// </summary>
+    /// <returns>Whether the removal succeeded.</returns>
+    private bool RemoveEvents(List<Guid> ids)
+    {
+        if (!_amplitudeRepository.RemoveAll(x => ids.Contains(x.ID)))
+        {
+            return false;
+        }
+
+        ids.ForEach(id => _eventsToRemove.TryRemove(id, out AmplitudeEvent? _));
+        return true;
+    }
+
+    /// <summary>
     /// Sends up to the max event batch size number of in-memory amplitude events, and removes them if they were successfully sent.
     /// This method will only be called if there is no current VPN connection.
     /// This does not throw.

@@ -42,6 +42,7 @@ public class NotificationsSettingsService : INotificationsSettingsService
 
     public void Configure()
     {
+        ConfigureSettingsForScanNewDownloads();
         _logger.LogInformation("NotificationsSettingsService configured.");
     }
     

@@ -5,7 +5,6 @@ using PelvaZo.Services.Dto;
 using PelvaZo.Services.Dto.Notifications;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Notifications;
-using PelvaZo.Services.TransparentProxy.NotificationHandlers;
 using PelvaZo.Services.WebcamMonitoring;
 using System.IO;
 

@@ -8,6 +8,7 @@ using Prism.Events;
 using Prism.Mvvm;
 using PelvaZo.Extensions;
 using PelvaZo.Services.Notifications;
+using PelvaZo.UICommon;
 
 namespace PelvaZo.ViewModels.Notifications
 {
