@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PelvaZo.Core;
+using SecurityAdvisorEnums = PelvaZo.Core.SecurityAdvisorEnums;
 using PelvaZo.Data.Repositories;
 using PelvaZo.Services;
 using PelvaZo.Services.Dto;
