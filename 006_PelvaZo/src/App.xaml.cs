@@ -57,6 +57,8 @@ using Prism.Regions;
 using Prism.Services.Dialogs;
 using Sentry;
 using SystemEvents = Microsoft.Win32.SystemEvents;
+// WriteTo.File, Serilog's file sink, is an extension method of this class.
+using static Serilog.FileLoggerConfigurationExtensions;
 
 namespace PelvaZo;
 
@@ -392,6 +394,10 @@ public partial class App : PrismApplication
         containerRegistry.RegisterInstance(SentryService);
 
         containerRegistry.RegisterDbServices();
+        // The database's pass phrase is made from strings that mbcut hides; none is provided here.
+        // A null pass phrase makes the factory throw, and EnsureDatabaseCreated handles that.
+        containerRegistry.RegisterInstance<Func<int, SecureString>>(_ => null);
+        containerRegistry.RegisterSingleton<IEnvironmentService, ProductionEnvironmentService>();
 
         // Services, repositories, navigators and notifiers live as long as the program: each class
         // that implements the interface of its own name (AeService: IAEService) is that interface's
@@ -422,6 +428,7 @@ public partial class App : PrismApplication
 
         containerRegistry.RegisterDialogWindow<Dialogs.DialogWindow>();
         // The tray shows these by class name.
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.SimpleNotificationView>();
         containerRegistry.RegisterForNotification<TrayNotifications.Views.VpnConnectedNotificationView>();
         containerRegistry.RegisterForNotification<TrayNotifications.Views.WebcamAccessNotificationView>();
         containerRegistry.RegisterForNotification<TrayNotifications.Views.WebsiteBlockedNotificationView>();
@@ -652,6 +659,7 @@ public partial class App : PrismApplication
         {
             // The LanguageCode must be set prior to initializing the Tray
             _trayService = Container.Resolve<ITrayService>();
+            _trayService.Create();
             // The automation manager needs the tray service, so it is wired only after the tray
             // service exists.
             _automationCommandManager.SetTrayService(_trayService);
@@ -887,7 +895,7 @@ public partial class App : PrismApplication
 
         // ClearAllViews sets MainWindow to null when the window closes, so every reopening builds
         // a new shell.
-        if (MainWindow is not MainWindow)
+        if (MainWindow is not Views.MainWindow)
         {
             MainWindow = CreateShell();
         }

@@ -1,4 +1,5 @@
 using PelvaZo.Core;
+using PelvaZo.Core.Interfaces;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Interfaces;
@@ -79,5 +80,17 @@ public class MainWindowNavigationTests
         var page = (PageView)Active(RegionNames.MainWindowContentRegion);
         Assert.Equal(SettingsPage.Protection, page.Parameters["page"]);
         Assert.Null(Active(RegionNames.MainWindowPrimaryModalRegion));
+    }
+
+    [Fact]
+    public void OpeningTheWindowForASettingsPageNavigatesThatPage()
+    {
+        _events.GetEvent<MainWindowOpened>().Publish(new MainWindowNavigationPayload
+        {
+            OpenReason = OpenReason.Automation,
+            NavigationParameters = new NavigationParameters { { "ShowSettingsPage", SettingsPage.Notifications } }
+        });
+
+        Assert.Equal(SettingsPage.Notifications, ((PageView)Active(RegionNames.MainWindowContentRegion)).Parameters["page"]);
     }
 }

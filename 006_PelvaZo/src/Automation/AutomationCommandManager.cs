@@ -12,6 +12,7 @@ using PelvaZo.Services.Dto;
 using PelvaZo.Services.Dto.Models;
 using PelvaZo.Services.Dto.Notifications;
 using PelvaZo.Services.Events;
+using PelvaZo.Services.DiRegistration;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Notifications;
 using PelvaZo.Tray.Interfaces;
@@ -30,9 +31,7 @@ using System.Windows;
 using System.Windows.Threading;
 using static PelvaZo.Enums.Enums;
 using static PelvaZo.Enums.ScannerEnums;
-// Both names stand twice among the imported namespaces: the scan service hands out its own scan
-// parameters, and the pages listen on the event in PelvaZo.Events.
-using MainContentRegionNavigationRequested = PelvaZo.Events.MainContentRegionNavigationRequested;
+// ScanParameters stands twice among the imported namespaces: the scan service hands out its own.
 using ScanParameters = PelvaZo.Services.ScanParameters;
 
 namespace PelvaZo.Automation;
@@ -122,8 +121,8 @@ public class AutomationCommandManager : IAutomationCommandManager
         {
             case AutomationCommand.AddAllowList:
             {
-                // Each lock check is asked to log the attempt. A locked screen is left closed.
-                if (!_tamperProtectionService.IsAllowListLocked(logActivity: true))
+                // Each lock check asks for the password of a locked screen. One left locked stays closed.
+                if (!_tamperProtectionService.IsAllowListLocked(promptForPasswordIfLocked: true))
                 {
                     // The primary modal is published before the secondary one.
                     _eventAggregator.GetEvent<DisplayPrimaryModalEvent>()
@@ -135,7 +134,7 @@ public class AutomationCommandManager : IAutomationCommandManager
             }
             case AutomationCommand.AddScheduledScan:
             {
-                if (!_tamperProtectionService.IsScanSchedulerLocked(logActivity: true))
+                if (!_tamperProtectionService.IsScanSchedulerLocked(promptForPasswordIfLocked: true))
                 {
                     var navParams = new NavigationParameters();
                     navParams.Add("tab", ScannerTab.ScanScheduler);
@@ -181,7 +180,7 @@ public class AutomationCommandManager : IAutomationCommandManager
             }
             case AutomationCommand.ManageAllowList:
             {
-                if (!_tamperProtectionService.IsAllowListLocked(logActivity: true))
+                if (!_tamperProtectionService.IsAllowListLocked(promptForPasswordIfLocked: true))
                 {
                     _eventAggregator.GetEvent<DisplayPrimaryModalEvent>()
                         .Publish(PrimaryModalType.AllowList);
@@ -205,7 +204,7 @@ public class AutomationCommandManager : IAutomationCommandManager
             }
             case AutomationCommand.History_QuarantinedItems:
             {
-                if (!_tamperProtectionService.IsQuarantineLocked(logActivity: true))
+                if (!_tamperProtectionService.IsQuarantineLocked(promptForPasswordIfLocked: true))
                 {
                     var navParams = new NavigationParameters();
                     navParams.Add("tab", DetectionHistoryTab.QuarantinedItems);
@@ -216,7 +215,7 @@ public class AutomationCommandManager : IAutomationCommandManager
             }
             case AutomationCommand.History_ScanReports:
             {
-                if (!_tamperProtectionService.IsReportsLocked(logActivity: true))
+                if (!_tamperProtectionService.IsReportsLocked(promptForPasswordIfLocked: true))
                 {
                     var navParams = new NavigationParameters();
                     navParams.Add("tab", ScannerTab.ScanReports);
@@ -250,7 +249,7 @@ public class AutomationCommandManager : IAutomationCommandManager
             }
             case AutomationCommand.History_ScheduledScans:
             {
-                if (!_tamperProtectionService.IsScanSchedulerLocked(logActivity: true))
+                if (!_tamperProtectionService.IsScanSchedulerLocked(promptForPasswordIfLocked: true))
                 {
                     var navParams = new NavigationParameters();
                     navParams.Add("tab", ScannerTab.ScanScheduler);
@@ -261,7 +260,7 @@ public class AutomationCommandManager : IAutomationCommandManager
             }
             case AutomationCommand.Settings:
             {
-                if (!_tamperProtectionService.IsGeneralLocked(logActivity: true))
+                if (!_tamperProtectionService.IsGeneralLocked(promptForPasswordIfLocked: true))
                 {
                     // Settings needs three regions navigated: content, header and navigation bar.
                     // The published event then picks the General page.
@@ -389,7 +388,7 @@ public class AutomationCommandManager : IAutomationCommandManager
             }
             case AutomationCommand.NotificationSettings:
             {
-                if (!_tamperProtectionService.IsNotificationsLocked(logActivity: true))
+                if (!_tamperProtectionService.IsNotificationsLocked(promptForPasswordIfLocked: true))
                 {
                     ShowNotificationSettings();
                 }
@@ -437,7 +436,7 @@ public class AutomationCommandManager : IAutomationCommandManager
             {
                 // Guarded by the notifications lock. Unlike silent protection, this leaves
                 // SilentProtectionEnabled as it is.
-                if (!_tamperProtectionService.IsNotificationsLocked(logActivity: true))
+                if (!_tamperProtectionService.IsNotificationsLocked(promptForPasswordIfLocked: true))
                 {
                     // Silence Notifications
                     DisableLeastHelpfulNotifications(false);
@@ -893,7 +892,7 @@ public class AutomationCommandManager : IAutomationCommandManager
                 }
             );
 
-        _licenseService.ActivateV3Async(key);
+        _licenseService.ActivateV3Async(key, _LicenseRedeemMethod.VTLicenseRedeemMethodUnknown);
     }
 
 }

@@ -176,11 +176,14 @@ public static class Enums
         IOS,
     }
 
-    public enum DialogScreenAutomationIDs
+    /// <summary>
+    /// The automation ids of dialogs, handed to a dialog as its "automationID" string.
+    /// </summary>
+    public static class DialogScreenAutomationIDs
     {
-        ScanError,
-        NotificationSilenced,
-        SilentProtectionEnabled,
+        public const string ScanError = "dialogScanError";
+        public const string NotificationSilenced = "dialogNotificationSilenced";
+        public const string SilentProtectionEnabled = "dialogSilentProtectionEnabled";
     }
 
     public enum CloseWelcomeNavigationType

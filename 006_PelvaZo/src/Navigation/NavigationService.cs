@@ -1,5 +1,7 @@
 using PelvaZo.Core.Enums;
 using Microsoft.Extensions.Logging;
+using PelvaZo.Views;
+using PelvaZo.Views.DetectionHistory;
 using Prism.Regions;
 
 namespace PelvaZo.Navigation;

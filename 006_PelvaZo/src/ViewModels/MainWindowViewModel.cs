@@ -3,6 +3,7 @@ using PelvaZo.Core.Enums;
 using PelvaZo.Events;
 using PelvaZo.Interfaces;
 using PelvaZo.Navigation;
+using PelvaZo.Views;
 using Prism.Events;
 using Prism.Regions;
 using static PelvaZo.Enums.Enums;
@@ -31,6 +32,8 @@ public class MainWindowViewModel
         eventAggregator.GetEvent<CloseSecondaryModalEvent>().Subscribe(() => ClearRegion(RegionNames.MainWindowSecondaryModalRegion));
         eventAggregator.GetEvent<Navigation.MainContentRegionNavigationRequested>().Subscribe(NavigateMainContent);
         eventAggregator.GetEvent<MainWindowNavigationRequested>().Subscribe(Navigate);
+        // A window that opens for a request navigates as one that is already open would.
+        eventAggregator.GetEvent<MainWindowOpened>().Subscribe(Navigate);
     }
 
     private void Navigate(IMainWindowNavigationPayload payload)
@@ -48,6 +51,13 @@ public class MainWindowViewModel
                 break;
             case IMainWindowOpenEventPayload<TertiaryModalType> tertiary:
                 NavigateModal(RegionNames.MainWindowTertiaryModalRegion, tertiary.ModalType.ToString(), tertiary.NavigationParameters);
+                break;
+            // A plain payload names its page by a parameter: the settings page or the dashboard.
+            case { NavigationParameters: { } parameters } when parameters.ContainsKey(SettingsView.ShowSettingsPage):
+                NavigateMainContent(IMainContentRegionNavigationParams.Settings(parameters.GetValue<SettingsPage>(SettingsView.ShowSettingsPage)), parameters);
+                break;
+            case { NavigationParameters: { } parameters } when parameters.ContainsKey("ShowDashboard"):
+                NavigateMainContent(IMainContentRegionNavigationParams.Dashboard, parameters);
                 break;
         }
     }
