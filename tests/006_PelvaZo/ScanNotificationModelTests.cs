@@ -1,0 +1,77 @@
+using Draberia.Protection.Interop;
+using Draberia.ProtectionService;
+using Microsoft.Extensions.Logging.Abstractions;
+using PelvaZo.Models.NotificationModels;
+using PelvaZo.Services;
+using PelvaZo.Services.Dto.Notifications;
+using PelvaZo.Services.Notifications;
+using PelvaZo.Tests.Services;
+using Prism.Events;
+using Xunit;
+
+namespace PelvaZo.Tests.PelvaZo;
+
+/// <summary>
+/// The scan-complete notice: a scan run by the scan service through the protection service's
+/// stand-in ends in one completion notification that tells whether it found threats.
+/// </summary>
+[Collection(ProtectionServiceCollection.Name)]
+public sealed class ScanNotificationModelTests : IDisposable
+{
+    private readonly DirectoryInfo _root = Directory.CreateTempSubdirectory();
+    private readonly ConnectedValreTec _valreTec = new();
+    private readonly UnsubscriptionService _unsubscription = new();
+
+    public ScanNotificationModelTests()
+    {
+        ProtectionServiceHost.Stop();
+        ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
+    }
+
+    public void Dispose()
+    {
+        ProtectionServiceHost.Stop();
+        ProtectionServiceHost.Start();
+        _root.Delete(true);
+    }
+
+    [Fact]
+    public async Task A_finished_scan_adds_one_completion_notification_that_tells_it_found_a_threat()
+    {
+        var scanService = new ScanService(_valreTec, NullLoggerFactory.Instance, _unsubscription);
+        var cleanService = new CleanService(_valreTec, _unsubscription);
+        _valreTec.Connect();
+        var shown = new List<ScanNotification>();
+        var notifications = WindowsFirewallControlNotifierTests.Fake.Of<INotificationsManager>((method, args) =>
+        {
+            if (method.Name == nameof(INotificationsManager.Add))
+            {
+                lock (shown)
+                {
+                    shown.Add((ScanNotification)args[0]);
+                }
+            }
+
+            return null;
+        });
+        _ = new ScanNotificationModel(cleanService, scanService, new EventAggregator(), notifications);
+
+        string folder = Directory.CreateDirectory(Path.Combine(_root.FullName, "items")).FullName;
+        File.WriteAllText(Path.Combine(folder, "sample.com"), @"X5O!P%@AP[4\PZX54(P^)7CC)7}$" + "EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*");
+        var parameters = scanService.GetScanParameters(_ScanType.ScanType_Custom);
+        parameters.AutoClean = false;
+        parameters.AddCustomScanPath(folder);
+        scanService.StartScan(parameters);
+
+        var deadline = DateTime.UtcNow.AddSeconds(20);
+        while ((scanService.GetScanState() != ScanState.Completed || shown.Count == 0) && DateTime.UtcNow < deadline)
+        {
+            await Task.Delay(50);
+        }
+
+        var notification = Assert.Single(shown);
+        Assert.True(notification.HasDetections);
+        Assert.False(notification.PupOrPumOnly);
+        Assert.False(notification.AutoClean);
+    }
+}
