@@ -1,4 +1,3 @@
-using System.Reflection;
 using Microsoft.Extensions.Logging.Abstractions;
 using PelvaZo.Models.NotificationModels;
 using PelvaZo.Services.Dto;
@@ -12,22 +11,6 @@ namespace PelvaZo.Tests.PelvaZo;
 
 public class WindowsFirewallControlNotifierTests
 {
-    /// <summary>Answers each call of an interface through one handler; unanswered calls give defaults.</summary>
-    public class Fake : DispatchProxy
-    {
-        private Func<MethodInfo, object[], object> _handler;
-
-        public static T Of<T>(Func<MethodInfo, object[], object> handler)
-        {
-            var fake = DispatchProxy.Create<T, Fake>();
-            ((Fake)(object)fake)._handler = handler;
-            return fake;
-        }
-
-        protected override object Invoke(MethodInfo method, object[] args) =>
-            _handler(method, args) ?? (method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null);
-    }
-
     [Fact]
     public void BlockedConnection_IsNotifiedOnce_UnlessAnEnabledRuleCoversItsPortAddressAndLocation()
     {
