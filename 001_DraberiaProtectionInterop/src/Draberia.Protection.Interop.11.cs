@@ -262,7 +262,7 @@ namespace Draberia.Protection.Interop
         LicenseRedeemByController,
         LicenseRedeemSSO2,
         VTLicenseRedeemMethodUnknown,
-        VTLicenseRedeemMethodMbCode = LicenseRedeemKey,
+        VTLicenseRedeemMethodMbCode = LicenseRedeemOneTimeCode,
         /// <summary>
         /// Default activates the account's default subscription; the other four are the account
         /// offers an activation can come from.
