@@ -227,7 +227,7 @@ namespace PelvaZo.Tests.Services
             context.Use((ITelemetryControllerX)controller.TelemetryController);
             context.Use((ILogControllerX)controller.LogController);
             context.Use((IVPNControllerX)controller.VPNController);
-            foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation, _ControllerId.CID_VPN })
+            foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation, _ControllerId.CID_VPN, _ControllerId.CID_Update })
             {
                 NewServiceContextCreated?.Invoke(context, controllerId);
             }
