@@ -24,7 +24,7 @@ public class SecurityAdvisorService : ISecurityAdvisorService
 
     /// <summary>Items that suggest an improvement rather than report a problem.</summary>
     private static readonly MonitoredItem[] s_suggestions =
-        [MonitoredItem.Restart, MonitoredItem.WebcamMonitoringStarted, MonitoredItem.RemoteDesktopPrograms];
+        [MonitoredItem.Restart, MonitoredItem.WebcamMonitoringEnabled, MonitoredItem.RemoteDesktopPrograms];
 
     private readonly ILogger _logger;
     private readonly ICymeTro _cymeTro;
@@ -35,6 +35,7 @@ public class SecurityAdvisorService : ISecurityAdvisorService
     private readonly IWebcamMonitoringService _webcamMonitoringService;
     private readonly IApplicationsScannerService _applicationsScannerService;
     private readonly List<SecurityAdvisorItem> _monitoredItems = new();
+    private readonly HashSet<string> _webcamAccessApps = new();
     private IReadOnlyCollection<InstalledApplication> _remoteDesktopApplications = [];
 
     public SecurityAdvisorService(ILoggerFactory loggerFactory, ICymeTro cymeTro, ISecurityAdvisorApi securityAdvisorApi,
@@ -94,8 +95,7 @@ public class SecurityAdvisorService : ISecurityAdvisorService
                 item => item.State = _scanService.HasNextScheduledScan() ? ItemState.Ok : ItemState.Problem, () => OpenScanSchedulePanel?.Invoke()),
             new SecurityAdvisorItem(MonitoredItem.Restart,
                 item => item.State = TimeSpan.FromMilliseconds(Environment.TickCount64) < s_maxUptime ? ItemState.Ok : ItemState.Problem, null),
-            new WebcamMonitoringAdvisorItem(item => item.State = _webcamMonitoringService.WebcamMonitoring ? ItemState.Ok : ItemState.Problem,
-                () => OpenWebcamMonitoring?.Invoke()),
+            new WebcamMonitoringAdvisorItem(UpdateWebcamMonitoring, () => OpenWebcamMonitoring?.Invoke()),
             new RemoteDesktopProgramsAdvisorItem(UpdateRemoteDesktopPrograms, () => OpenRemoteDesktopPrograms?.Invoke()),
         ]);
         _monitoredItems.Sort();
@@ -111,7 +111,18 @@ public class SecurityAdvisorService : ISecurityAdvisorService
         _historyService.ReportsLoaded += () => UpdateOnDemandState(MonitoredItem.RecentScans);
         _historyService.ReportAdded += _ => UpdateOnDemandState(MonitoredItem.RecentScans);
         _historyService.ReportRemoved += _ => UpdateOnDemandState(MonitoredItem.RecentScans);
-        _webcamMonitoringService.WebcamAccessAppDetected += _ => UpdateOnDemandState(MonitoredItem.WebcamMonitoringStarted);
+        _webcamMonitoringService.WebcamAccessAppDetected += app =>
+        {
+            _webcamAccessApps.Add(app.InstallLocation);
+            UpdateOnDemandState(MonitoredItem.WebcamMonitoringEnabled);
+        };
+        _cymeTro.SettingsChanged += (model, _) =>
+        {
+            if (model is ApplicationSettings)
+            {
+                UpdateOnDemandState(MonitoredItem.WebcamMonitoringEnabled);
+            }
+        };
         _ = GetInstalledRemoteDesktopApplicationsAsync();
     }
 
@@ -221,6 +232,13 @@ public class SecurityAdvisorService : ISecurityAdvisorService
 
     private bool HasRecentScan() => _historyService.Reports.Any(report => report.Type == Draberia.Protection.Interop._CCHistoryLogType.CCHistoryLogType_Scan
         && DateTime.UtcNow - report.ReportContent.DetectionDateTime.ToUniversalTime() < s_recentScanAge);
+
+    /// <summary>A problem while webcam monitoring is off; the programs seen using the webcam are counted.</summary>
+    private void UpdateWebcamMonitoring(SecurityAdvisorItem item)
+    {
+        ((WebcamMonitoringAdvisorItem)item).Count = _webcamAccessApps.Count;
+        item.State = _webcamMonitoringService.WebcamMonitoring ? ItemState.Ok : ItemState.Problem;
+    }
 
     /// <summary>A problem while monitoring is on and remote desktop programs the user has not recognized are installed.</summary>
     private void UpdateRemoteDesktopPrograms(SecurityAdvisorItem item)
