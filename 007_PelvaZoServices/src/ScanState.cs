@@ -19,6 +19,7 @@ public enum ScanState
     Removed,
     // The service's states under the names the callers use.
     Unknown = ScanState_Idle,
+    Clean = ScanState_Idle,
     Scanning = ScanState_Scanning,
     Running = ScanState_Scanning,
     InProgress = ScanState_Scanning,
@@ -32,5 +33,4 @@ public enum ScanState
     Stopped = ScanState_Cancelled,
     Failed = ScanState_Error,
     CleanupError = ScanState_Error,
-    Clean = NoThreatsFound,
 }

@@ -42,7 +42,7 @@ public sealed class ScanNotificationModelTests : IDisposable
         var cleanService = new CleanService(_valreTec, _unsubscription);
         _valreTec.Connect();
         var shown = new List<ScanNotification>();
-        var notifications = WindowsFirewallControlNotifierTests.Fake.Of<INotificationsManager>((method, args) =>
+        var notifications = Fake.Of<INotificationsManager>((method, args) =>
         {
             if (method.Name == nameof(INotificationsManager.Add))
             {
