@@ -11,6 +11,11 @@ namespace PelvaZo.Tests.PelvaZo;
 
 public class WindowsFirewallControlNotifierTests
 {
+    /// <summary>The shared fake under the name other tests reach it by.</summary>
+    public class Fake : global::PelvaZo.Tests.PelvaZo.Fake
+    {
+    }
+
     [Fact]
     public void BlockedConnection_IsNotifiedOnce_UnlessAnEnabledRuleCoversItsPortAddressAndLocation()
     {
