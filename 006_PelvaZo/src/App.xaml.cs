@@ -426,6 +426,9 @@ public partial class App : PrismApplication
             containerRegistry.Register(typeof(object), view, view.Name);
         }
 
+        // The firewall's create/edit rule modal is shown under its modal name; CustomizeRuleViewModel drives it.
+        Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.WindowsFirewallControlEditRuleView).ToString(), typeof(ViewModels.CustomizeRuleViewModel));
+
         containerRegistry.RegisterDialogWindow<Dialogs.DialogWindow>();
         // The tray shows these by class name.
         containerRegistry.RegisterForNotification<TrayNotifications.Views.SimpleNotificationView>();
