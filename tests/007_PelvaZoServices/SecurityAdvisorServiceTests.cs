@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Draberia.Protection.Interop;
+using Draberia.ProtectionService;
+using Microsoft.Extensions.Logging.Abstractions;
+using PelvaZo.Core;
+using PelvaZo.Core.SecurityAdvisorEnums;
+using PelvaZo.Services;
+using PelvaZo.Services.Dto;
+using PelvaZo.Services.Interfaces;
+using PelvaZo.Services.Services;
+using PelvaZo.Services.WebcamMonitoring;
+using Xunit;
+
+namespace PelvaZo.Tests.Services
+{
+    /// <summary>The advisor's monitored items, read from the services of this PC and the scan history the protection service logs.</summary>
+    [Collection(ProtectionServiceCollection.Name)]
+    public sealed class SecurityAdvisorServiceTests : IDisposable
+    {
+        private readonly DirectoryInfo _root = Directory.CreateTempSubdirectory();
+        private readonly ConnectedValreTec _valreTec = new();
+        private readonly UnsubscriptionService _unsubscription = new();
+
+        public SecurityAdvisorServiceTests()
+        {
+            ProtectionServiceHost.Stop();
+            ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
+        }
+
+        public void Dispose()
+        {
+            ProtectionServiceHost.Stop();
+            ProtectionServiceHost.Start();
+            _root.Delete(true);
+        }
+
+        [Fact]
+        public async Task A_scan_resolves_the_recent_scans_item_and_an_ignored_item_stays_ignored_until_restored()
+        {
+            var policies = new PoliciesService(_valreTec, _unsubscription, NullLoggerFactory.Instance);
+            var settings = new CymeTro(_valreTec, policies, NullLoggerFactory.Instance);
+            _valreTec.Register<ICymeTro>(settings);
+            var license = new LicenseService(_valreTec, NullLoggerFactory.Instance, _unsubscription, settings, new OSFacilities());
+            var scanService = new ScanService(_valreTec, NullLoggerFactory.Instance, _unsubscription);
+            var history = new HistoryService(_valreTec, new HistoryReportParserService(_valreTec, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
+            var advisor = new SecurityAdvisorService(NullLoggerFactory.Instance, settings,
+                new SecurityAdvisorApi(license, new ThisMachine(), NullLoggerFactory.Instance),
+                new TamperProtectionService(policies, null, new DateTimeService()), history, scanService,
+                new WebcamMonitoringService(NullLoggerFactory.Instance, settings, null), new ApplicationsScannerService(NullLoggerFactory.Instance));
+            _valreTec.Connect();
+            settings.AddOrUpdate<SecurityAdvisorSettings>(advisor => advisor.SecurityAdvisorIgnoredItems.Add(MonitoredItem.ScheduledScans.ToString()));
+            var problems = new List<MonitoredItem>();
+            var resolved = new TaskCompletionSource();
+            advisor.NewProblem += item => problems.Add(item.Type);
+            advisor.MonitoredItemChanged += item =>
+            {
+                if (item.Type == MonitoredItem.RecentScans && item.State == ItemState.Ok)
+                {
+                    resolved.TrySetResult();
+                }
+            };
+
+            advisor.InitAndRegisterToService();
+            var recentScans = advisor.MonitoredItems.Single(item => item.Type == MonitoredItem.RecentScans);
+            var scheduledScans = advisor.MonitoredItems.Single(item => item.Type == MonitoredItem.ScheduledScans);
+            Assert.Equal(ItemState.Problem, recentScans.State);
+            Assert.True(scheduledScans.Ignored);
+            Assert.False(advisor.IsSuggestion(scheduledScans));
+
+            var parameters = scanService.GetScanParameters(_ScanType.ScanType_Custom);
+            parameters.AddCustomScanPath(Directory.CreateDirectory(Path.Combine(_root.FullName, "items")).FullName);
+            scanService.StartScan(parameters);
+            await resolved.Task.WaitAsync(TimeSpan.FromSeconds(20));
+
+            advisor.RestoreItem(scheduledScans, false);
+
+            Assert.False(scheduledScans.Ignored);
+            Assert.Equal([MonitoredItem.ScheduledScans], problems);
+            Assert.Empty(settings.GetModel<SecurityAdvisorSettings>().SecurityAdvisorIgnoredItems);
+        }
+
+        /// <summary>The product's back end, pointed at this machine, where nothing answers.</summary>
+        private sealed class ThisMachine : ProductionEnvironmentService, IEnvironmentService
+        {
+            string IEnvironmentService.HolocronGraphQLURL => "http://localhost:9/graphql";
+        }
+    }
+}
