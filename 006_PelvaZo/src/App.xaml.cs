@@ -430,6 +430,10 @@ public partial class App : PrismApplication
         Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.WindowsFirewallControlEditRuleView).ToString(), typeof(ViewModels.CustomizeRuleViewModel));
 
         containerRegistry.RegisterDialogWindow<Dialogs.DialogWindow>();
+        // The plain dialog of 004 keeps its view model beside it, so both are named here. The
+        // notifications-disabled notice is such a plain dialog: a title, a text and one button.
+        containerRegistry.RegisterDialog<Draberia.UI.Controls.Dialogs.SimpleDialog, Draberia.UI.Controls.Dialogs.SimpleDialogViewModel>();
+        containerRegistry.RegisterDialog<Draberia.UI.Controls.Dialogs.SimpleDialog, Draberia.UI.Controls.Dialogs.SimpleDialogViewModel>(nameof(Defines.DialogType.NotificationsDisabledInfoDialog));
         // The tray shows these by class name.
         containerRegistry.RegisterForNotification<TrayNotifications.Views.SimpleNotificationView>();
         containerRegistry.RegisterForNotification<TrayNotifications.Views.VpnConnectedNotificationView>();
