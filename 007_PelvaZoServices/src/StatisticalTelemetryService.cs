@@ -37,9 +37,14 @@ public class StatisticalTelemetryService : IStatisticalTelemetryService
         _cymeTro = cymeTro;
     }
 
+    /// <summary>History loaded before this runs is taken at once.</summary>
     public void Configure()
     {
         _historyService.ReportsLoaded += async () => await OnReportsLoadedAsync();
+        if (_historyService.AreReportsLoaded)
+        {
+            _ = OnReportsLoadedAsync();
+        }
     }
 
     public async Task OnReportsLoadedAsync()
