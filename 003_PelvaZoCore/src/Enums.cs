@@ -145,13 +145,6 @@ namespace PelvaZo.Core
             OmniscanDFPScanResults,
             OmniscanAdvisorScanResults,
             OmniscanUpsell,
-            MainScanner,
-            MainDetectionHistory,
-            MainNotificationCenter,
-            MainWindowsFirewallControl,
-            MainOmniscan,
-            TrustedAdvisor,
-            CustomizeRule,
             WarningPanel,
             DetectionHistoryQuarantineList,
             AllowlistPanel,
@@ -170,7 +163,15 @@ namespace PelvaZo.Core
             CustomizeRuleSettings = WindowsFirewallControlCustomizeStandardRule,
             AdvancedCustomizeRuleSettings = WindowsFirewallControlCustomizeAdvancedRule,
             OmniscanIdentityScanResults = OmniscanDFPScanResults,
-            OmniscanBuyNow = OmniscanUpsell
+            OmniscanBuyNow = OmniscanUpsell,
+            // The empty root of a region's graph is that region's Closed entry.
+            MainScanner = Closed,
+            MainDetectionHistory = Closed,
+            MainNotificationCenter = Closed,
+            MainWindowsFirewallControl = Closed,
+            MainOmniscan = Closed,
+            TrustedAdvisor = Closed,
+            CustomizeRule = Closed
         }
 
         /// <summary>

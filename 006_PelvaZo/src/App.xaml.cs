@@ -429,6 +429,9 @@ public partial class App : PrismApplication
         // The firewall's create/edit rule modal is shown under its modal name; CustomizeRuleViewModel drives it.
         Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.WindowsFirewallControlEditRuleView).ToString(), typeof(ViewModels.CustomizeRuleViewModel));
 
+        // The first-scan flow's e-mail check is the identity e-mail verification under another name.
+        Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.OmniscanDfpVerifyEmailView).ToString(), typeof(ViewModels.IdentityEmailVerificationViewModel));
+
         containerRegistry.RegisterDialogWindow<Dialogs.DialogWindow>();
         // The plain dialog of 004 keeps its view model beside it, so both are named here. The
         // notifications-disabled notice is such a plain dialog: a title, a text and one button.
@@ -739,6 +742,7 @@ public partial class App : PrismApplication
         }
 
         Container.Resolve<ScanNotificationModel>();
+        Container.Resolve<ScanNewDownloadsNotifier>();
         Container.Resolve<VPNNotificationModel>();
         Container.Resolve<LicenseNotifier>();
         Container.Resolve<ScanReminderNotifier>();

@@ -4,6 +4,7 @@ using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Interfaces;
 using PelvaZo.Navigation;
+using PelvaZo.Services;
 using PelvaZo.ViewModels;
 using Microsoft.Extensions.Logging.Abstractions;
 using Prism.DryIoc;
@@ -29,13 +30,22 @@ public class MainWindowNavigationTests
         public void OnNavigatedFrom(NavigationContext navigationContext) { }
     }
 
+    private sealed class FirstScanView : INavigationAware
+    {
+        public void OnNavigatedTo(NavigationContext navigationContext) { }
+        public bool IsNavigationTarget(NavigationContext navigationContext) => true;
+        public void OnNavigatedFrom(NavigationContext navigationContext) { }
+    }
+
     private readonly EventAggregator _events = new();
+    private bool _firstScanDue;
     private readonly RegionManager _regions = new();
 
     public MainWindowNavigationTests()
     {
         var container = new DryIocContainerExtension();
-        foreach (var name in new[] { "AboutView", "WhatsNewView", "ActivateWithMBCodeView", "SettingsView" })
+        container.Register(typeof(object), typeof(FirstScanView), "OmniscanView");
+        foreach (var name in new[] { "AboutView", "WhatsNewView", "ActivateWithMBCodeView", "SettingsView", "DashboardView" })
         {
             container.Register(typeof(object), typeof(PageView), name);
         }
@@ -47,7 +57,8 @@ public class MainWindowNavigationTests
             _regions.Regions.Add(new SingleActiveRegion { Name = name });
         }
 
-        _ = new MainWindowViewModel(_events, _regions, new IdentityNavigator(_regions, NullLoggerFactory.Instance));
+        _ = new MainWindowViewModel(_events, _regions, new IdentityNavigator(_regions, NullLoggerFactory.Instance),
+            Fake.Of<IOmniscanService>((method, _) => method.Name == "get_ShouldNavigateOmniscan" ? _firstScanDue : null));
     }
 
     private object Active(string region) => _regions.Regions[region].ActiveViews.SingleOrDefault();
@@ -92,5 +103,17 @@ public class MainWindowNavigationTests
         });
 
         Assert.Equal(SettingsPage.Notifications, ((PageView)Active(RegionNames.MainWindowContentRegion)).Parameters["page"]);
+    }
+
+    [Fact]
+    public void AnOpeningWindowShowsTheFirstScanFlowWhileItIsDueElseTheDashboard()
+    {
+        var start = new MainWindowNavigationPayload { OpenReason = OpenReason.Initialization };
+        _events.GetEvent<MainWindowOpened>().Publish(start);
+        Assert.IsType<PageView>(Active(RegionNames.MainWindowContentRegion));
+
+        _firstScanDue = true;
+        _events.GetEvent<MainWindowOpened>().Publish(start);
+        Assert.IsType<FirstScanView>(Active(RegionNames.MainWindowContentRegion));
     }
 }

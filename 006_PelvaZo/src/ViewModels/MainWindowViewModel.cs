@@ -3,6 +3,7 @@ using PelvaZo.Core.Enums;
 using PelvaZo.Events;
 using PelvaZo.Interfaces;
 using PelvaZo.Navigation;
+using PelvaZo.Services;
 using PelvaZo.Views;
 using Prism.Events;
 using Prism.Regions;
@@ -19,11 +20,13 @@ public class MainWindowViewModel
 {
     private readonly IRegionManager _regionManager;
     private readonly IIdentityNavigator _identityNavigator;
+    private readonly IOmniscanService _omniscanService;
 
-    public MainWindowViewModel(IEventAggregator eventAggregator, IRegionManager regionManager, IIdentityNavigator identityNavigator)
+    public MainWindowViewModel(IEventAggregator eventAggregator, IRegionManager regionManager, IIdentityNavigator identityNavigator, IOmniscanService omniscanService)
     {
         _regionManager = regionManager;
         _identityNavigator = identityNavigator;
+        _omniscanService = omniscanService;
 
         eventAggregator.GetEvent<DisplayPrimaryModalEvent>().Subscribe(p => NavigateModal(RegionNames.MainWindowPrimaryModalRegion, p.ModalType.ToString(), p.NavigationParameters));
         eventAggregator.GetEvent<DisplaySecondaryModalEvent>().Subscribe(p => NavigateModal(RegionNames.MainWindowSecondaryModalRegion, p.ModalType.ToString(), p.NavigationParameters));
@@ -32,8 +35,19 @@ public class MainWindowViewModel
         eventAggregator.GetEvent<CloseSecondaryModalEvent>().Subscribe(() => ClearRegion(RegionNames.MainWindowSecondaryModalRegion));
         eventAggregator.GetEvent<Navigation.MainContentRegionNavigationRequested>().Subscribe(NavigateMainContent);
         eventAggregator.GetEvent<MainWindowNavigationRequested>().Subscribe(Navigate);
-        // A window that opens for a request navigates as one that is already open would.
-        eventAggregator.GetEvent<MainWindowOpened>().Subscribe(Navigate);
+        eventAggregator.GetEvent<MainWindowOpened>().Subscribe(OnOpened);
+    }
+
+    /// <summary>
+    /// A new shell starts on the first-scan flow while it is due, else on the dashboard; what the
+    /// request names then opens as it would in a window that is already open.
+    /// </summary>
+    private void OnOpened(IMainWindowNavigationPayload payload)
+    {
+        NavigateMainContent(_omniscanService.ShouldNavigateOmniscan
+            ? new MainContentRegionNavigationParams { NavigationPage = MainNavigationPage.Omniscan }
+            : IMainContentRegionNavigationParams.Dashboard);
+        Navigate(payload);
     }
 
     private void Navigate(IMainWindowNavigationPayload payload)
@@ -101,7 +115,9 @@ public class MainWindowViewModel
                 break;
         }
 
-        _regionManager.RequestNavigate(RegionNames.MainWindowContentRegion, ViewName(request.NavigationPage.ToString()), parameters);
+        // Home stands for Dashboard under a second name; the view is named after Dashboard.
+        var page = request.NavigationPage == MainNavigationPage.Dashboard ? nameof(MainNavigationPage.Dashboard) : request.NavigationPage.ToString();
+        _regionManager.RequestNavigate(RegionNames.MainWindowContentRegion, ViewName(page), parameters);
 
         if (request is IdentityMainContentRegionNavigationParams identity)
         {
