@@ -429,6 +429,8 @@ public partial class App : PrismApplication
         // The firewall's create/edit rule modal is shown under its modal name; CustomizeRuleViewModel drives it.
         Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.WindowsFirewallControlEditRuleView).ToString(), typeof(ViewModels.CustomizeRuleViewModel));
 
+        // The trusted advisor modal that SpotlightService opens is the security advisor modal.
+        containerRegistry.Register(typeof(object), typeof(Views.SecurityAdvisorView), "TrustedAdvisorView");
         // The first-scan flow's e-mail check is the identity e-mail verification under another name.
         Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.OmniscanDfpVerifyEmailView).ToString(), typeof(ViewModels.IdentityEmailVerificationViewModel));
 
