@@ -1,0 +1,55 @@
+using Microsoft.Extensions.Logging.Abstractions;
+using PelvaZo.Services;
+using PelvaZo.ViewModels;
+using Prism.Events;
+using Prism.Regions;
+using WindowsFirewallControl;
+using Xunit;
+
+namespace PelvaZo.Tests.PelvaZo;
+
+public class WindowsFirewallControlRulesTests
+{
+    [Fact]
+    public void RulesTab_ListsTheFirewallsRules_AndADeletedRuleLeavesTheList()
+    {
+        var rules = new List<Rule> { new() { Name = "Browser" }, new() { Name = "Game" } };
+        var firewall = Fake.Of<IWFCService>((method, args) =>
+        {
+            switch (method.Name)
+            {
+                case nameof(IWFCService.GetRules):
+                    lock (rules)
+                    {
+                        return rules.ToList();
+                    }
+                case nameof(IWFCService.DeleteRule):
+                    lock (rules)
+                    {
+                        return rules.Remove((Rule)args[0]);
+                    }
+            }
+
+            return null;
+        });
+        var tab = new WindowsFirewallControlRulesViewModel(new WindowsFirewallControlService(firewall, NullLoggerFactory.Instance), new EventAggregator());
+        string[] Listed()
+        {
+            try
+            {
+                return tab.Rules.Select(rule => rule.Name).ToArray();
+            }
+            catch (InvalidOperationException)
+            {
+                // The list is being refilled on the service's thread; the next look sees it whole.
+                return [];
+            }
+        }
+
+        tab.OnNavigatedTo(new NavigationContext(null, null));
+        Assert.True(SpinWait.SpinUntil(() => Listed().Length == 2, 5000));
+
+        tab.DeleteRuleCommand.Execute(tab.Rules[1]);
+        Assert.True(SpinWait.SpinUntil(() => Listed().SequenceEqual(["Browser"]), 5000));
+    }
+}
