@@ -428,6 +428,8 @@ public partial class App : PrismApplication
 
         // The firewall's create/edit rule modal is shown under its modal name; CustomizeRuleViewModel drives it.
         Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.WindowsFirewallControlEditRuleView).ToString(), typeof(ViewModels.CustomizeRuleViewModel));
+        // The standard rule settings are the advanced editor's fields in short; its view model serves both ("type" tells them apart).
+        Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.CustomizeStandardRuleView).ToString(), typeof(ViewModels.CustomizeAdvancedRuleViewModel));
 
         // The trusted advisor modal that SpotlightService opens is the security advisor modal.
         containerRegistry.Register(typeof(object), typeof(Views.SecurityAdvisorView), "TrustedAdvisorView");
