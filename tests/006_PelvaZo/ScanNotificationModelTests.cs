@@ -16,25 +16,8 @@ namespace PelvaZo.Tests.PelvaZo;
 /// stand-in ends in one completion notification that tells whether it found threats.
 /// </summary>
 [Collection(ProtectionServiceCollection.Name)]
-public sealed class ScanNotificationModelTests : IDisposable
+public sealed class ScanNotificationModelTests : ProtectionServiceTest
 {
-    private readonly DirectoryInfo _root = Directory.CreateTempSubdirectory();
-    private readonly ConnectedValreTec _valreTec = new();
-    private readonly UnsubscriptionService _unsubscription = new();
-
-    public ScanNotificationModelTests()
-    {
-        ProtectionServiceHost.Stop();
-        ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
-    }
-
-    public void Dispose()
-    {
-        ProtectionServiceHost.Stop();
-        ProtectionServiceHost.Start();
-        _root.Delete(true);
-    }
-
     [Fact]
     public async Task A_finished_scan_adds_one_completion_notification_that_tells_it_found_a_threat()
     {

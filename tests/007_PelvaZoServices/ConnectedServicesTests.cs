@@ -16,27 +16,10 @@ namespace PelvaZo.Tests.Services
     /// protection service's stand-in and works through it.
     /// </summary>
     [Collection(ProtectionServiceCollection.Name)]
-    public sealed class ConnectedServicesTests : IDisposable
+    public sealed class ConnectedServicesTests : ProtectionServiceTest
     {
         private static readonly string s_testSignature = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$" + "EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
         private static readonly TimeSpan s_timeout = TimeSpan.FromSeconds(20);
-
-        private readonly DirectoryInfo _root = Directory.CreateTempSubdirectory();
-        private readonly ConnectedValreTec _valreTec = new();
-        private readonly UnsubscriptionService _unsubscription = new();
-
-        public ConnectedServicesTests()
-        {
-            ProtectionServiceHost.Stop();
-            ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
-        }
-
-        public void Dispose()
-        {
-            ProtectionServiceHost.Stop();
-            ProtectionServiceHost.Start();
-            _root.Delete(true);
-        }
 
         [Fact]
         public async Task A_scan_reports_its_phases_progress_and_the_threats_of_the_items_given()

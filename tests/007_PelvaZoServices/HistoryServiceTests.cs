@@ -14,26 +14,9 @@ namespace PelvaZo.Tests.Services
 {
     /// <summary>The history of scans and detections that the protection service's clean controller logs.</summary>
     [Collection(ProtectionServiceCollection.Name)]
-    public sealed class HistoryServiceTests : IDisposable
+    public sealed class HistoryServiceTests : ProtectionServiceTest
     {
         private static readonly TimeSpan s_timeout = TimeSpan.FromSeconds(20);
-
-        private readonly DirectoryInfo _root = Directory.CreateTempSubdirectory();
-        private readonly ConnectedValreTec _valreTec = new();
-        private readonly UnsubscriptionService _unsubscription = new();
-
-        public HistoryServiceTests()
-        {
-            ProtectionServiceHost.Stop();
-            ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
-        }
-
-        public void Dispose()
-        {
-            ProtectionServiceHost.Stop();
-            ProtectionServiceHost.Start();
-            _root.Delete(true);
-        }
 
         [Fact]
         public async Task History_lists_the_scans_and_detections_the_clean_controller_logged_and_deletes_them()

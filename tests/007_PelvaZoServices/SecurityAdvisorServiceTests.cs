@@ -19,25 +19,8 @@ namespace PelvaZo.Tests.Services
 {
     /// <summary>The advisor's monitored items, read from the services of this PC and the scan history the protection service logs.</summary>
     [Collection(ProtectionServiceCollection.Name)]
-    public sealed class SecurityAdvisorServiceTests : IDisposable
+    public sealed class SecurityAdvisorServiceTests : ProtectionServiceTest
     {
-        private readonly DirectoryInfo _root = Directory.CreateTempSubdirectory();
-        private readonly ConnectedValreTec _valreTec = new();
-        private readonly UnsubscriptionService _unsubscription = new();
-
-        public SecurityAdvisorServiceTests()
-        {
-            ProtectionServiceHost.Stop();
-            ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
-        }
-
-        public void Dispose()
-        {
-            ProtectionServiceHost.Stop();
-            ProtectionServiceHost.Start();
-            _root.Delete(true);
-        }
-
         [Fact]
         public async Task A_scan_resolves_the_recent_scans_item_and_an_ignored_item_stays_ignored_until_restored()
         {
