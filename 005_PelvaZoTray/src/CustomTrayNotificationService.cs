@@ -30,6 +30,7 @@ public partial class CustomTrayNotificationService : ICustomTrayNotificationServ
     private readonly INotificationsScheduler _notificationsScheduler;
     private          IRawNotification        _currentNotification;
     private          IRawNotification        _closedNotification;
+    private readonly System.Collections.Concurrent.ConcurrentDictionary<IRawNotification, NavigationParameters> _snoozedParameters = new();
 
     private          bool             _notificationClosed = true;
     private readonly ICustomTrayNotificationsFactory _customTrayNotificationsFactory;
@@ -102,7 +103,9 @@ public partial class CustomTrayNotificationService : ICustomTrayNotificationServ
                 var options = _customTrayNotificationsFactory.Create(notification);
                 if (options != null)
                 {
-                    Show(options.ViewName, options.NavigationParameters, options.TrayConfiguration);
+                    // A snoozed notice comes back with the parameters its toast had when it was snoozed.
+                    Show(options.ViewName, _snoozedParameters.TryRemove(notification, out var snoozedParameters) ? snoozedParameters : options.NavigationParameters,
+                        options.TrayConfiguration);
                 }
             }
             catch (Exception ex)
@@ -121,14 +124,22 @@ public partial class CustomTrayNotificationService : ICustomTrayNotificationServ
 
     /// <summary>
     /// A snooze follows the close of its notice, which already took it off the scheduler; it is
-    /// added back once the minutes have passed and is shown from there like a new notice.
+    /// added back once the minutes have passed and is shown from there with the parameters given.
     /// </summary>
     public void NotificationSnoozed(NavigationParameters parameters, int minutes)
     {
         var snoozed = _closedNotification;
         if (snoozed != null)
         {
-            Task.Delay(TimeSpan.FromMinutes(minutes)).ContinueWith(_ => _notificationsScheduler.Add(snoozed));
+            Task.Delay(TimeSpan.FromMinutes(minutes)).ContinueWith(_ =>
+            {
+                if (parameters != null)
+                {
+                    _snoozedParameters[snoozed] = parameters;
+                }
+
+                _notificationsScheduler.Add(snoozed);
+            });
         }
     }
 

@@ -66,7 +66,7 @@ public class CymeTro : ICymeTro
     {
         if (controllerId != _ControllerId.CID_Policies)
         {
-            // Abort grabbing client config when ipcc is initializing to not to deadlock CID_ClientConfig
+            // Settings are loaded once the policies context exists; other contexts are ignored
             return;
         }
 

@@ -101,20 +101,8 @@ public class ValreTecControllerStandIn : ControllerBase
         }
     }
 
-    /// <summary>Whether the system is idle, as the last power notification told the service.</summary>
+    /// <summary>Whether the system is idle; nothing reports power idleness to the stand-in, so it is not.</summary>
     public bool IsSystemIdle() => Get<bool>("SystemIdle");
-
-    public void PowerIdleNotification(bool isIdle)
-    {
-        Set("SystemIdle", isIdle);
-        Raise("SystemPowerIdleChanged", isIdle);
-    }
-
-    /// <summary>The UI update the service waits for goes ahead for the session named.</summary>
-    public void ProceedWithUIUpdate(uint sessionID)
-    {
-        Set("ProceededUIUpdateSession", sessionID);
-    }
 
     /// <summary>
     /// Tells the clients the service is stopping, then stops it: controllers handed out no longer

@@ -1,4 +1,7 @@
 using System;
+using Microsoft.Extensions.Logging.Abstractions;
+using PelvaZo.Services;
+using PelvaZo.Tests.Services;
 using PelvaZo.Services.Dto;
 using PelvaZo.Services.Dto.Notifications;
 using PelvaZo.Services.Interfaces;
@@ -7,17 +10,16 @@ using Xunit;
 
 namespace PelvaZo.Tests.Tray
 {
-    public class WindowsNotificationsFilterServiceTests
+    /// <summary>The filter reads the notification settings the program keeps through the protection service.</summary>
+    [Collection(ProtectionServiceCollection.Name)]
+    public class WindowsNotificationsFilterServiceTests : ProtectionServiceTest
     {
-        /// <summary>
-        /// Settings store holding one NotificationsSettings model.
-        /// </summary>
-        private sealed class SettingsStore : ICymeTro
+        private readonly CymeTro _store;
+
+        public WindowsNotificationsFilterServiceTests()
         {
-            public NotificationsSettings Notifications { get; } = new();
-            public event Action<ICymeTroModel, SettingId> SettingsChanged;
-            public void AddOrUpdate<TModel>(Action<TModel> function) where TModel : ICymeTroModel, new() => function((TModel)(object)Notifications);
-            public TModel GetModel<TModel>() where TModel : ICymeTroModel => (TModel)(object)Notifications;
+            _store = new CymeTro(_valreTec, new PoliciesService(_valreTec, _unsubscription, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
+            _valreTec.Connect();
         }
 
         private static bool Passes(ICymeTro store, NotificationType type)
@@ -34,10 +36,9 @@ namespace PelvaZo.Tests.Tray
         [InlineData(NotificationType.WhatsNew)]
         public void A_kind_turned_off_in_settings_is_held_back(NotificationType type)
         {
-            var store = new SettingsStore();
-            Assert.True(Passes(store, type));
+            Assert.True(Passes(_store, type));
 
-            store.AddOrUpdate<NotificationsSettings>(s =>
+            _store.AddOrUpdate<NotificationsSettings>(s =>
             {
                 s.ShowMaliciousWebsiteNotification = false;
                 s.ShowMalwareBlockedNotification = false;
@@ -48,18 +49,17 @@ namespace PelvaZo.Tests.Tray
                 s.ShowWebcamAccessDetectedNotification = false;
                 s.ShowWhatsNewNotifications = false;
             });
-            Assert.False(Passes(store, type));
+            Assert.False(Passes(_store, type));
         }
 
         [Fact]
         public void Turning_off_one_kind_leaves_the_others_and_prompts_always_pass()
         {
-            var store = new SettingsStore();
-            store.AddOrUpdate<NotificationsSettings>(s => s.ShowMalwareBlockedNotification = false);
+            _store.AddOrUpdate<NotificationsSettings>(s => s.ShowMalwareBlockedNotification = false);
 
-            Assert.False(Passes(store, NotificationType.RtpBlockedMalware));
-            Assert.True(Passes(store, NotificationType.WebsiteBlocked));
-            Assert.True(Passes(store, NotificationType.RtpActionPrompted));
+            Assert.False(Passes(_store, NotificationType.RtpBlockedMalware));
+            Assert.True(Passes(_store, NotificationType.WebsiteBlocked));
+            Assert.True(Passes(_store, NotificationType.RtpActionPrompted));
         }
     }
 }

@@ -58,7 +58,7 @@ public class TamperProtectionTests : IDisposable
     }
 
     [Fact]
-    public void A_password_that_differs_from_its_confirmation_or_has_outer_whitespace_is_refused()
+    public void A_password_that_differs_from_its_confirmation_is_empty_too_long_or_has_outer_whitespace_is_refused()
     {
         var passwordSet = false;
         _events.GetEvent<TamperProtectionPasswordSetEvent>().Subscribe(() => passwordSet = true);
@@ -69,6 +69,12 @@ public class TamperProtectionTests : IDisposable
 
         step.Submit(Secure(" one"), Secure(" one"));
         Assert.Equal(TranslationService.GetValue("PasswordsWhitespacesError"), step.ErrorText);
+
+        step.Submit(Secure(""), Secure(""));
+        Assert.Equal(TranslationService.GetValue("TamperPasswordBoxDescr"), step.ErrorText);
+        var tooLong = new string('x', 257);
+        step.Submit(Secure(tooLong), Secure(tooLong));
+        Assert.Equal(TranslationService.GetValue("TamperPasswordBoxDescr"), step.ErrorText);
 
         Assert.False(passwordSet);
         Assert.False(_policies.RestrictAccess);

@@ -15,7 +15,8 @@ using Xunit;
 
 namespace PelvaZo.Tests.Services
 {
-    public class HolocronServiceTests
+    [Collection(ProtectionServiceCollection.Name)]
+    public class HolocronServiceTests : ProtectionServiceTest
     {
         private const string Keys = """
             {"data":{"viewer":{"keystoneKeys":[
@@ -29,7 +30,8 @@ namespace PelvaZo.Tests.Services
         public async Task The_default_key_of_the_account_becomes_the_saved_subscription_and_a_failed_query_keeps_it()
         {
             var endpoint = new Endpoint { Answer = Keys };
-            var settings = new Settings();
+            var settings = new CymeTro(_valreTec, new PoliciesService(_valreTec, _unsubscription, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
+            _valreTec.Connect();
             var api = new HolocronApi(NullLoggerFactory.Instance, new DevelopmentEnvironmentService(), endpoint, new Headers());
             var service = new HolocronService(api, settings, NullLoggerFactory.Instance);
             service.Configure();
@@ -42,7 +44,7 @@ namespace PelvaZo.Tests.Services
             Assert.Equal("Premium", subscription.FriendlyProductName);
             Assert.Equal(new DateTime(2027, 3, 1, 0, 0, 0, DateTimeKind.Utc), subscription.ExpiresOn!.Value.ToUniversalTime());
             Assert.Equal(3, subscription.PremiumModule.Volume.Available);
-            Assert.Same(subscription, settings.Model.DefaultSubscription);
+            Assert.Equal("Premium", settings.GetModel<HolocronServiceSettings>().DefaultSubscription.FriendlyProductName);
 
             endpoint.Answer = """{"errors":[{"message":"unauthorized"}]}""";
             Assert.Same(subscription, await service.UpdateDefaultSubscriptionAsync());
@@ -76,14 +78,6 @@ namespace PelvaZo.Tests.Services
             public void SetupUserAgentHeader(HttpRequestHeaders headers) => headers.UserAgent.ParseAdd("test/1");
             public void SetupDeviceAuthorizationHeader(HttpRequestHeaders headers) => headers.Add("X-Device-Bearer", "device|machine");
             public Task SetupUserAuthorizationHeaderAsync(HttpRequestHeaders headers) => Task.CompletedTask;
-        }
-
-        private class Settings : ICymeTro
-        {
-            public HolocronServiceSettings Model { get; } = new();
-            public event Action<ICymeTroModel, SettingId>? SettingsChanged;
-            public void AddOrUpdate<TModel>(Action<TModel> function) where TModel : ICymeTroModel, new() => function((TModel)(ICymeTroModel)Model);
-            public TModel GetModel<TModel>() where TModel : ICymeTroModel => (TModel)(ICymeTroModel)Model;
         }
     }
 }

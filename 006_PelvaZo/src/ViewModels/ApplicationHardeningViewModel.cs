@@ -1,6 +1,5 @@
 using System;
 using System.Collections.ObjectModel;
-using PelvaZo.Core.Mvvm;
 using PelvaZo.Events.Dialogs;
 using PelvaZo.Models;
 using PelvaZo.Services.Interfaces;

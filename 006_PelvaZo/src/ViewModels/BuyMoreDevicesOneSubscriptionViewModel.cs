@@ -1,4 +1,3 @@
-using Draberia.UI.Controls.TableComparison;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;

@@ -11,12 +11,14 @@ using Prism.Regions;
 namespace PelvaZo.ViewModels;
 
 /// <summary>
-/// The tamper protection password step: the password and its confirmation must match and may not
-/// start or end with whitespace. A password that passes is set, and TamperProtectionPasswordSetEvent
+/// The tamper protection password step: the password and its confirmation must match, hold 1 to 256
+/// characters and may not start or end with whitespace. A password that passes is set, and TamperProtectionPasswordSetEvent
 /// lets the tamper protection screen apply the chosen areas.
 /// </summary>
 public class TamperProtectionSetPasswordViewModel : BindableBase, IRegionMemberLifetime
 {
+    private const int MaxPasswordLength = 256;
+
     private readonly IEventAggregator _eventAggregator;
     private readonly ITamperProtectionService _tamperProtectionService;
     private DelegateCommand _closeCommand;
@@ -51,6 +53,12 @@ public class TamperProtectionSetPasswordViewModel : BindableBase, IRegionMemberL
         if (text != confirmation.ToUnsecureString())
         {
             ErrorText = TranslationService.GetValue("PasswordsDoNotMatch");
+            return;
+        }
+
+        if (text.Length == 0 || text.Length > MaxPasswordLength)
+        {
+            ErrorText = TranslationService.GetValue("TamperPasswordBoxDescr");
             return;
         }
 
