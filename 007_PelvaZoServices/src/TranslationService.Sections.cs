@@ -184,8 +184,17 @@ public partial class TranslationService
         s_dictionary!.Add("AppAlreadyIncluded",                            "This app is already on the list.");
     }
 
+    /// <summary>
+    /// The advisor states the screen-reader text names (TrustedAdvisorScoreAccessibilityTextConverter
+    /// looks each state up by its name); the score ratings are in the advisor's section.
+    /// </summary>
     private static void AddAccessibilityItems()
     {
+        s_dictionary.Add("NeedsImprovement", "Needs improvement");
+        s_dictionary.Add("NoIssuesFound", "No issues found");
+        s_dictionary.Add("IssuesFound", "Issues found");
+        s_dictionary.Add("Loading", "Loading");
+        s_dictionary.Add("Waiting", "Waiting");
     }
 
     private static void AddMonthlySummaryItems()
@@ -194,6 +203,12 @@ public partial class TranslationService
         s_dictionary!.Add("ThreatsLockedDownAndNeutralized",               "Threats locked down and neutralized");
         s_dictionary!.Add("FilesScannedAndKeptInCheck",                    "Files scanned and kept in check");
         s_dictionary!.Add("ActionsTakenToStrengthenYourProtection",        "Actions taken to strengthen your protection");
+        s_dictionary.Add("MonthlySummaryDeviceScannedItemOk", "Your device was scanned in the last 7 days.");
+        s_dictionary.Add("MonthlySummaryDeviceScannedItemNotOk", "Your device hasn't been scanned in the last 7 days. Run a scan to check for threats.");
+        s_dictionary.Add("MonthlySummaryScheduledScanItemOk", "Scheduled scans are on and check your device regularly.");
+        s_dictionary.Add("MonthlySummaryScheduledScanItemNotOk", "Scheduled scans are off. Turn them on to check your device regularly.");
+        s_dictionary.Add("MonthlySummaryUpdatesItemOk", "Your app is up to date.");
+        s_dictionary.Add("MonthlySummaryUpdatesItemNotOk", "Your app hasn't been updated in the last 21 days. Check for updates.");
     }
 
     private static void AddFreeVpnItems()
