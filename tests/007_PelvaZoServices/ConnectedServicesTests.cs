@@ -183,10 +183,10 @@ namespace PelvaZo.Tests.Services
         public int DelayInterval { get; set; }
         public _SCLogLevel LogLevel { get; set; }
         public string ProductBuild => null;
-        public string ProductCode => null;
+        public string ProductCode { get; private set; }
         public string ShortProductName => null;
         public string LongProductName => null;
-        public string ProductVersion => null;
+        public string ProductVersion { get; private set; }
         public bool TryAccessSolsalixController => false;
         public bool IsSystemIdle => false;
         public string DataDir => null;
@@ -199,6 +199,8 @@ namespace PelvaZo.Tests.Services
         public void Connect(bool isReconnecting = false)
         {
             var controller = new ValreTecConnectionFactory().ConnectAsync(isReconnecting).GetAwaiter().GetResult();
+            ProductVersion = controller.ProductVersion;
+            ProductCode = controller.ProductCode;
             var context = _container.OpenScope();
             context.Use(controller);
             context.Use((IPoliciesControllerX)controller.PoliciesController);

@@ -3,10 +3,10 @@ using System.Text.Json.Serialization;
 namespace PelvaZo.Services.Dto.Models;
 
 /// <summary>
-/// A statistical telemetry report pushed for a machine; a report with a user id is sent with the
-/// user's authorization.
+/// A statistical telemetry report pushed for a machine: the measurements and the user id; a report
+/// with a user id is sent with the user's authorization.
 /// </summary>
-public class StatisticalTelemetryReport
+public class StatisticalTelemetryReport : StatisticalTelemetryMeasurements
 {
     [JsonPropertyName("user_id")]
     public string UserId { get; set; }
