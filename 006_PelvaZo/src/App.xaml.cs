@@ -431,6 +431,11 @@ public partial class App : PrismApplication
         // The standard rule settings are the advanced editor's fields in short; its view model serves both ("type" tells them apart).
         Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.CustomizeStandardRuleView).ToString(), typeof(ViewModels.CustomizeAdvancedRuleViewModel));
 
+        // The advanced exploit protection pages subscribe to the dialog's apply and restore events when
+        // made; one view model each, so a page shown again is the same one and no earlier copy writes.
+        containerRegistry.RegisterSingleton<ViewModels.ApplicationHardeningViewModel>();
+        containerRegistry.RegisterSingleton<ViewModels.ApplicationBehaviorProtectionViewModel>();
+
         // The trusted advisor modal that SpotlightService opens is the security advisor modal.
         containerRegistry.Register(typeof(object), typeof(Views.SecurityAdvisorView), "TrustedAdvisorView");
         // The first-scan flow's e-mail check is the identity e-mail verification under another name.

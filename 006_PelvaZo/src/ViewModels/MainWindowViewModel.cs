@@ -36,6 +36,9 @@ public class MainWindowViewModel
         eventAggregator.GetEvent<Navigation.MainContentRegionNavigationRequested>().Subscribe(NavigateMainContent);
         eventAggregator.GetEvent<MainWindowNavigationRequested>().Subscribe(Navigate);
         eventAggregator.GetEvent<MainWindowOpened>().Subscribe(OnOpened);
+        // App's update notice (fully updated, or a restart pending) opens the check-for-updates modal.
+        eventAggregator.GetEvent<CheckForUpdatesEvent>().Subscribe(options => NavigateModal(RegionNames.MainWindowSecondaryModalRegion,
+            nameof(SecondaryModalType.CheckForUpdates), new NavigationParameters { { CheckForUpdatesViewModel.OptionsParameter, options } }));
     }
 
     /// <summary>
@@ -137,7 +140,31 @@ public class MainWindowViewModel
     }
 
     /// <summary>
+    /// Modals whose screen stands under another name. The activation that a forced key or an affiliate
+    /// opens is the key or MB code entry ("isAffiliate"); the subscription information and the welcome's
+    /// activation are the subscription activation; claiming a trial is the premium trial welcome, whose
+    /// start shows the trial's progress and result on the activation result screen; more devices are
+    /// protected by choosing their system; an SSO user without a subscription but with the free VPN is
+    /// told the VPN is unlocked; the Teams upsell is the upgrade dialog ("isPremiumFeature").
+    /// </summary>
+    private static readonly Dictionary<string, string> ModalViews = new()
+    {
+        [nameof(SecondaryModalType.ActivateProtection)] = nameof(ActivateLicenseKeyOrMBCodeView),
+        [nameof(SecondaryModalType.Affiliate)] = nameof(ActivateLicenseKeyOrMBCodeView),
+        [nameof(SecondaryModalType.SubscriptionInformation)] = nameof(ActivateSubscriptionView),
+        [nameof(SecondaryModalType.LicenseActivation)] = nameof(ActivateSubscriptionView),
+        [nameof(SecondaryModalType.ClaimTrial)] = nameof(WelcomeToPremiumTrialView),
+        [nameof(SecondaryModalType.LicenseTrialization)] = nameof(WelcomeToPremiumTrialView),
+        [nameof(SecondaryModalType.TrialInformation)] = nameof(WelcomeToPremiumTrialView),
+        [nameof(SecondaryModalType.TrialActivationProgress)] = nameof(ActivationResultView),
+        [nameof(SecondaryModalType.ProtectMoreDevices)] = nameof(SelectOSView),
+        [nameof(SecondaryModalType.ActivationResultFailed)] = nameof(FreeVpnUnlockedView),
+        [nameof(SecondaryModalType.UnifiedNavigationTeamsDialog)] = nameof(UpgradeToPremiumView),
+    };
+
+    /// <summary>
     /// A few modal types already carry the suffix, such as ActivateWithMBCodeView.
     /// </summary>
-    private static string ViewName(string name) => name.EndsWith("View") ? name : name + "View";
+    private static string ViewName(string name) =>
+        ModalViews.TryGetValue(name, out var view) ? view : name.EndsWith("View") ? name : name + "View";
 }
