@@ -12,10 +12,12 @@ public class CleanControllerStandIn : ControllerBase
     private readonly Dictionary<string, QuarantineItem> _quarantine = new();
     private readonly List<string> _order = new();
     private readonly List<HistoryEntry> _history = new();
-    private bool _dorRequired;
+    private readonly List<PendingDOR> _dor = new();
+    private HistoryEntry? _dorCompleted;
 
     public CleanControllerStandIn(ValreTecControllerStandIn service) : base(service)
     {
+        RunDOR();
     }
 
     protected override Type ComInterface => typeof(ICleanControllerStandIn);
@@ -27,17 +29,85 @@ public class CleanControllerStandIn : ControllerBase
 
     public bool IsStartupComplete() => true;
 
-    /// <summary>A reboot is needed once an item could not be moved into quarantine.</summary>
-    public bool IsDORRequired() => _dorRequired;
+    /// <summary>An item that could not be moved into quarantine is deleted on reboot (DOR).</summary>
+    private record PendingDOR(string ScanId, DateTime LogTime, string ObjectPath);
+
+    private string DORFile => Path.Combine(Service.DataDir, "DOR.json");
+
+    /// <summary>A reboot is needed while an item waits to be deleted on it.</summary>
+    public bool IsDORRequired()
+    {
+        lock (Sync)
+        {
+            return _dor.Count > 0;
+        }
+    }
+
+    private void AddDOR(PendingDOR item)
+    {
+        lock (Sync)
+        {
+            _dor.Add(item);
+            File.WriteAllText(DORFile, JsonSerializer.Serialize(_dor));
+        }
+    }
+
+    /// <summary>
+    /// The reboot a DOR waits for is the service's next start on its data: the items are deleted,
+    /// those that can't be are marked failed in their scan's history log, and the DOR reads
+    /// completed with that log until a client clears it.
+    /// </summary>
+    private void RunDOR()
+    {
+        if (!File.Exists(DORFile))
+        {
+            return;
+        }
+
+        var pending = JsonSerializer.Deserialize<List<PendingDOR>>(File.ReadAllText(DORFile));
+        File.Delete(DORFile);
+        foreach (var scan in pending.GroupBy(item => (item.ScanId, item.LogTime)))
+        {
+            var failed = scan.Where(item =>
+            {
+                try
+                {
+                    File.Delete(item.ObjectPath);
+                    return false;
+                }
+                catch (Exception ex) when (ex is IOException or UnauthorizedAccessException)
+                {
+                    return true;
+                }
+            }).ToDictionary(item => item.ObjectPath, _ => "failed");
+            string logFile = Path.Combine(HistoryDir, scan.Key.ScanId.Trim('{', '}') + ".json");
+            if (File.Exists(logFile))
+            {
+                LogHistory(_CCHistoryLogType.CCHistoryLogType_Scan, scan.Key.ScanId, scan.Key.LogTime, File.ReadAllText(logFile));
+                LogClean(scan.Key.ScanId, failed);
+                _dorCompleted = _history[^1];
+            }
+        }
+    }
 
     public bool IsDORCompleted(out string historyFilePath, out string historyLogID, out _CCHistoryLogType historyLogType, out DateTime timestamp)
     {
-        (historyFilePath, historyLogID, historyLogType, timestamp) = (string.Empty, string.Empty, default, default);
-        return false;
+        HistoryEntry entry;
+        lock (Sync)
+        {
+            entry = _dorCompleted ?? new HistoryEntry { FilePath = string.Empty, LogID = string.Empty };
+        }
+
+        (historyFilePath, historyLogID, historyLogType, timestamp) = (entry.FilePath, entry.LogID, entry.LogType, entry.TimeStamp);
+        return _dorCompleted.HasValue;
     }
 
     public void ClearDORCompletedStatus()
     {
+        lock (Sync)
+        {
+            _dorCompleted = null;
+        }
     }
 
     /// <summary>A browser reset is asked for when a detection to clean lies in Chrome's profile.</summary>
@@ -78,10 +148,10 @@ public class CleanControllerStandIn : ControllerBase
             {
                 lastError = ex.HResult;
                 result = _QuarantineResult.CC_QUARANTINE_FAILED;
-                _dorRequired = true;
+                AddDOR(new PendingDOR(detections.ScanId, LogTimeOf(detections.ScanId), threat.ObjectName));
             }
 
-            actions[threat.ObjectName] = result == _QuarantineResult.CC_QUARANLINTE_SUCCESS ? "quarantined" : "failed";
+            actions[threat.ObjectName] = result == _QuarantineResult.CC_QUARANLINTE_SUCCESS ? "quarantined" : "deleteOnReboot";
             var item = new QuarantineItem(id, threat.ObjectName, _CCObjectType.CC_OBJECT_TYPE_FILE, threat.ThreatId, threat.ThreatName,
                 DateTime.Now.ToString("s"), result, size);
             if (result == _QuarantineResult.CC_QUARANLINTE_SUCCESS)
@@ -101,7 +171,7 @@ public class CleanControllerStandIn : ControllerBase
 
         LogClean(detections.ScanId, actions);
         Raise("CleanStateChanged", clientType, clientID, detectionResultsPath, detections.ScanId,
-            _dorRequired ? _CleanState.CS_COMPLETED_RESTART_REQUIRED : _CleanState.CS_COMPLETED_NO_RESTART, lastError, quarantined, remediated);
+            IsDORRequired() ? _CleanState.CS_COMPLETED_RESTART_REQUIRED : _CleanState.CS_COMPLETED_NO_RESTART, lastError, quarantined, remediated);
     }
 
     private record Detection(string ObjectName, int ThreatId, string ThreatName, string TraceId);
@@ -236,6 +306,14 @@ public class CleanControllerStandIn : ControllerBase
         Raise("HistoryLogAdded", logType, time, logId, entry.FilePath);
     }
 
+    private DateTime LogTimeOf(string logId)
+    {
+        lock (Sync)
+        {
+            return _history.FirstOrDefault(logged => logged.LogID == logId).TimeStamp;
+        }
+    }
+
     /// <summary>Marks in the scan's history log what the clean did with each object it was given.</summary>
     private void LogClean(string scanId, Dictionary<string, string> actions)
     {
@@ -260,7 +338,7 @@ public class CleanControllerStandIn : ControllerBase
             }
         }
 
-        log["ObjectsQuarantined"] = actions.Values.Count(action => action == "quarantined");
+        log["ObjectsQuarantined"] = log["Threats"].AsArray().Count(threat => (string)threat["MainTrace"]["ActionTaken"] == "quarantined");
         LogHistory(entry.LogType, scanId, entry.TimeStamp, log.ToJsonString());
     }
 

@@ -141,6 +141,22 @@ public abstract class ControllerBase
         }
     }
 
+    /// <summary>
+    /// Whether a premium layer may start: unless the licence entitles the install to it, the start
+    /// is refused and the layer reports that it stays off and that enabling it failed.
+    /// </summary>
+    protected bool StartEntitled(string stateEvent, object offState, string statusEvent, object failedStatus)
+    {
+        if (Service.IsPremiumEntitled)
+        {
+            return true;
+        }
+
+        Raise(stateEvent, offState);
+        Raise(statusEvent, failedStatus);
+        return false;
+    }
+
     /// <summary>Calls every handler subscribed to the event, in order of subscription.</summary>
     protected void Raise(string eventName, params object[] args)
     {

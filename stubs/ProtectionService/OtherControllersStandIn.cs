@@ -254,9 +254,14 @@ public class RTPControllerStandIn : ControllerBase
         }
     }
 
-    /// <summary>Protection turned on or off is reported by its state and its status.</summary>
+    /// <summary>Protection turned on or off is reported by its state and its status; turning it on needs the licence.</summary>
     public void StartProtection()
     {
+        if (!StartEntitled("StateChangedCallback", _RTPState.RTPStateDisabled, "StatusChangedCallback", _RTPStatus.RTP_FINISHED_ENABLED_PRODUCT_FAILURE))
+        {
+            return;
+        }
+
         Raise("StateChangedCallback", _RTPState.RTPStateEnabled);
         Raise("StatusChangedCallback", _RTPStatus.RTPSTATUS_ENABLED);
     }
@@ -350,6 +355,11 @@ public class MWACControllerStandIn : ControllerBase
 
     public void StartProtection()
     {
+        if (!StartEntitled("StateChangedCallback", (int)_MwacState.MwacStateDisabled, "StatusChangedCallback", (int)_MwacStatus.MWAC_FINISHED_ENABLED_PRODUCT_FAILURE))
+        {
+            return;
+        }
+
         Raise("StateChangedCallback", (int)_MwacState.MwacStateEnabled);
         Raise("StatusChangedCallback", (int)_MwacStatus.MwacStatusOn);
     }
@@ -403,23 +413,89 @@ public class MWACControllerStandIn : ControllerBase
 
     public void SetBFPProtocolSettings(_BFPProtocolType protocolType, bool enabled, int port) => Set("BFPProtocol," + protocolType, (enabled, port));
 
-    /// <summary>Brute-force protection restarts with the settings last set.</summary>
+    /// <summary>
+    /// Brute-force protection stops and starts again: it runs while it is turned on, with the
+    /// settings last set as those in effect, and reports the state it came back in.
+    /// </summary>
     public void RestartBFP()
     {
+        bool enabled = Get<bool>("EnableBFP");
+        Set("BFPInEffect", enabled ? (Get<object>("BFPSettings"), Get<object>("BFPProtocol," + _BFPProtocolType.BfpProtocolRDP)) : null);
+        Raise("BFPStateChangedCallback", enabled);
     }
 
-    /// <summary>The browsers are found in the Windows registry, which this machine lacks: none is known.</summary>
+    /// <summary>
+    /// The browsers the service knows, numbered as the program numbers browsers: the names of their
+    /// programs, the folder of their profiles under the user's home, and whether Browser Guard is
+    /// made for them (Chrome and Edge, as the program's settings page tells the default browser apart).
+    /// </summary>
+    private static readonly (int Id, string Name, string[] Programs, string Profiles, bool BgSupported)[] s_browsers =
+    [
+        (1, "Google Chrome", ["google-chrome", "google-chrome-stable", "chrome"], ".config/google-chrome", true),
+        (2, "Microsoft Edge", ["microsoft-edge", "microsoft-edge-stable", "msedge"], ".config/microsoft-edge", true),
+        (3, "Firefox", ["firefox"], ".mozilla/firefox", false),
+        (4, "Brave", ["brave-browser", "brave"], ".config/BraveSoftware/Brave-Browser", false),
+    ];
+
+    private const string BrowserGuardName = "Draberia Browser Guard";
+
+    /// <summary>The service answers for the user the UI named by SetUserSid, who runs it here; any other SID names no user it knows.</summary>
+    private bool IsKnownUser(string userSid) => !string.IsNullOrEmpty(userSid) && userSid == Get<string>("UserSid");
+
+    private static string Home => Environment.GetFolderPath(Environment.SpecialFolder.UserProfile, Environment.SpecialFolderOption.DoNotVerify);
+
+    /// <summary>The browser's program on the PATH, or null when it isn't installed.</summary>
+    private static string ProgramOf(int browserId) => s_browsers.Where(browser => browser.Id == browserId)
+        .SelectMany(browser => browser.Programs)
+        .SelectMany(program => (Environment.GetEnvironmentVariable("PATH") ?? string.Empty).Split(Path.PathSeparator, StringSplitOptions.RemoveEmptyEntries)
+            .Select(folder => Path.Combine(folder, program)))
+        .FirstOrDefault(File.Exists);
+
+    /// <summary>The user's default browser: the handler of http links in the desktop's mimeapps.list.</summary>
+    private int DefaultBrowserOf(string userSid)
+    {
+        string list = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "mimeapps.list");
+        if (!IsKnownUser(userSid) || !File.Exists(list))
+        {
+            return 0;
+        }
+
+        string handler = File.ReadLines(list).Where(line => line.StartsWith("x-scheme-handler/http=", StringComparison.Ordinal))
+            .Select(line => line[(line.IndexOf('=') + 1)..].Split(';')[0]).FirstOrDefault() ?? string.Empty;
+        return s_browsers.FirstOrDefault(browser => handler.Contains(browser.Programs[0], StringComparison.OrdinalIgnoreCase)).Id;
+    }
+
     public void GetDefaultBrowser(string userSid, out _WebBrowserID browserId, out string name, out string path) =>
-        (browserId, name, path) = (default, string.Empty, string.Empty);
+        GetDefaultBrowserEx(userSid, out browserId, out name, out path, out _);
 
-    public void GetDefaultBrowserEx(string userSid, out _WebBrowserID browserId, out string name, out string path, out bool isBrowserRunning) =>
-        (browserId, name, path, isBrowserRunning) = (default, string.Empty, string.Empty, false);
+    public void GetDefaultBrowserEx(string userSid, out _WebBrowserID browserId, out string name, out string path, out bool isBrowserRunning)
+    {
+        var browser = s_browsers.FirstOrDefault(known => known.Id == DefaultBrowserOf(userSid));
+        browserId = (_WebBrowserID)browser.Id;
+        name = browser.Name ?? string.Empty;
+        path = ProgramOf(browser.Id) ?? string.Empty;
+        isBrowserRunning = browser.Programs?.Any(program => System.Diagnostics.Process.GetProcessesByName(program).Length > 0) == true;
+    }
 
-    public void IsBrowserInstalled(_WebBrowserID browserId, out bool isInstalled) => isInstalled = false;
+    public void IsBrowserInstalled(_WebBrowserID browserId, out bool isInstalled) => isInstalled = ProgramOf((int)browserId) != null;
 
-    public void IsBgInstalled(string userSid, _WebBrowserID browserId, out bool isInstalled, out bool isEnabled) => (isInstalled, isEnabled) = (false, false);
+    /// <summary>
+    /// Browser Guard is installed for the user when one of the browser's profiles holds it among
+    /// its extensions; the browser's own switch for it is not read, so an installed one counts as on.
+    /// </summary>
+    public void IsBgInstalled(string userSid, _WebBrowserID browserId, out bool isInstalled, out bool isEnabled)
+    {
+        var browser = s_browsers.FirstOrDefault(known => known.Id == (int)browserId);
+        string profiles = browser.Profiles == null ? null : Path.Combine(Home, browser.Profiles);
+        var options = new EnumerationOptions { RecurseSubdirectories = true, MaxRecursionDepth = 4, IgnoreInaccessible = true };
+        isInstalled = IsKnownUser(userSid) && Directory.Exists(profiles)
+            && Directory.EnumerateFiles(profiles, "manifest.json", options).Concat(Directory.EnumerateFiles(profiles, "extensions.json", options))
+                .Any(file => File.ReadAllText(file).Contains(BrowserGuardName, StringComparison.OrdinalIgnoreCase));
+        isEnabled = isInstalled;
+    }
 
-    public void IsDefaultBrowserBgSupported(string userSid, out bool isBgSupported) => isBgSupported = false;
+    public void IsDefaultBrowserBgSupported(string userSid, out bool isBgSupported) =>
+        isBgSupported = s_browsers.Any(browser => browser.Id == DefaultBrowserOf(userSid) && browser.BgSupported);
 }
 
 /// <summary>Ransomware protection: exclusions and the protection's on/off state.</summary>
@@ -435,6 +511,11 @@ public class ArwControllerStandIn : ControllerBase
 
     public void StartProtection()
     {
+        if (!StartEntitled("StateChangedCallback", _ArwState.ArwStateDisabled, "StatusChangedCallback", _ArwStatus.ARW_FINISHED_ENABLED_PRODUCT_FAILURE))
+        {
+            return;
+        }
+
         Raise("StateChangedCallback", _ArwState.ArwStateEnabled);
         Raise("StatusChangedCallback", _ArwStatus.ARW_STATUS_ENABLED);
     }
@@ -487,14 +568,22 @@ public class AEControllerStandIn : ControllerBase
 
     protected override Type ComInterface => typeof(IAEControllerX);
 
-    public void StartProtection() => ChangeState(_AeState.AeStateEnabled);
+    public void StartProtection()
+    {
+        if (StartEntitled("StateChanged", (int)_AeState.AeStateDisabled, "StatusChanged", (int)_AeStatus.AE_FINISHED_ENABLED_PRODUCT_FAILURE))
+        {
+            ChangeState(_AeState.AeStateEnabled);
+        }
+    }
 
     public void StopProtection() => ChangeState(_AeState.AeStateDisabled);
 
+    /// <summary>The protection's status follows its state: enabled while it runs, disabled otherwise.</summary>
     private void ChangeState(_AeState state)
     {
         Set("State", state);
         Raise("StateChanged", (int)state);
+        Raise("StatusChanged", (int)(state == _AeState.AeStateEnabled ? _AeStatus.AeEnabled : _AeStatus.AeDisabled));
     }
 
     public string[] GetExclusionIDs() => _exclusions.Ids();
@@ -570,10 +659,19 @@ public class AEControllerStandIn : ControllerBase
 
     public int GetAeOption(_AeOptionName optionName) => _options[(int)optionName];
 
-    /// <summary>Each option applies to every application family: one bit per family.</summary>
-    public int GetAeOptionValidFamilies(_AeOptionName optionName) => (1 << Enum.GetValues<_AeAppFamilyId>().Distinct().Count()) - 1;
+    /// <summary>
+    /// The application families an option can be set for, one bit a family: the options named for
+    /// Office apply to Office alone, the others to every family.
+    /// </summary>
+    public int GetAeOptionValidFamilies(_AeOptionName optionName) => optionName switch
+    {
+        _AeOptionName.AeOption_CfgCreateProcessBlockOverrideNonSepManagedMsOfficeChildProcess or _AeOptionName._AeOptionBlockMacOfficeThreats =>
+            1 << (int)_AeAppFamilyId.AeFamilyIdMsOffice,
+        _ when Enum.IsDefined(optionName) => (1 << Enum.GetValues<_AeAppFamilyId>().Distinct().Count()) - 1,
+        _ => throw new ArgumentException($"No option {optionName}.", nameof(optionName)),
+    };
 
-    public int[] GetAllAeOptionValidFamilies() => _options.Select(_ => GetAeOptionValidFamilies(default)).ToArray();
+    public int[] GetAllAeOptionValidFamilies() => Enum.GetValues<_AeOptionName>().Distinct().Select(GetAeOptionValidFamilies).ToArray();
 
     /// <summary>The browser cache files the UI collected for a blocked exploit, kept under the block's id.</summary>
     public void ProcessBrowserCacheFileList(string blockId, string cacheFileListFileName) =>

@@ -118,7 +118,10 @@ public class ScannerStandIn : ControllerBase
         Raise("ScanStateChangedCallback", _state);
     }
 
-    /// <summary>The files a phase covers: the file system phase takes the custom paths, less the exclusions.</summary>
+    /// <summary>
+    /// The files a phase covers: the file system phase walks the custom paths, or, where a scan names
+    /// none, the places its type covers; the exclusions and the service's own data are left out.
+    /// </summary>
     private List<string> ItemsOf(_ScanPhase phase)
     {
         var items = new List<string>();
@@ -127,7 +130,17 @@ public class ScannerStandIn : ControllerBase
             return items;
         }
 
-        foreach (string path in _parameters.GetCustomScanPaths())
+        string[] paths = _parameters.GetCustomScanPaths();
+        if (paths.Length == 0)
+        {
+            paths = PlacesOf(_parameters.GetTypeV2());
+        }
+
+        // A walk passes over the service's data, the mount points of drives that aren't fixed
+        // (the system's virtual folders among them) and the places walked on their own.
+        var skipped = DriveInfo.GetDrives().Where(drive => drive.DriveType != DriveType.Fixed).Select(drive => drive.RootDirectory.FullName)
+            .Concat(paths).Append(Service.DataDir).Select(path => Path.TrimEndingDirectorySeparator(Path.GetFullPath(path))).ToHashSet();
+        foreach (string path in paths)
         {
             if (File.Exists(path))
             {
@@ -135,12 +148,73 @@ public class ScannerStandIn : ControllerBase
             }
             else if (Directory.Exists(path))
             {
-                var options = new EnumerationOptions { RecurseSubdirectories = true, IgnoreInaccessible = true, AttributesToSkip = FileAttributes.ReparsePoint };
-                items.AddRange(Directory.EnumerateFiles(path, "*", options).Select(Path.GetFullPath));
+                items.AddRange(Walk(Path.GetFullPath(path), skipped));
             }
         }
 
         return items.Where(item => !_controller.IsExcluded(item)).Distinct().ToList();
+    }
+
+    /// <summary>
+    /// The places a scan type covers: the threat and quick scans the user's folders that malware
+    /// lands in, the full scan the root of every fixed drive, a custom scan nothing but its paths.
+    /// </summary>
+    private static string[] PlacesOf(_ScanType scanType)
+    {
+        if (scanType == _ScanType.CustomScan)
+        {
+            return [];
+        }
+
+        if (scanType == _ScanType.ScanType_Full)
+        {
+            return DriveInfo.GetDrives().Where(drive => drive.DriveType == DriveType.Fixed).Select(drive => drive.RootDirectory.FullName).ToArray();
+        }
+
+        static string Folder(Environment.SpecialFolder folder) => Environment.GetFolderPath(folder, Environment.SpecialFolderOption.DoNotVerify);
+        string home = Folder(Environment.SpecialFolder.UserProfile);
+        string startup = Folder(Environment.SpecialFolder.Startup);
+        string[] places =
+        [
+            home.Length == 0 ? string.Empty : Path.Combine(home, "Downloads"),
+            Folder(Environment.SpecialFolder.DesktopDirectory),
+            Folder(Environment.SpecialFolder.MyDocuments),
+            Path.GetTempPath(),
+            // The desktop's autostart folder where the system has no startup folder of its own.
+            startup.Length > 0 ? startup : Path.Combine(Folder(Environment.SpecialFolder.ApplicationData), "autostart"),
+        ];
+        return places.Where(Path.IsPathFullyQualified).ToArray();
+    }
+
+    /// <summary>The files under a folder, passing over the folders skipped, links and what can't be read.</summary>
+    private IEnumerable<string> Walk(string root, HashSet<string> skipped)
+    {
+        var options = new EnumerationOptions { IgnoreInaccessible = true, AttributesToSkip = FileAttributes.ReparsePoint };
+        var folders = new Stack<string>([root]);
+        while (folders.TryPop(out string folder))
+        {
+            _cancel.Token.ThrowIfCancellationRequested();
+            string[] files, subfolders;
+            try
+            {
+                files = Directory.GetFiles(folder, "*", options);
+                subfolders = Directory.GetDirectories(folder, "*", options);
+            }
+            catch (Exception ex) when (ex is IOException or UnauthorizedAccessException)
+            {
+                continue;
+            }
+
+            foreach (string file in files)
+            {
+                yield return file;
+            }
+
+            foreach (string subfolder in subfolders.Where(subfolder => !skipped.Contains(subfolder)))
+            {
+                folders.Push(subfolder);
+            }
+        }
     }
 
     private void ScanFile(string file)

@@ -9,9 +9,10 @@ using PelvaZo.Services.Interfaces.Controllers;
 namespace Draberia.ProtectionService;
 
 /// <summary>
-/// Connects to the selected region and reports each state by VPNConnectionStateChangedCallback;
-/// a region with no free server is refused, as the service has no paid licence. Settings set are
-/// reported back by their Changed events.
+/// Connects to the selected region and reports each state by VPNConnectionStateChangedCallback, as
+/// far as the licence controller's module data entitles the install: every region on a licence or
+/// trial of the privacy module, the regions with a free server while the free VPN is available,
+/// none otherwise (VPNStatusCodeNotEntitled). Settings set are reported back by their Changed events.
 /// </summary>
 public class VPNControllerStandIn : ControllerBase
 {
@@ -112,7 +113,10 @@ public class VPNControllerStandIn : ControllerBase
             exitServer = _exitServer;
         }
 
-        if (!s_regions.Single(region => region.Id == exitServer).Modes.Contains(Free))
+        var (licenseState, freeStatus) = Service.Licence(_LicenseModule.kPrivacy);
+        bool entitled = licenseState is "licensed" or "trial"
+            || (freeStatus == "available" && s_regions.Single(region => region.Id == exitServer).Modes.Contains(Free));
+        if (!entitled)
         {
             SetState(_VPNConnectionState.VPNConnectionStateDisconnected, _VPNStatusCode.VPNStatusCodeNotEntitled);
             return;

@@ -1,5 +1,6 @@
 // Stand-in for the protection service's root (ValreTec) controller: its settings and the controllers it hands out.
 using System.Reflection;
+using System.Text.Json;
 using Draberia.Protection.Interop;
 using PelvaZo.Services.Interfaces.Controllers;
 
@@ -47,6 +48,20 @@ public class ValreTecControllerStandIn : ControllerBase
     internal LogControllerStandIn Log { get; }
 
     internal CleanControllerStandIn Clean => (CleanControllerStandIn)_controllers[_ControllerId.CID_Remediation];
+
+    /// <summary>
+    /// What the licence controller's module data says of a module: its licence state ("free",
+    /// "licensed", "trial", ...) and, for the privacy module, the free VPN status.
+    /// </summary>
+    internal (string LicenseState, string FreeStatus) Licence(_LicenseModule module)
+    {
+        using var data = JsonDocument.Parse(((ILicenseControllerStandIn)LicenseController).GetModuleData(module));
+        string Text(string name) => data.RootElement.TryGetProperty(name, out var value) && value.ValueKind == JsonValueKind.String ? value.GetString() : null;
+        return (Text("LicenseState"), Text("FreeStatus"));
+    }
+
+    /// <summary>The premium layers run only on a licence, a trial or a licence in its grace days.</summary>
+    internal bool IsPremiumEntitled => Licence(_LicenseModule.kPremium).LicenseState is "licensed" or "trial" or "licenseGrace";
 
     public string DataDir => Get<string>(nameof(DataDir));
 

@@ -21,12 +21,32 @@ namespace PelvaZo.Tests.Services
         private static readonly string s_testSignature = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$" + "EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
         private static readonly TimeSpan s_timeout = TimeSpan.FromSeconds(20);
 
+        /// <summary>The user's folders are those of a home of the test's own (the collection runs alone).</summary>
         [Fact]
-        public async Task A_scan_reports_its_phases_progress_and_the_threats_of_the_items_given()
+        public async Task A_threat_scan_reports_its_phases_progress_and_the_threats_in_the_users_downloads()
+        {
+            string home = Path.Combine(_root.FullName, "home");
+            var previous = new[] { "HOME", "TMPDIR", "XDG_CONFIG_HOME" }.ToDictionary(name => name, Environment.GetEnvironmentVariable);
+            Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("TMPDIR", Directory.CreateDirectory(Path.Combine(home, "tmp")).FullName);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            try
+            {
+                await ThreatScanAsync(ItemsToScan(Path.Combine(home, "Downloads")).Infected);
+            }
+            finally
+            {
+                foreach (var (name, value) in previous)
+                {
+                    Environment.SetEnvironmentVariable(name, value);
+                }
+            }
+        }
+
+        private async Task ThreatScanAsync(string infected)
         {
             var scanService = new ScanService(_valreTec, NullLoggerFactory.Instance, _unsubscription);
             _valreTec.Connect();
-            var (folder, infected) = ItemsToScan();
             var phases = new List<_ScanPhase>();
             var threats = new List<string>();
             var completed = new TaskCompletionSource();
@@ -40,9 +60,7 @@ namespace PelvaZo.Tests.Services
                 }
             };
 
-            var parameters = scanService.GetScanParameters(_ScanType.ScanType_Custom);
-            parameters.AddCustomScanPath(folder);
-            scanService.StartScan(parameters);
+            scanService.StartScan(scanService.GetScanParameters(_ScanType.ThreatScan));
             await completed.Task.WaitAsync(s_timeout);
 
             Assert.Equal(Enum.GetValues<_ScanPhase>().Distinct(), phases.Distinct());
@@ -58,7 +76,7 @@ namespace PelvaZo.Tests.Services
             var scanService = new ScanService(_valreTec, NullLoggerFactory.Instance, _unsubscription);
             var cleanService = new CleanService(_valreTec, _unsubscription);
             _valreTec.Connect();
-            var (folder, infected) = ItemsToScan();
+            var (folder, infected) = ItemsToScan(Path.Combine(_root.FullName, "items"));
 
             string resultsPath = await ScanAsync(scanService, folder);
             var quarantined = await CleanAsync(cleanService, resultsPath);
@@ -115,9 +133,31 @@ namespace PelvaZo.Tests.Services
             Assert.Equal(_LicenseStateEnum.Free, licenseService.LicenseStatePremium);
         }
 
-        private (string Folder, string Infected) ItemsToScan()
+        [Fact]
+        public void A_free_install_cannot_start_a_premium_protection_layer()
         {
-            string folder = Directory.CreateDirectory(Path.Combine(_root.FullName, "items")).FullName;
+            var os = new OSFacilities();
+            var rtpService = new RTPService(_valreTec, os, NullLoggerFactory.Instance, _unsubscription);
+            var mwacService = new MWACService(_valreTec, os, _unsubscription, NullLoggerFactory.Instance);
+            var arwService = new ARWService(_valreTec, os, NullLoggerFactory.Instance, _unsubscription);
+            var aeService = new AeService(_valreTec, os, _unsubscription, NullLoggerFactory.Instance);
+            _valreTec.Connect();
+
+            rtpService.StartProtection();
+            mwacService.StartProtection();
+            arwService.StartProtection();
+            aeService.StartProtection();
+
+            Assert.Equal((_RTPState.RTPStateDisabled, _RTPStatus.RTP_FINISHED_ENABLED_PRODUCT_FAILURE), (rtpService.State, rtpService.Status));
+            Assert.Equal((_MwacState.MwacStateDisabled, _MwacStatus.MWAC_FINISHED_ENABLED_PRODUCT_FAILURE), (mwacService.ProtectionState, mwacService.ProtectionStatus));
+            Assert.Equal((_ArwState.ArwStateDisabled, _ArwStatus.ARW_FINISHED_ENABLED_PRODUCT_FAILURE), (arwService.ProtectionState, arwService.ProtectionStatus));
+            Assert.Equal((_AeState.AeStateDisabled, _AeStatus.AE_FINISHED_ENABLED_PRODUCT_FAILURE), (aeService.ProtectionState, aeService.ProtectionStatus));
+            Assert.False(rtpService.IsProtectionEnabled || mwacService.IsProtectionEnabled || arwService.IsProtectionEnabled || aeService.IsProtectionEnabled);
+        }
+
+        private (string Folder, string Infected) ItemsToScan(string path)
+        {
+            string folder = Directory.CreateDirectory(path).FullName;
             File.WriteAllText(Path.Combine(folder, "readme.txt"), "nothing to find here");
             string infected = Path.Combine(folder, "sample.com");
             File.WriteAllText(infected, s_testSignature);
@@ -210,7 +250,12 @@ namespace PelvaZo.Tests.Services
             context.Use((ITelemetryControllerX)controller.TelemetryController);
             context.Use((ILogControllerX)controller.LogController);
             context.Use((IVPNControllerX)controller.VPNController);
-            foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation, _ControllerId.CID_VPN, _ControllerId.CID_Update })
+            context.Use(controller.RTPController);
+            context.Use(controller.MWACController);
+            context.Use(controller.ArwController);
+            context.Use(controller.AeController);
+            foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation, _ControllerId.CID_VPN,
+                _ControllerId.CID_Update, _ControllerId.CID_RTP, _ControllerId.CID_MWAC, _ControllerId.CID_ARW, _ControllerId.CID_AE })
             {
                 NewServiceContextCreated?.Invoke(context, controllerId);
             }

@@ -40,38 +40,30 @@ namespace PelvaZo.Tests.Services
             _root.Delete(true);
         }
 
+        /// <summary>The licence is never paid and reports no free VPN, so no region may be connected to.</summary>
         [Fact]
-        public void A_connect_reaches_the_connected_state_and_a_region_change_reads_back()
+        public void A_free_install_is_refused_every_region_and_a_region_change_reads_back()
         {
             var selected = new List<(string, string)>();
             _vpnService.SelectedServerRegionChanged += (exit, entry) => selected.Add((exit, entry));
 
             _vpnService.Connect();
             _vpnService.SetSelectedRegion("de_fra", "se_sto");
+            _vpnService.Connect();
 
-            Assert.Equal(VpnState.Connected, _vpnService.VpnState);
-            Assert.Equal(VpnState.Connecting, _states[0].Item1);
-            Assert.True(_settings.GetModel<ApplicationSettings>().WasVpnUsed);
+            Assert.Equal(VpnState.Disconnected, _vpnService.VpnState);
+            Assert.Equal(Enumerable.Repeat((VpnState.Disconnected, _VPNStatusCode.VPNStatusCodeNotEntitled), 2), _states);
+            Assert.False(_settings.GetModel<ApplicationSettings>().WasVpnUsed);
             Assert.Equal([("de_fra", "se_sto")], selected);
             _vpnService.GetSelectedRegion(out string exitServer, out string entryServer);
             Assert.Equal(("de_fra", "se_sto"), (exitServer, entryServer));
             Assert.Contains(_vpnService.ServerRegionList.ServerRegions, region => region.UniqueID == "de_fra");
-        }
-
-        [Fact]
-        public void A_region_with_no_free_server_is_refused_and_an_unknown_one_fails()
-        {
-            _vpnService.SetSelectedRegion("us_nyc", string.Empty);
-            _vpnService.Connect();
-
-            Assert.Equal([(VpnState.Disconnected, _VPNStatusCode.VPNStatusCodeNotEntitled)], _states);
             Assert.Throws<ArgumentException>(() => _vpnService.SetSelectedRegion("xx_none", string.Empty));
         }
 
         [Fact]
         public void A_pause_counts_down_to_the_reconnect_and_a_disconnect_ends_it()
         {
-            _vpnService.Connect();
             _vpnService.PauseVPN(VPNPauseType.Pause15Mins);
 
             Assert.Equal(VpnState.Paused, _vpnService.VpnState);
