@@ -1,4 +1,4 @@
-// Stand-in for the protection service's clean controller: quarantines what a scan detected, lists, restores and deletes it, and keeps the history log of scans and cleans.
+// Stand-in for the protection service's clean controller: quarantines what a scan detected (what it can't move is deleted on the next start), lists, restores and deletes it, and keeps the history log of scans and cleans.
 using System.Runtime.InteropServices;
 using System.Text.Json;
 using System.Text.Json.Nodes;

@@ -1,4 +1,4 @@
-// Stand-ins for the protection service's other controllers (policies, update, log, cloud, telemetry, RTP, MWAC, AE, ARW, SP): settings and lists kept in memory.
+// Stand-ins for the protection service's other controllers (policies, update, log, cloud, telemetry, RTP, MWAC, AE, ARW, SP): settings and lists kept in memory; the premium layers start only as the licence allows.
 using System.Net.NetworkInformation;
 using System.Text.Json;
 using Draberia.Protection.Interop;

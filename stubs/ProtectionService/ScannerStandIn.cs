@@ -1,4 +1,4 @@
-// Stand-in for the protection service's scanner: runs one scan through its phases over the items it was given.
+// Stand-in for the protection service's scanner: runs one scan through its phases over the paths it was given, or the places its scan type covers.
 using System.Diagnostics;
 using System.IO.Compression;
 using System.Runtime.InteropServices;
