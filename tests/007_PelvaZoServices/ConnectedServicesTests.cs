@@ -210,7 +210,12 @@ namespace PelvaZo.Tests.Services
             context.Use((ITelemetryControllerX)controller.TelemetryController);
             context.Use((ILogControllerX)controller.LogController);
             context.Use((IVPNControllerX)controller.VPNController);
-            foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation, _ControllerId.CID_VPN, _ControllerId.CID_Update })
+            context.Use((IRTPControllerX)controller.RTPController);
+            context.Use((IMWACControllerX)controller.MWACController);
+            context.Use((IArwControllerX)controller.ArwController);
+            context.Use((IAEControllerX)controller.AeController);
+            foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation, _ControllerId.CID_VPN, _ControllerId.CID_Update,
+                         _ControllerId.CID_RTP, _ControllerId.CID_MWAC, _ControllerId.CID_ARW, _ControllerId.CID_AE })
             {
                 NewServiceContextCreated?.Invoke(context, controllerId);
             }

@@ -475,7 +475,7 @@ namespace PelvaZo.ViewModels
                 Location = rtpExclusion.Path,
                 Type = rtpExclusion.ExclusionType switch
                                     {
-                                        Draberia.Protection.Interop._RtpExclusionType.RealtimeProtection_File_Dir => CommonExclusionType.FileFolder,
+                                        Draberia.Protection.Interop._RtpExclusionType.RealtimeProtection_File_Dir or Draberia.Protection.Interop._RtpExclusionType.RTP_EXCLUSION_FOLDER => CommonExclusionType.FileFolder,
                                         Draberia.Protection.Interop._RtpExclusionType.RealtimeProtection_ProgramMemoryExtensionCode => CommonExclusionType.ExecStackingCode,
                                         _ => CommonExclusionType.Other
                                     },
@@ -564,7 +564,7 @@ namespace PelvaZo.ViewModels
                            Location = arwExclusion.Data,
                            Type = arwExclusion.ExclusionType switch
                                   {
-                                      Draberia.Protection.Interop._ArwExclusionType.AntiRansomware_File_Dir => CommonExclusionType.FileFolder,
+                                      Draberia.Protection.Interop._ArwExclusionType.AntiRansomware_File_Dir or Draberia.Protection.Interop._ArwExclusionType.ARW_EXCLUSION_FOLDER => CommonExclusionType.FileFolder,
                                       Draberia.Protection.Interop._ArwExclusionType.AntiRansomware_ProcessPath => CommonExclusionType.ExecStackingCode,
                                       _ => CommonExclusionType.Other
                                   },

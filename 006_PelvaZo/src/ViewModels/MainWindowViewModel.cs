@@ -139,5 +139,16 @@ public class MainWindowViewModel
     /// <summary>
     /// A few modal types already carry the suffix, such as ActivateWithMBCodeView.
     /// </summary>
-    private static string ViewName(string name) => name.EndsWith("View") ? name : name + "View";
+    private static string ViewName(string name) => s_modalViews.GetValueOrDefault(name) ?? (name.EndsWith("View") ? name : name + "View");
+
+    /// <summary>
+    /// Modals shown on a screen of another name: the allow list edits a file or folder, a website
+    /// and an exploit entry on the screen that adds one.
+    /// </summary>
+    private static readonly Dictionary<string, string> s_modalViews = new()
+    {
+        [nameof(SecondaryModalType.ExclusionListFile)] = nameof(AllowList_AddFileOrFolderView),
+        [nameof(SecondaryModalType.ExclusionListWeb)] = nameof(AllowList_AddWebsiteView),
+        [nameof(SecondaryModalType.ExclusionListHash)] = nameof(AllowList_AddPreviouslyDetectedExploitView),
+    };
 }
