@@ -176,6 +176,8 @@ public partial class TranslationService
 
     private static void AddWebcamMonitoringItems()
     {
+        s_dictionary!.Add("WebcamAccessNotificationTitle",                 "An app is using your webcam");
+        s_dictionary!.Add("WebcamAccessNotificationDescription",           "This app started using your webcam. If you don't recognize it, review it in Privacy Controls.");
     }
 
     private static void AddNotificationsSuppressionItems()
@@ -194,6 +196,8 @@ public partial class TranslationService
         s_dictionary!.Add("ThreatsLockedDownAndNeutralized",               "Threats locked down and neutralized");
         s_dictionary!.Add("FilesScannedAndKeptInCheck",                    "Files scanned and kept in check");
         s_dictionary!.Add("ActionsTakenToStrengthenYourProtection",        "Actions taken to strengthen your protection");
+        s_dictionary!.Add("MonthlySummaryNotificationTitle",               "Your monthly security summary is ready");
+        s_dictionary!.Add("MonthlySummaryNotificationDescription",         "See how Draberia protected your device this month.");
     }
 
     private static void AddFreeVpnItems()

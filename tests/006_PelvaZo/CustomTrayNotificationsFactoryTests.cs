@@ -1,6 +1,19 @@
+using Draberia.Protection.Interop;
+using Microsoft.Extensions.Logging.Abstractions;
+using PelvaZo.Core;
+using PelvaZo.Core.Enums;
+using PelvaZo.Core.Interfaces;
+using PelvaZo.Events;
 using PelvaZo.NotificationFactories;
 using PelvaZo.Services;
 using PelvaZo.Services.Dto.Notifications;
+using PelvaZo.Services.Enums.FileShredder;
+using PelvaZo.Services.Interfaces;
+using PelvaZo.Services.Notifications;
+using PelvaZo.Services.Services;
+using PelvaZo.Tray;
+using Prism.Events;
+using WindowsFirewallControl;
 using Xunit;
 
 namespace PelvaZo.Tests.PelvaZo;
@@ -11,9 +24,50 @@ namespace PelvaZo.Tests.PelvaZo;
 [Collection("TranslationService")]
 public class CustomTrayNotificationsFactoryTests
 {
-    private readonly CustomTrayNotificationsFactory _factory = new();
+    private readonly EventAggregator _events = new();
+    private readonly CustomTrayNotificationsFactory _factory;
 
-    public CustomTrayNotificationsFactoryTests() => TranslationService.LanguageCode = "en-US";
+    public CustomTrayNotificationsFactoryTests()
+    {
+        TranslationService.LanguageCode = "en-US";
+        _factory = new CustomTrayNotificationsFactory(_events, new TamperProtectionService(null, null, new DateTimeService()));
+    }
+
+    [Fact]
+    public void Scheduled_notices_become_toasts_in_the_schedulers_order()
+    {
+        // The registry's default: notices are grouped.
+        var registry = Fake.Of<IRegistryService>((method, _) =>
+            method.Name == nameof(IRegistryService.GetNotificationsOverrideCategoryEnabled) ? true : null);
+        var scheduler = new NotificationsScheduler(new NotificationMetadataFactory(registry), NullLoggerFactory.Instance);
+        var scan = new ScanNotification("ScanNotification", hasDetections: true);
+        var website = new WebsiteBlockedNotification("WebsiteBlockedNotification", "1", false, "list",
+            "bad.example", "192.0.2.7", 443, "C:/apps/browser.exe", true, true, 0);
+        scheduler.Add(scan);
+        scheduler.Add(website);
+
+        // As CustomTrayNotificationService does: the head is shown, and its close takes it off.
+        var shown = new List<ITrayNotificationParameters>();
+        for (var i = 0; i < 3 && scheduler.Peek() is { } next; i++)
+        {
+            shown.Add(_factory.Create(next));
+            scheduler.TryRemove(next.ID);
+        }
+
+        Assert.Collection(shown,
+            toast =>
+            {
+                Assert.Equal(CustomTrayNotificationsFactory.SIMPLE_VIEW, toast.ViewName);
+                Assert.Equal("Scan complete", toast.NavigationParameters.GetValue<string>("header"));
+                Assert.Equal("One or more threats were detected. View the scan results and take action now.",
+                    toast.NavigationParameters.GetValue<string>("body"));
+                IMainWindowNavigationPayload opened = null;
+                _events.GetEvent<MainWindowOpenRequested>().Subscribe(p => opened = p);
+                toast.NavigationParameters.GetValue<Action>("buttonActionPrimary")();
+                Assert.Equal(OpenReason.Notification, opened?.OpenReason);
+            },
+            toast => Assert.Equal(CustomTrayNotificationsFactory.WEBSITE_BLOCKED_VIEW, toast.ViewName));
+    }
 
     [Fact]
     public void WebsiteBlocked_replaces_its_category_and_hands_on_the_file_name()
@@ -47,9 +101,34 @@ public class CustomTrayNotificationsFactoryTests
     }
 
     [Fact]
-    public void Notification_without_a_tray_view_gives_nothing()
+    public void Every_notice_the_program_raises_gives_a_toast_with_its_own_title()
     {
-        Assert.Null(_factory.Create(new LicenseExpiredNotification("trial", TimeSpan.FromDays(2), true, false)));
-        Assert.Null(_factory.Create(new RawNotification(default, "other")));
+        IRawNotification[] raised =
+        [
+            new ScanNotification("scan"), new RebootNotification("reboot"), new SupportToolNotification("support", true),
+            new ProtectionDisabledNotification("rtp"), new ScanNewDownloadsNotification("downloads"),
+            new ScanReminderNotification("reminder"), new SecurityAdvisorNotification("advisor"), new UpdateNotification("update"),
+            new LicenseExpiredNotification("trial", TimeSpan.FromDays(2), true, false), new AutoRenewalFailedNotification("grace", TimeSpan.FromDays(3)),
+            new TrialResetNotification("reset"), new TrialLifecycleNotification("lifecycle", LifecycleNotificationType.Settings),
+            new RtpActionPromptedNotification("prompt", 1u, 0, "PUP.Optional", 0, "C:/x"),
+            new MwacActionPromptedNotification("prompt", 1u, "Trojan", 0, "C:/x"),
+            new RtpActionPromptedAmsiNotification("prompt", null), new RtpActionPromptedBlockedDriverNotification("prompt", null),
+            new RtpThreatNotification("rtp", null), new RtpThreatAmsiNotification("rtp", null), new RtpThreatBlockedDriverNotification("rtp", null),
+            new QuarantineItemAddedNotification("quarantine", null), new ArwThreatNotification("arw", null, true),
+            new ExploitBlockedNotification("exploit", null), new MassUnquarantineCompletedNotification("unquarantine"),
+            new VpnConnectionNotification("vpn", VpnState.Connected), new VpnConnectionNotification("vpn", VpnState.Disconnected),
+            new VpnAutoConnectNotification("vpn", _VPNAutoConnectReason.VPNCR_WifiConnectedInsecure),
+            new VpnReconnectFromPauseNotification("vpn"), new FileShredderNotification("shredder", ShredderStatus.Error, 1, 2, 3),
+            new OutgoingConnectionBlockedNotification("firewall", "rule", "C:/app.exe", RuleAction.Block, RuleDirection.Out),
+            new MonthlySummaryNotification("summary"), new FreeVPNBandwidthNotification("free", FreeVpnQuotaStatus.Over),
+            new WebcamAccessNotification("webcam", "C:/apps/cam.exe"), new WelcomeToMb5Notification("welcome"),
+        ];
+
+        foreach (var notification in raised)
+        {
+            var header = _factory.Create(notification)?.NavigationParameters.GetValue<string>("header");
+            Assert.False(string.IsNullOrEmpty(header), notification.GetType().Name);
+            Assert.DoesNotContain(header, new[] { "STRING-NOT-ADDED", TranslationService.GetValue("Unknown") });
+        }
     }
 }

@@ -1,17 +1,30 @@
 using System;
 using System.IO;
 using System.Linq;
+using PelvaZo.Core;
+using PelvaZo.Core.Enums;
+using PelvaZo.Events;
+using PelvaZo.Extensions;
 using PelvaZo.Services;
+using PelvaZo.Services.Dto;
 using PelvaZo.Services.Dto.Notifications;
+using PelvaZo.Services.Enums.FileShredder;
+using PelvaZo.Services.Interfaces;
 using PelvaZo.Tray;
 using PelvaZo.Tray.Interfaces;
+using PelvaZo.UICommon;
+using Draberia.Protection.Interop;
+using Prism.Events;
+using Prism.Regions;
+using static PelvaZo.Enums.Enums;
 
 namespace PelvaZo.NotificationFactories;
 
 /// <summary>
 /// Turns one raw notification into the tray view name, options and navigation values that
 /// CustomTrayNotificationService shows. The view names are the names the tray views are
-/// registered under; a notification with no tray view gives null, so nothing is shown.
+/// registered under; a notice with no view of its own shows in SimpleNotificationView, so every
+/// notice gives parameters.
 /// </summary>
 public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 {
@@ -19,6 +32,17 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 	public const string WHATS_NEW_VIEW = "WhatsNewNotificationView";
 	public const string WELCOME_TO_MB5_VIEW = "WelcomeToMb5NotificationView";
 	public const string SIMPLE_VIEW = "SimpleNotificationView";
+	public const string VPN_CONNECTED_VIEW = "VpnConnectedNotificationView";
+	public const string WEBCAM_ACCESS_VIEW = "WebcamAccessNotificationView";
+
+	private readonly IEventAggregator _eventAggregator;
+	private readonly ITamperProtectionService _tamperProtectionService;
+
+	public CustomTrayNotificationsFactory(IEventAggregator eventAggregator, ITamperProtectionService tamperProtectionService)
+	{
+		_eventAggregator = eventAggregator;
+		_tamperProtectionService = tamperProtectionService;
+	}
 
 	public ITrayNotificationParameters Create(IRawNotification rawNotification) => rawNotification switch
 	{
@@ -31,7 +55,14 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 			.WithAutomationId("WelcomeToMb5Notification")
 			.Build(),
 		LicenseExpiredNotification { IsTrial: false } n => CreateLicenseExpired(n),
-		_ => null
+		VpnConnectionNotification { ConnectionState: VpnState.Connected } n => new TrayNotificationParametersBuilder()
+			.WithView(VPN_CONNECTED_VIEW)
+			.WithTrayOptions(new TrayNotificationOptions())
+			.WithHeader(TranslationService.GetValue("VpnConnected"))
+			.WithAutomationId(n.RootTelemetry)
+			.Build(),
+		WebcamAccessNotification n => CreateWebcamAccess(n),
+		_ => CreateSimple(rawNotification)
 	};
 
 	private static ITrayNotificationParameters CreateWebsiteBlocked(WebsiteBlockedNotification notification)
@@ -91,4 +122,169 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 			.WithAutomationId(notification.ToAmplitudeEventPropertyName())
 			.Build();
 	}
+
+	private static ITrayNotificationParameters CreateWebcamAccess(WebcamAccessNotification notification)
+	{
+		var parameters = new TrayNotificationParametersBuilder()
+			.WithView(WEBCAM_ACCESS_VIEW)
+			.WithTrayOptions(new TrayNotificationOptions { AutoDismiss = false })
+			.WithHeader(TranslationService.GetValue("WebcamAccessNotificationTitle"))
+			.WithPrimaryButtonText(TranslationService.GetValue("Ok"))
+			.WithPrimaryButtonName("buttonOk")
+			.Build();
+
+		// The view reads these keys, which the builder has no setter for; the notice names the
+		// program only by its path, so the view shows the path.
+		parameters.NavigationParameters.Add("primaryBody", TranslationService.GetValue("WebcamAccessNotificationDescription"));
+		parameters.NavigationParameters.Add("processPath", notification.ProcessPath);
+		parameters.NavigationParameters.Add("fileName",
+			string.IsNullOrEmpty(notification.ProcessPath) ? string.Empty : Path.GetFileName(notification.ProcessPath));
+		return parameters;
+	}
+
+	/// <summary>
+	/// A notice with no view of its own: its header and text, and a button where the notice leads
+	/// somewhere in the program.
+	/// </summary>
+	private ITrayNotificationParameters CreateSimple(IRawNotification notification)
+	{
+		var (header, body) = GetCopy(notification);
+		var builder = new TrayNotificationParametersBuilder()
+			.WithView(SIMPLE_VIEW)
+			.WithTrayOptions(new TrayNotificationOptions())
+			.WithHeader(header)
+			.WithBody(body)
+			.WithAutomationId(notification.ToAmplitudeEventPropertyName());
+
+		var (buttonKey, action) = GetButton(notification);
+		if (buttonKey != null)
+		{
+			builder.WithPrimaryButtonText(TranslationService.GetValue(buttonKey)).WithPrimaryButtonName($"button{buttonKey}");
+			if (action != null)
+			{
+				builder.WithPrimaryButtonAction(action);
+			}
+		}
+
+		return builder.Build();
+	}
+
+	/// <summary>
+	/// The blocked-threat notices the notification center also lists take its title and text
+	/// (the last arm); the others take the texts of their own sections.
+	/// </summary>
+	private static (string Header, string Body) GetCopy(IRawNotification notification) => notification switch
+	{
+		ScanNotification { HasDetections: false } => (Text("NotificationScanComplete"), Text("AwesomeNoThreats")),
+		ScanNotification n => (Text("NotificationScanComplete"),
+			Text((n.PupOrPumOnly ? "DetectionsPupPum" : "Detections") + (n.AutoClean ? "AutoClean" : "NotAutoClean"))),
+		RebootNotification => (Text("RebootRequired"), Text("RebootRequiredForQuarantine")),
+		SupportToolNotification => (Text("RTPErrorOccured"), Text("ProtectionLayersNotResponding")),
+		ProtectionDisabledNotification => (Text("RTPTurnedOff"), Text("RTPTurnedOffDescription")),
+		ScanNewDownloadsNotification => (Text("ScanNewDownloadsNotificationTitle"), Text("ScanNewDownloadsNotificationDescription")),
+		ScanReminderNotification => (Text("Scanreminder"), Text("ScanReminderDescr")),
+		SecurityAdvisorNotification => (Text("SecurityAdvisorNotificationTitle"), Text("SAIssueNotificationDesc")),
+		UpdateNotification => (Text("UpdateAvailable"), Text("UpdateAvailableDescription")),
+		LicenseExpiredNotification n => GetTrialCopy(n.TimeRemaining),
+		AutoRenewalFailedNotification n => (Text("ActionNeededPaymentIssue"), string.Format(Text("ActionNeededPaymentIssueDescDays"),
+			Math.Ceiling(n.TimeRemaining.TotalDays) <= 1 ? Text("OneDay") : $"{Math.Ceiling(n.TimeRemaining.TotalDays)} {Text("Days")}")),
+		TrialResetNotification => (Text("TrialReset"), Text("TrialResetDescription")),
+		TrialLifecycleNotification n => GetLifecycleCopy(n.LifecycleNotificationType),
+		RtpActionPromptedNotification n => GetPromptCopy(GetThreatKind(n.ThreatName)),
+		MwacActionPromptedNotification n => GetPromptCopy(GetThreatKind(n.ThreatName)),
+		RtpActionPromptedAmsiNotification n => GetAmsiPromptCopy(n.NotificationType),
+		RtpActionPromptedBlockedDriverNotification => (Text("RtpActionPromptedBlockedDriver"), Text("RtpActionPromptedBlockedDriverDescription")),
+		RtpThreatBlockedDriverNotification => (Text("RtpBlockedDriver"), Text("RtpBlockedDriverDescription")),
+		VpnConnectionNotification => (Text("VpnDisconnected"), string.Empty),
+		VpnAutoConnectNotification n => (Text("VpnConnecting"), Text(n.AutoConnectReason == _VPNAutoConnectReason.VPN_AUTOCONN_REASON_PublicNetwork
+			? "VpnConnectingDescPublicNetwork" : "VpnConnectingDescOpenNetwork")),
+		VpnReconnectFromPauseNotification => (Text("VpnReconnectingFromPauseTitle"), Text("VpnReconnectingFromPauseDesc")),
+		FileShredderNotification n => (Text("FileShredder"), Text(n.ShredderStatus switch
+		{
+			ShredderStatus.Interrupted => "ShredderPageInterruptedDescription",
+			ShredderStatus.Error => "ShredderPageErrorDescription",
+			_ => "ShredderPageCompleteDescription"
+		})),
+		OutgoingConnectionBlockedNotification n => (Text("ConnectionBlocked"), n.RuleData?.Program ?? n.Program),
+		MonthlySummaryNotification => (Text("MonthlySummaryNotificationTitle"), Text("MonthlySummaryNotificationDescription")),
+		FreeVPNBandwidthNotification n => (Text("PrivacyVPNFreePlanDetails"), Text(n.QuotaStatus switch
+		{
+			FreeVpnQuotaStatus.Over => "InfotipFreeVpnDataUsed",
+			FreeVpnQuotaStatus.UnableToReportQuotaUsage => "InfotipFreeDataUnavailable",
+			_ => "InfotipFreeVpnDataAvailable"
+		})),
+		_ => (notification.NotificationType.GetTitle(), notification.NotificationType.GetDescription())
+	};
+
+	/// <summary>
+	/// The buttons follow the notification center's actions for the same notices (history,
+	/// quarantine or allow list, each behind its tamper lock); a notice that leads nowhere gets
+	/// none.
+	/// </summary>
+	private (string? ButtonKey, Action? Action) GetButton(IRawNotification notification) => notification switch
+	{
+		ScanNotification { HasDetections: true, AutoClean: false } => ("ViewScanResults", OpenMainWindow),
+		ScanNotification { HasDetections: true } => ("ViewScanReport",
+			ShowDetectionHistory(DetectionHistoryTab.History, t => t.IsHistoryLocked(true))),
+		ScanReminderNotification => ("Open", OpenMainWindow),
+		SecurityAdvisorNotification => ("CheckSA",
+			() => _eventAggregator.GetEvent<MainWindowOpenRequested>().Publish(OpenReason.Notification, PrimaryModalType.SecurityAdvisor)),
+		ExploitBlockedNotification => ("ViewDetails", ShowDetectionHistory(DetectionHistoryTab.History, t => t.IsHistoryLocked(true))),
+		ArwThreatNotification or QuarantineItemAddedNotification or RtpThreatNotification => ("OpenQuarantine",
+			ShowDetectionHistory(DetectionHistoryTab.QuarantinedItems, t => t.IsQuarantineLocked(true))),
+		MwacActionPromptedNotification or RtpActionPromptedNotification => ("ManageExclusions",
+			ShowDetectionHistory(DetectionHistoryTab.AllowList, t => t.IsScanAndDetectionsLocked(true))),
+		AutoRenewalFailedNotification => ("Updatepaymentinfo", null),
+		_ => (null, null)
+	};
+
+	private void OpenMainWindow() => _eventAggregator.GetEvent<MainWindowOpenRequested>().Publish(OpenReason.Notification);
+
+	private Action ShowDetectionHistory(DetectionHistoryTab tab, Func<ITamperProtectionService, bool> isLocked) => () =>
+	{
+		if (!isLocked(_tamperProtectionService))
+		{
+			_eventAggregator.GetEvent<MainWindowOpenRequested>().Publish(OpenReason.Notification, PrimaryModalType.DetectionHistory,
+				new NavigationParameters { { "tab", tab } });
+		}
+	};
+
+	private static (string, string) GetTrialCopy(TimeSpan timeRemaining) => timeRemaining <= TimeSpan.Zero
+		? (Text("PremiumTrialExpiredTitle"), Text("PremiumTrialExpiredDescription"))
+		: (timeRemaining.TotalDays < 1
+			? Text("YourProtectionTrialEndsToday")
+			: string.Format(Text("YourProtectionTrialEndsInXDays"), Math.Ceiling(timeRemaining.TotalDays)),
+			Text("PremiumTrialExpiresDescription"));
+
+	private static (string, string) GetLifecycleCopy(LifecycleNotificationType type)
+	{
+		var name = type switch
+		{
+			LifecycleNotificationType.ScheduleScan => "ScheduleScan",
+			LifecycleNotificationType.VPN => "VPN",
+			LifecycleNotificationType.RTP => "RTP",
+			LifecycleNotificationType.Settings => "Settings",
+			LifecycleNotificationType.SecurityStats => "SecurityStats",
+			_ => "MillionBlocksPerDay"
+		};
+		return (Text($"Lifecycle{name}Title"), Text($"Lifecycle{name}Description"));
+	}
+
+	/// <summary>
+	/// A prompt names its threat kind by the threat name's prefix, as the notification weights do.
+	/// </summary>
+	private static string GetThreatKind(string? threatName) =>
+		threatName?.ToUpperInvariant() is { } upper && (upper.StartsWith("PUP") || upper.StartsWith("PUM")) ? upper[..3] : "Malware";
+
+	private static (string, string) GetPromptCopy(string kind) =>
+		(Text(kind == "Malware" ? "MalwareBlocked" : $"{kind}BlockedFull"), Text($"GeneralBlockNotification{kind}Description"));
+
+	private static (string, string) GetAmsiPromptCopy(NotificationType type) => type switch
+	{
+		NotificationType.RtpBlockedPup or NotificationType.RtpBlockedPupNoQuarantine => (Text("PUPBlockedFull"), Text("PUPBlockedAmsiDescription")),
+		NotificationType.RtpBlockedPum or NotificationType.RtpBlockedPumNoQuarantine => (Text("PUMBlockedFull"), Text("MalwareBlockedAmsiDescription")),
+		_ => (Text("MalwareBlocked"), Text("MalwareBlockedAmsiDescription"))
+	};
+
+	private static string Text(string key) => TranslationService.GetValue(key);
 }
