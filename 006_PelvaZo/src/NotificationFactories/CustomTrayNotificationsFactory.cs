@@ -187,7 +187,7 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 		UpdateNotification => (Text("UpdateAvailable"), Text("UpdateAvailableDescription")),
 		LicenseExpiredNotification n => GetTrialCopy(n.TimeRemaining),
 		AutoRenewalFailedNotification n => (Text("ActionNeededPaymentIssue"), string.Format(Text("ActionNeededPaymentIssueDescDays"),
-			Math.Ceiling(n.TimeRemaining.TotalDays) <= 1 ? Text("OneDay") : $"{Math.Ceiling(n.TimeRemaining.TotalDays)} {Text("Days")}")),
+			GetDaysText(n.TimeRemaining))),
 		TrialResetNotification => (Text("TrialReset"), Text("TrialResetDescription")),
 		TrialLifecycleNotification n => GetLifecycleCopy(n.LifecycleNotificationType),
 		RtpActionPromptedNotification n => GetPromptCopy(GetThreatKind(n.ThreatName)),
@@ -255,6 +255,15 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 			? Text("YourProtectionTrialEndsToday")
 			: string.Format(Text("YourProtectionTrialEndsInXDays"), Math.Ceiling(timeRemaining.TotalDays)),
 			Text("PremiumTrialExpiresDescription"));
+
+	/// <summary>
+	/// Whole days left, rounded up and at least one: 2.3 days gives "3 days", an hour "1 day".
+	/// </summary>
+	private static string GetDaysText(TimeSpan timeRemaining)
+	{
+		var days = Math.Max(1, (int)Math.Ceiling(timeRemaining.TotalDays));
+		return string.Format(Text(days == 1 ? "DayTemplate" : "DaysTemplate"), days);
+	}
 
 	private static (string, string) GetLifecycleCopy(LifecycleNotificationType type)
 	{
