@@ -16,6 +16,8 @@ public class ValreTecControllerStandIn : ControllerBase
         Set(nameof(DataDir), dataDir);
         Set(nameof(InstallDir), installDir);
         Set("ProductVersion", typeof(ValreTecControllerStandIn).Assembly.GetName().Version?.ToString());
+        // The telemetry push URLs carry the product code in their host name.
+        Set("ProductCode", "pelvazo");
         Set("ProductBuild", typeof(ValreTecControllerStandIn).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>()?.InformationalVersion);
         Set(nameof(LogLevel), default(_SCLogLevel));
 
