@@ -356,19 +356,68 @@ public partial class App : PrismApplication
 
         var window = Container.Resolve<MainWindow>();
         _regionManager = Container.Resolve<IRegionManager>();
+        // Every shell, also one opened after nowindow or reopened, answers the page, modal and
+        // main-window events through the shell's view model.
+        window.DataContext = Container.Resolve<MainWindowViewModel>();
+        RestoreWindowLayout(window);
 
-        // Weak handlers, so the subscriptions do not keep a closed window alive. Closing tears
-        // down the regions before Closed is published.
-        WeakEventManager<MainWindow, EventArgs>.AddHandler(window, "Closing", (_, _) => ClearAllViews());
+        // Weak handlers, so the subscriptions do not keep a closed window alive. Closing saves the
+        // window's place and tears down the regions before Closed is published.
+        WeakEventManager<MainWindow, EventArgs>.AddHandler(window, "Closing", (sender, _) =>
+        {
+            SaveWindowLayout((Window)sender);
+            ClearAllViews();
+        });
 
         // Don't remove this event handler. RegionManager.UpdateRegions() needs to be called every
         // time the main window is closed/reopened. It finds all regions under the main window's main grid(LayoutRoot)
         WeakEventManager<MainWindow, EventArgs>.AddHandler(window, "Closed", (_, _) => _eventAggregator.GetEvent<MainWindowClosed>().Publish());
         WeakEventManager<MainWindow, EventArgs>.AddHandler(window, "Activated", (_, _) => _eventAggregator.GetEvent<MainWindowActivated>().Publish());
-        // Attaches the region manager so the regions inside the new window are found.
+        // Attaches the region manager and finds the regions inside the new window, so the opened
+        // event can navigate them.
         RegionManager.SetRegionManager(window, _regionManager);
+        RegionManager.UpdateRegions();
 
         return window;
+    }
+
+    /// <summary>
+    /// Puts the window where it was last closed, if the screen it was on is still there.
+    /// </summary>
+    private void RestoreWindowLayout(Window window)
+    {
+        var layout = Container.Resolve<Data.Services.IWindowLayoutService>().GetCurrentWindowLayout();
+        if (layout == null || !System.Windows.Forms.Screen.AllScreens.Any(screen => screen.DeviceName == layout.DeviceName))
+        {
+            return;
+        }
+
+        window.WindowStartupLocation = WindowStartupLocation.Manual;
+        window.Top = layout.Top;
+        window.Left = layout.Left;
+        window.Width = layout.Width;
+        window.Height = layout.Height;
+        if (layout.Maximized)
+        {
+            window.WindowState = WindowState.Maximized;
+        }
+    }
+
+    /// <summary>
+    /// Saves the window's normal bounds (also when it is minimized or maximized) and its screen.
+    /// </summary>
+    private void SaveWindowLayout(Window window)
+    {
+        var bounds = window.RestoreBounds;
+        Container.Resolve<Data.Services.IWindowLayoutService>().SetCurrentWindowLayout(new WindowLayout
+        {
+            Top = bounds.Top,
+            Left = bounds.Left,
+            Width = bounds.Width,
+            Height = bounds.Height,
+            Maximized = window.WindowState == WindowState.Maximized,
+            DeviceName = System.Windows.Forms.Screen.FromHandle(new WindowInteropHelper(window).Handle).DeviceName
+        });
     }
 
     /// <inheritdoc />
@@ -430,6 +479,14 @@ public partial class App : PrismApplication
         Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.WindowsFirewallControlEditRuleView).ToString(), typeof(ViewModels.CustomizeRuleViewModel));
         // The standard rule settings are the advanced editor's fields in short; its view model serves both ("type" tells them apart).
         Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.CustomizeStandardRuleView).ToString(), typeof(ViewModels.CustomizeAdvancedRuleViewModel));
+
+        // The start page and its cards bind the members of the first commit's dashboard and card
+        // view models, whose names differ from the views'.
+        Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.DashboardView).ToString(), typeof(ViewModels.ClassicDashboardViewModel));
+        Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.ClassicScannerCardView).ToString(), typeof(ViewModels.ScannerCardViewModel));
+        Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.ClassicRealTimeProtectionCardView).ToString(), typeof(ViewModels.RealTimeProtectionCardViewModel));
+        Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.ClassicSecurityAdvisorOtherDevicesCardView).ToString(), typeof(ViewModels.SecurityAdvisorOtherDevicesCardViewModel));
+        Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.ClassicDetectionHistoryCardView).ToString(), typeof(ViewModels.DetectionHistoryCardViewModel));
 
         // The trusted advisor modal that SpotlightService opens is the security advisor modal.
         containerRegistry.Register(typeof(object), typeof(Views.SecurityAdvisorView), "TrustedAdvisorView");
@@ -537,6 +594,13 @@ public partial class App : PrismApplication
         using (var _ = BenchmarkService.CreateBenchmark("Initialize IApplicationProxy", "Startup"))
         {
             Container.Resolve<IApplicationProxy>().Configure();
+        }
+
+        using (var _ = BenchmarkService.CreateBenchmark("Initialize IBrowserGuardService", "Startup"))
+        {
+            // Keeps the browser extension's detection counts in the database from now on, once
+            // the database exists.
+            Container.Resolve<IBrowserGuardService>();
         }
 
         using (var _ = BenchmarkService.CreateBenchmark("Set LogLevel and update SentrySDK configuration", "Startup"))
@@ -1012,6 +1076,10 @@ public partial class App : PrismApplication
         }
 
         _licenseState = newLicenseState;
+
+        // The protection layers change with the licence; the advisor compares the scores of the
+        // two licence states once they settle.
+        Container.Resolve<Services.SecurityAdvisor.ITrustedAdvisorUpgradeExperienceService>().StartMonitoringProtectionLayers();
 
         // user no longer has premium features, so revert to Standard Protection
         if (!_licenseService.HasPremiumFeatures)
@@ -1555,7 +1623,14 @@ public partial class App : PrismApplication
         _eventAggregator.GetEvent<AutomationEvent>().Subscribe(OnAutomationCommand, ThreadOption.UIThread);
         _eventAggregator.GetEvent<NotificationAutomationEvent>().Subscribe(OnNotificationAutomationCommand, ThreadOption.UIThread);
         _eventAggregator.GetEvent<ForceActivateMainWindowEvent>().Subscribe(OnForceActivateMainWindowEvent, ThreadOption.UIThread);
+        _eventAggregator.GetEvent<ServiceNotRespondingEvent>().Subscribe(OnServiceNotResponding, ThreadOption.UIThread);
     }
+
+    /// <summary>
+    /// The service stopped answering while the main window is open: the dialog is shown over it.
+    /// </summary>
+    private void OnServiceNotResponding() =>
+        Container.Resolve<IDialogService>().ShowDialog("ServiceNotRespondingDialog", new DialogParameters { { "isStandalone", false } }, _ => { });
 
     private void SetLogLevel(_SCLogLevel level)
     {

@@ -45,14 +45,15 @@ public class MainWindowNavigationTests
     {
         var container = new DryIocContainerExtension();
         container.Register(typeof(object), typeof(FirstScanView), "OmniscanView");
-        foreach (var name in new[] { "AboutView", "WhatsNewView", "ActivateWithMBCodeView", "SettingsView", "DashboardView" })
+        foreach (var name in new[] { "AboutView", "WhatsNewView", "ActivateWithMBCodeView", "SettingsView", "DashboardView", "MainHeaderView", "MainNavigationBarView" })
         {
             container.Register(typeof(object), typeof(PageView), name);
         }
 
         ContainerLocator.SetContainerExtension(() => container);
         foreach (var name in new[] { RegionNames.MainWindowContentRegion, RegionNames.MainWindowPrimaryModalRegion,
-                     RegionNames.MainWindowSecondaryModalRegion, RegionNames.MainWindowTertiaryModalRegion })
+                     RegionNames.MainWindowSecondaryModalRegion, RegionNames.MainWindowTertiaryModalRegion,
+                     RegionNames.MainHeaderRegion, RegionNames.NavigationBarRegion })
         {
             _regions.Regions.Add(new SingleActiveRegion { Name = name });
         }
@@ -106,11 +107,13 @@ public class MainWindowNavigationTests
     }
 
     [Fact]
-    public void AnOpeningWindowShowsTheFirstScanFlowWhileItIsDueElseTheDashboard()
+    public void AnOpeningWindowShowsItsHeaderAndNavigationBarAndTheFirstScanFlowWhileItIsDueElseTheDashboard()
     {
         var start = new MainWindowNavigationPayload { OpenReason = OpenReason.Initialization };
         _events.GetEvent<MainWindowOpened>().Publish(start);
         Assert.IsType<PageView>(Active(RegionNames.MainWindowContentRegion));
+        Assert.NotNull(Active(RegionNames.MainHeaderRegion));
+        Assert.NotNull(Active(RegionNames.NavigationBarRegion));
 
         _firstScanDue = true;
         _events.GetEvent<MainWindowOpened>().Publish(start);

@@ -53,6 +53,9 @@ public static class ApplicationExtensions
         // Must run before the first-start check and the subscription, which both read
         // MonitoredItems.
         advisorService.InitAndRegisterToService();
+        // Follows the licence states and their scores from the start; App starts its monitoring of
+        // the protection layers when the licence changes.
+        container.Resolve<Services.SecurityAdvisor.ITrustedAdvisorUpgradeExperienceService>();
 
         // On first startup the user properties are pushed once right away, before any item has
         // changed.

@@ -12,7 +12,7 @@ using static PelvaZo.Enums.Enums;
 namespace PelvaZo.ViewModels;
 
 /// <summary>
-/// The shell's view model (Prism wires it to MainWindow by name). It answers the events that open
+/// The shell's view model (App gives it to each MainWindow it makes). It answers the events that open
 /// pages and modals by navigating the main window's regions: a modal type or page names its view
 /// ("About" opens "AboutView"), and the subpage travels as the parameter its page reads.
 /// </summary>
@@ -39,11 +39,14 @@ public class MainWindowViewModel
     }
 
     /// <summary>
-    /// A new shell starts on the first-scan flow while it is due, else on the dashboard; what the
-    /// request names then opens as it would in a window that is already open.
+    /// A new shell shows its header and navigation bar and starts on the first-scan flow while it
+    /// is due, else on the dashboard; what the request names then opens as it would in a window
+    /// that is already open.
     /// </summary>
     private void OnOpened(IMainWindowNavigationPayload payload)
     {
+        _regionManager.RequestNavigate(RegionNames.MainHeaderRegion, nameof(MainHeaderView));
+        _regionManager.RequestNavigate(RegionNames.NavigationBarRegion, nameof(MainNavigationBarView));
         NavigateMainContent(_omniscanService.ShouldNavigateOmniscan
             ? new MainContentRegionNavigationParams { NavigationPage = MainNavigationPage.Omniscan }
             : IMainContentRegionNavigationParams.Dashboard);

@@ -32,8 +32,16 @@ namespace Prism.Regions
     /// </summary>
     public partial class RegionManager
     {
-        private static readonly List<WeakReference<FrameworkElement>> s_pendingRegions = new();
-        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<IRegion, FrameworkElement> s_hosts = new();
+        // Set once an element is named as a region; until then (and without WPF) an update has nothing to do.
+        private static volatile bool s_hasRegionElements;
+        [ThreadStatic]
+        private static bool t_updating;
+
+        private static class Tracked
+        {
+            public static readonly List<WeakReference<FrameworkElement>> PendingRegions = new();
+            public static readonly System.Runtime.CompilerServices.ConditionalWeakTable<IRegion, FrameworkElement> Hosts = new();
+        }
 
         private static class Attached
         {
@@ -56,14 +64,26 @@ namespace Prism.Regions
 
         public static void SetRegionManager(DependencyObject target, IRegionManager value) => target.SetValue(Attached.RegionManager, value);
 
-        /// <summary>Creates the regions whose elements now have a region manager above them.</summary>
+        /// <summary>
+        /// Creates the regions whose elements now have a region manager above them. Looking a region
+        /// up runs it too, so the regions of a view that has just been placed are found.
+        /// </summary>
         public static void UpdateRegions()
         {
-            List<FrameworkElement> pending;
-            lock (s_pendingRegions)
+            if (s_hasRegionElements && !t_updating)
             {
-                s_pendingRegions.RemoveAll(r => !r.TryGetTarget(out _));
-                pending = s_pendingRegions.Select(r => r.TryGetTarget(out var e) ? e : null).Where(e => e != null).ToList();
+                UpdatePendingRegions();
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void UpdatePendingRegions()
+        {
+            List<FrameworkElement> pending;
+            lock (Tracked.PendingRegions)
+            {
+                Tracked.PendingRegions.RemoveAll(r => !r.TryGetTarget(out _));
+                pending = Tracked.PendingRegions.Select(r => r.TryGetTarget(out var e) ? e : null).Where(e => e != null).ToList();
             }
 
             pending.ForEach(TryCreateRegion);
@@ -76,16 +96,32 @@ namespace Prism.Regions
                 return;
             }
 
-            lock (s_pendingRegions)
+            lock (Tracked.PendingRegions)
             {
-                s_pendingRegions.Add(new WeakReference<FrameworkElement>(element));
+                Tracked.PendingRegions.Add(new WeakReference<FrameworkElement>(element));
             }
 
+            s_hasRegionElements = true;
             element.Loaded += (_, _) => TryCreateRegion(element);
             TryCreateRegion(element);
         }
 
+        /// <summary>The region lookups made while a region is created do not start another update.</summary>
         private static void TryCreateRegion(FrameworkElement element)
+        {
+            var updating = t_updating;
+            t_updating = true;
+            try
+            {
+                CreateRegion(element);
+            }
+            finally
+            {
+                t_updating = updating;
+            }
+        }
+
+        private static void CreateRegion(FrameworkElement element)
         {
             var name = GetRegionName(element);
             IRegionManager manager = null;
@@ -103,7 +139,7 @@ namespace Prism.Regions
             {
                 // A region left behind by an element whose view has left the tree (it no longer
                 // reaches the region manager) gives way to the new element's region; a live one stays.
-                if (!s_hosts.TryGetValue(manager.Regions[name], out var host) || ReferenceEquals(host, element) || Reaches(host, manager))
+                if (!Tracked.Hosts.TryGetValue(manager.Regions[name], out var host) || ReferenceEquals(host, element) || Reaches(host, manager))
                 {
                     return;
                 }
@@ -128,10 +164,10 @@ namespace Prism.Regions
             }
 
             manager.Regions.Add(region);
-            s_hosts.AddOrUpdate(region, element);
-            lock (s_pendingRegions)
+            Tracked.Hosts.AddOrUpdate(region, element);
+            lock (Tracked.PendingRegions)
             {
-                s_pendingRegions.RemoveAll(r => !r.TryGetTarget(out var e) || ReferenceEquals(e, element));
+                Tracked.PendingRegions.RemoveAll(r => !r.TryGetTarget(out var e) || ReferenceEquals(e, element));
             }
         }
 

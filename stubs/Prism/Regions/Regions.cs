@@ -294,8 +294,14 @@ internal sealed class RegionCollection : IRegionCollection
 
     public RegionCollection(IRegionManager regionManager) => _regionManager = regionManager;
 
-    public IRegion this[string regionName] =>
-        Find(regionName) ?? throw new KeyNotFoundException($"The region manager does not contain the {regionName} region.");
+    public IRegion this[string regionName]
+    {
+        get
+        {
+            RegionManager.UpdateRegions();
+            return Find(regionName) ?? throw new KeyNotFoundException($"The region manager does not contain the {regionName} region.");
+        }
+    }
 
     public void Add(IRegion region)
     {
@@ -320,7 +326,11 @@ internal sealed class RegionCollection : IRegionCollection
         return _regions.Remove(region);
     }
 
-    public bool ContainsRegionWithName(string regionName) => Find(regionName) != null;
+    public bool ContainsRegionWithName(string regionName)
+    {
+        RegionManager.UpdateRegions();
+        return Find(regionName) != null;
+    }
 
     private IRegion Find(string regionName) => _regions.FirstOrDefault(r => r.Name == regionName);
 
