@@ -488,6 +488,11 @@ public partial class App : PrismApplication
         Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.ClassicSecurityAdvisorOtherDevicesCardView).ToString(), typeof(ViewModels.SecurityAdvisorOtherDevicesCardViewModel));
         Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.ClassicDetectionHistoryCardView).ToString(), typeof(ViewModels.DetectionHistoryCardViewModel));
 
+        // The advanced exploit protection pages subscribe to the dialog's apply and restore events when
+        // made; one view model each, so a page shown again is the same one and no earlier copy writes.
+        containerRegistry.RegisterSingleton<ViewModels.ApplicationHardeningViewModel>();
+        containerRegistry.RegisterSingleton<ViewModels.ApplicationBehaviorProtectionViewModel>();
+
         // The trusted advisor modal that SpotlightService opens is the security advisor modal.
         containerRegistry.Register(typeof(object), typeof(Views.SecurityAdvisorView), "TrustedAdvisorView");
         // The first-scan flow's e-mail check is the identity e-mail verification under another name.
