@@ -163,6 +163,10 @@ public class MainWindowViewModel
         [nameof(SecondaryModalType.ProtectMoreDevices)] = nameof(SelectOSView),
         [nameof(SecondaryModalType.ActivationResultFailed)] = nameof(FreeVpnUnlockedView),
         [nameof(SecondaryModalType.UnifiedNavigationTeamsDialog)] = nameof(UpgradeToPremiumView),
+        // The allow list edits a file or folder, a website and an exploit entry on the screen that adds one.
+        [nameof(SecondaryModalType.ExclusionListFile)] = nameof(AllowList_AddFileOrFolderView),
+        [nameof(SecondaryModalType.ExclusionListWeb)] = nameof(AllowList_AddWebsiteView),
+        [nameof(SecondaryModalType.ExclusionListHash)] = nameof(AllowList_AddPreviouslyDetectedExploitView),
     };
 
     /// <summary>
