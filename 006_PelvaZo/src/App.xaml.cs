@@ -394,9 +394,13 @@ public partial class App : PrismApplication
         containerRegistry.RegisterInstance(SentryService);
 
         containerRegistry.RegisterDbServices();
-        // The database's pass phrase is made from strings that mbcut hides; none is provided here.
-        // A null pass phrase makes the factory throw, and EnsureDatabaseCreated handles that.
-        containerRegistry.RegisterInstance<Func<int, SecureString>>(_ => null);
+        // The database's pass phrase: mbcut's secret over the first n words the program has for this
+        // machine (its one word is the machine id).
+        containerRegistry.RegisterSingleton<Func<int, SecureString>>(container =>
+        {
+            var mbCutService = container.Resolve<IMbCutService>();
+            return count => mbCutService.GenerateSecureString(new[] { mbCutService.GetMachineID() }.Take(count).ToList());
+        });
         containerRegistry.RegisterSingleton<IEnvironmentService, ProductionEnvironmentService>();
 
         // Services, repositories, navigators and notifiers live as long as the program: each class

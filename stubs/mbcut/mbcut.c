@@ -1,6 +1,7 @@
 /* Stand-in for the maker's native library mbcut.dll (not to be had): the named exports the
- * program's jobs call, built for Linux by stubs/mbcut/mbcut.csproj. The numbered exports
- * (#1000-#1002) are not provided; their callers handle the missing entry point. */
+ * program's jobs call, built for Linux by stubs/mbcut/mbcut.csproj, and the numbered export #1002
+ * (a secret derived from the words given). #1000 and #1001, which hide strings, are not provided;
+ * their callers handle the missing entry point. */
 #include <errno.h>
 #include <fcntl.h>
 #include <stdint.h>
@@ -70,5 +71,28 @@ unsigned char ShredFile(const uint16_t *filePath, int shredLevel, unsigned int *
     }
     close(fd);
     if (unlink(path) != 0) { *errorCode = errno; return 0; }
+    return 1;
+}
+
+/* Export #1002 (the build renames it): derives a secret from the input characters, the FNV-1a
+ * hashes of the input under four seeds rendered as 64 hex characters, written into output (at
+ * most *outputCount characters). *outputCount gets the count written. Returns 0 on empty input
+ * or a buffer too small. */
+unsigned char DeriveSecret(unsigned int wordCount, unsigned int wordCount2, const uint16_t *input,
+                           unsigned int inputCount, uint16_t *output, unsigned int *outputCount)
+{
+    (void)wordCount; (void)wordCount2;
+    const unsigned int length = 64;
+    if (!input || inputCount == 0 || !output || !outputCount || *outputCount < length) return 0;
+    for (unsigned int lane = 0; lane < 4; lane++) {
+        uint64_t h = 0xcbf29ce484222325ULL ^ (lane * 0x9E3779B97F4A7C15ULL);
+        for (unsigned int i = 0; i < inputCount; i++) {
+            h = (h ^ (input[i] & 0xFF)) * 0x100000001b3ULL;
+            h = (h ^ (input[i] >> 8)) * 0x100000001b3ULL;
+        }
+        for (int k = 0; k < 16; k++)
+            output[lane * 16 + k] = "0123456789abcdef"[(h >> (60 - 4 * k)) & 0xF];
+    }
+    *outputCount = length;
     return 1;
 }
