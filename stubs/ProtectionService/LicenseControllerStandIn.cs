@@ -1,4 +1,6 @@
-// Stand-in for the protection service's licence controller, whose licence server is not rebuilt: it refuses every key, activation, trial and sign-in.
+// Stand-in for the protection service's licence controller, whose licence server is not rebuilt: it answers this machine's id, name and installation token, stays unlicensed, and refuses every key, activation, trial, sign-in and write of the licence's fields.
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Text.Json;
 using Draberia.Protection.Interop;
 using PelvaZo.Services.Interfaces.Controllers;
@@ -11,13 +13,84 @@ public class LicenseControllerStandIn : ControllerBase
     {
     }
 
+    private const int E_ACCESSDENIED = unchecked((int)0x80070005);
+
+    private string _installationToken;
+
+    [DllImport("mbcut.dll")]
+    private static extern uint GetUniqueMachineId(StringBuilder buffer, uint size);
+
     protected override Type ComInterface => typeof(ILicenseControllerStandIn);
 
+    /// <summary>This machine as the service knows it: its id (from mbcut), its name and this installation's token.</summary>
+    public string MachineId
+    {
+        get
+        {
+            var buffer = new StringBuilder(80);
+            try
+            {
+                return GetUniqueMachineId(buffer, (uint)buffer.Capacity) == buffer.Capacity ? buffer.ToString() : string.Empty;
+            }
+            catch (DllNotFoundException)
+            {
+                return string.Empty;
+            }
+        }
+        set => Refuse();
+    }
+
+    public string ComputerName => Environment.MachineName;
+
+    /// <summary>Made once for the installation and kept in the service's data folder.</summary>
+    public string InstallationToken
+    {
+        get
+        {
+            lock (Sync)
+            {
+                string file = Path.Combine(Service.DataDir, "installation.token");
+                if (_installationToken == null && File.Exists(file))
+                {
+                    _installationToken = File.ReadAllText(file);
+                }
+
+                if (string.IsNullOrEmpty(_installationToken))
+                {
+                    _installationToken = Guid.NewGuid().ToString();
+                    File.WriteAllText(file, _installationToken);
+                }
+
+                return _installationToken;
+            }
+        }
+        set => Refuse();
+    }
+
+    /// <summary>The installation stays unlicensed: free, its trial used, no entitlement and no expiry; none of it can be written.</summary>
+    public _LicenseStateEnum LicenseState { get => _LicenseStateEnum.LicenseStateFree; set => Refuse(); }
+    public bool TrialUsed { get => true; set => Refuse(); }
+    public string EntitlementStatus { get => string.Empty; set => Refuse(); }
+    public string ExpirationDate { get => string.Empty; set => Refuse(); }
+    public string EntitlementTermType { get => string.Empty; set => Refuse(); }
+    public string EntitlementProductsCode { get => string.Empty; set => Refuse(); }
+    public string EntitlementStartDate { get => string.Empty; set => Refuse(); }
+    public string EntitlementEndDate { get => string.Empty; set => Refuse(); }
+    public string EntitlementAutoRenew { get => string.Empty; set => Refuse(); }
+    public string EntitlementEnhancedAutoRenew => string.Empty;
+    public string EntitlementSubscriptionId { get => string.Empty; set => Refuse(); }
+    public int EntitlementVolumePurchased { get => 0; set => Refuse(); }
+    public int EntitlementVolumeUsed { get => 0; set => Refuse(); }
+    public int EntitlementVolumeAvailable => 0;
+    public int GraceTermDays { get => 0; set => Refuse(); }
+    public string Staging { get => string.Empty; set => Refuse(); }
+    public string TransactionSource => string.Empty;
+
     /// <summary>No key is ever activated here, and the account links a licence brings are empty.</summary>
-    public string Key => string.Empty;
+    public string Key { get => string.Empty; set => Refuse(); }
     public string UpgradeLink => string.Empty;
-    public string RenewLink => string.Empty;
-    public string AdditionalSeatsLink => string.Empty;
+    public string RenewLink { get => string.Empty; set => Refuse(); }
+    public string AdditionalSeatsLink { get => string.Empty; set => Refuse(); }
     public string ManageAccountLink => string.Empty;
     public string ManageSubscriptionLink => string.Empty;
 
@@ -57,9 +130,12 @@ public class LicenseControllerStandIn : ControllerBase
 
     /// <summary>Every module of an installation never licensed is free.</summary>
     public string GetModuleData(_LicenseModule module) =>
-        JsonSerializer.Serialize(new { ModuleName = module.ToString(), LicenseState = "free", TrialUsed = false });
+        JsonSerializer.Serialize(new { ModuleName = module.ToString(), LicenseState = "free", TrialUsed = true });
 
     public string GetLicenseConfigData() => "{}";
 
     public _BackendAPIVersion GetBackendAPIVersion() => default;
+
+    /// <summary>Only the licence server sets the licence's fields.</summary>
+    private static void Refuse() => throw new COMException("The licence's fields are set by the licence server only.", E_ACCESSDENIED);
 }

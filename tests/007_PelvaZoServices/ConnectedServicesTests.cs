@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using Draberia.Protection.Interop;
 using Draberia.ProtectionService;
 using DryIoc;
@@ -113,6 +114,23 @@ namespace PelvaZo.Tests.Services
 
             Assert.NotEqual(_ReturnCode.SDK_ERR_SUCCESS, result);
             Assert.Equal(_LicenseStateEnum.Free, licenseService.LicenseStatePremium);
+        }
+
+        [Fact]
+        public void After_the_connection_the_licence_holds_this_machines_id_and_installation_token_and_its_state_cannot_be_written()
+        {
+            var policiesService = new PoliciesService(_valreTec, _unsubscription, NullLoggerFactory.Instance);
+            _valreTec.Register<ICymeTro>(new CymeTro(_valreTec, policiesService, NullLoggerFactory.Instance));
+            var licenseService = new LicenseService(_valreTec, NullLoggerFactory.Instance, _unsubscription, _valreTec.Resolve<ICymeTro>(), new OSFacilities());
+            _valreTec.Connect();
+            var licenseController = (ILicenseControllerX)((IValreTecControllerX)ProtectionServiceHost.Connect(ProtectionServiceHost.ValreTecClassId, "tests")).LicenseController;
+
+            Assert.NotEmpty(licenseService.MachineId);
+            Assert.Equal(new MbCutService().GetMachineID(), licenseService.MachineId);
+            Assert.False(string.IsNullOrEmpty(licenseService.InstallationToken));
+            Assert.Equal(licenseController.InstallationToken, licenseService.InstallationToken);
+            Assert.Throws<COMException>(() => licenseController.LicenseState = _LicenseStateEnum.LicenseStateLicensed);
+            Assert.Equal(_LicenseStateEnum.LicenseStateFree, licenseController.LicenseState);
         }
 
         private (string Folder, string Infected) ItemsToScan()
