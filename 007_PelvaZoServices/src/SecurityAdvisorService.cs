@@ -1,10 +1,13 @@
+using System.Security.Principal;
 using Microsoft.Extensions.Logging;
 using PelvaZo.Core.Enums;
 using PelvaZo.Core.Models;
 using PelvaZo.Services.Dto;
+using PelvaZo.Services.Enums;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.SecurityAdvisor;
 using PelvaZo.Services.WebcamMonitoring;
+using WindowsFirewallControl;
 using SecurityAdvisorEnums = PelvaZo.Core.SecurityAdvisorEnums;
 using MonitoredItem = PelvaZo.Core.SecurityAdvisorEnums.MonitoredItem;
 using ItemState = PelvaZo.Core.SecurityAdvisorEnums.ItemState;
@@ -13,9 +16,12 @@ namespace PelvaZo.Services;
 
 /// <summary>
 /// The monitored security items of this PC, each with the state read from the service that owns
-/// it (tamper protection, the scan history and schedule, the system uptime, webcam monitoring,
-/// the remote desktop programs installed), the items the user ignores (kept in the advisor
-/// settings), the panels that resolve them and the score the advisor back end gives for them.
+/// it (the protection layers, the firewall's profile, the Wi-Fi, tamper protection, updates, the
+/// scan history and schedule, Browser Guard, the system uptime, startup programs, other antivirus
+/// programs, the digital footprint scan, identity protection, the Windows privacy settings, the
+/// remote desktop programs, the monthly scan, webcam monitoring), the items the user ignores (kept
+/// in the advisor settings), what resolves them and the score the advisor back end gives for them.
+/// User Account Control has no service that reads it: that item keeps the state it starts with.
 /// </summary>
 public class SecurityAdvisorService : ISecurityAdvisorService
 {
@@ -34,13 +40,30 @@ public class SecurityAdvisorService : ISecurityAdvisorService
     private readonly IScanService _scanService;
     private readonly IWebcamMonitoringService _webcamMonitoringService;
     private readonly IApplicationsScannerService _applicationsScannerService;
+    private readonly IRTPService _rtpService;
+    private readonly IMWACService _mwacService;
+    private readonly IARWService _arwService;
+    private readonly IAEService _aeService;
+    private readonly IWindowsFirewallControlService _firewallControlService;
+    private readonly IWifiMonitoringService _wifiMonitoringService;
+    private readonly IPoliciesService _policiesService;
+    private readonly IUpdateService _updateService;
+    private readonly IAntiVirusInformationProvider _antiVirusInformationProvider;
+    private readonly IStartupApplicationsService _startupApplicationsService;
+    private readonly IWindowsPrivacySettingsService _windowsPrivacySettingsService;
+    private readonly IMonthlyScanService _monthlyScanService;
+    private readonly ILicenseService _licenseService;
     private readonly List<SecurityAdvisorItem> _monitoredItems = new();
     private readonly HashSet<string> _webcamAccessApps = new();
     private IReadOnlyCollection<InstalledApplication> _remoteDesktopApplications = [];
 
     public SecurityAdvisorService(ILoggerFactory loggerFactory, ICymeTro cymeTro, ISecurityAdvisorApi securityAdvisorApi,
         ITamperProtectionService tamperProtectionService, IHistoryService historyService, IScanService scanService,
-        IWebcamMonitoringService webcamMonitoringService, IApplicationsScannerService applicationsScannerService)
+        IWebcamMonitoringService webcamMonitoringService, IApplicationsScannerService applicationsScannerService,
+        IRTPService rtpService, IMWACService mwacService, IARWService arwService, IAEService aeService,
+        IWindowsFirewallControlService firewallControlService, IWifiMonitoringService wifiMonitoringService, IPoliciesService policiesService,
+        IUpdateService updateService, IAntiVirusInformationProvider antiVirusInformationProvider, IStartupApplicationsService startupApplicationsService,
+        IWindowsPrivacySettingsService windowsPrivacySettingsService, IMonthlyScanService monthlyScanService, ILicenseService licenseService)
     {
         _logger = loggerFactory.CreateLogger<SecurityAdvisorService>();
         _cymeTro = cymeTro;
@@ -50,6 +73,19 @@ public class SecurityAdvisorService : ISecurityAdvisorService
         _scanService = scanService;
         _webcamMonitoringService = webcamMonitoringService;
         _applicationsScannerService = applicationsScannerService;
+        _rtpService = rtpService;
+        _mwacService = mwacService;
+        _arwService = arwService;
+        _aeService = aeService;
+        _firewallControlService = firewallControlService;
+        _wifiMonitoringService = wifiMonitoringService;
+        _policiesService = policiesService;
+        _updateService = updateService;
+        _antiVirusInformationProvider = antiVirusInformationProvider;
+        _startupApplicationsService = startupApplicationsService;
+        _windowsPrivacySettingsService = windowsPrivacySettingsService;
+        _monthlyScanService = monthlyScanService;
+        _licenseService = licenseService;
     }
 
     public event Action<SecurityAdvisorItem>? MonitoredItemChanged;
@@ -88,6 +124,33 @@ public class SecurityAdvisorService : ISecurityAdvisorService
 
         _monitoredItems.AddRange(
         [
+            new SecurityAdvisorItem(MonitoredItem.WebProtection, item => item.State = OkWhen(_mwacService.IsProtectionEnabled), _mwacService.StartProtection),
+            new SecurityAdvisorItem(MonitoredItem.MalwareProtection, item => item.State = OkWhen(_rtpService.IsProtectionEnabled), _rtpService.StartProtection),
+            new SecurityAdvisorItem(MonitoredItem.RansomwareProtection, item => item.State = OkWhen(_arwService.IsProtectionEnabled), _arwService.StartProtection),
+            new SecurityAdvisorItem(MonitoredItem.ExploitProtection, item => item.State = OkWhen(_aeService.IsProtectionEnabled), _aeService.StartProtection),
+            new SecurityAdvisorItem(MonitoredItem.Firewall,
+                item => item.State = OkWhen(_firewallControlService.GetProfile() is not (Profile.Disabled or Profile.NotSet)), null),
+            new SecurityAdvisorItem(MonitoredItem.Wifi,
+                item => item.State = OkWhen(!(_wifiMonitoringService.IsConnected && _wifiMonitoringService.IsInsecure)), null),
+            new SecurityAdvisorItem(MonitoredItem.BruteForceProtection, item => item.State = OkWhen(_mwacService.BFPSettings.IsBFPEnabled),
+                () => _mwacService.SetBFPEnabled(true)),
+            new SecurityAdvisorItem(MonitoredItem.MBAutoUpdates, item => item.State = OkWhen(_updateService.AutoUpdateSdkCtlr),
+                () => _updateService.AutoUpdateSdkCtlr = true),
+            new WindowsUpdateSecurityAdvisorItem(item => item.State = OkWhen(_policiesService.IsWindowsUpdateEnabled), null),
+            new SecurityAdvisorItem(MonitoredItem.BrowserGuard, UpdateBrowserGuard, null),
+            new SecurityAdvisorItem(MonitoredItem.StartupImpact, item => item.State = OkWhen(_cymeTro.GetModel<SecurityAdvisorSettings>().StartupImpactReviewed
+                || !_startupApplicationsService.GetStartupAppsFromRegistry().Concat(_startupApplicationsService.GetStartupAppsFromStartupDirectories()).Any(app => app.StartupEnabled)), null),
+            new SecurityAdvisorItem(MonitoredItem.AntiVirusPrograms, UpdateAntiVirusPrograms, null),
+            new SecurityAdvisorItem(MonitoredItem.UACSettings, _ => { }, null),
+            new SecurityAdvisorItem(MonitoredItem.DFPScan,
+                item => item.State = OkWhen(_cymeTro.GetModel<ApplicationSettings>().DFPScanCompleted == DFPScanCompleted.Yes), () => OpenDFPScanPage?.Invoke()),
+            new IDTPActivationTrustedAdvisorItem(UpdateIdentityProtection, () => OpenIdentityProtection?.Invoke()),
+            new SecurityAdvisorItem(MonitoredItem.WindowsPrivacySettings,
+                item => item.State = OkWhen(!_windowsPrivacySettingsService.PrivacySettings.Any(setting => setting.IsEnabled)), () => OpenPrivacyControls?.Invoke()),
+            new SecurityAdvisorItem(MonitoredItem.FreeMonthlyScan,
+                item => item.State = _licenseService.HasPremiumFeatures ? ItemState.Hidden : OkWhen(_monthlyScanService.ScanEnabled), _monthlyScanService.Create),
+            new SecurityAdvisorItem(MonitoredItem.WebcamMonitoringEnable, item => item.State = OkWhen(_webcamMonitoringService.WebcamMonitoring),
+                () => _cymeTro.AddOrUpdate<ApplicationSettings>(settings => settings.WebcamMonitoring = true)),
             new SecurityAdvisorItem(MonitoredItem.TamperProtection,
                 item => item.State = _tamperProtectionService.IsLocked() ? ItemState.Ok : ItemState.Problem, () => OpenTamperProtectionPanel?.Invoke()),
             new SecurityAdvisorItem(MonitoredItem.RecentScans, item => item.State = HasRecentScan() ? ItemState.Ok : ItemState.Problem, () => OpenScannerPanel?.Invoke()),
@@ -107,20 +170,47 @@ public class SecurityAdvisorService : ISecurityAdvisorService
             item.UpdateItem(item);
         }
 
+        _mwacService.ProtectionStateChanged += _ => UpdateOnDemandState(MonitoredItem.WebProtection);
+        _mwacService.ProtectionStatusChanged += _ => UpdateOnDemandState(MonitoredItem.WebProtection);
+        _rtpService.ProtectionStateChanged += _ => UpdateOnDemandState(MonitoredItem.MalwareProtection);
+        _rtpService.ProtectionStatusChanged += _ => UpdateOnDemandState(MonitoredItem.MalwareProtection);
+        _arwService.ProtectionStateChanged += _ => UpdateOnDemandState(MonitoredItem.RansomwareProtection);
+        _arwService.ProtectionStatusChanged += _ => UpdateOnDemandState(MonitoredItem.RansomwareProtection);
+        _aeService.ProtectionStateChanged += _ => UpdateOnDemandState(MonitoredItem.ExploitProtection);
+        _aeService.ProtectionStatusChanged += _ => UpdateOnDemandState(MonitoredItem.ExploitProtection);
+        _firewallControlService.ProfileChanged += () => UpdateOnDemandState(MonitoredItem.Firewall);
+        _wifiMonitoringService.WifiConnectionChanged += () => UpdateOnDemandState(MonitoredItem.Wifi);
+        _mwacService.BFPStateChanged += _ => UpdateOnDemandState(MonitoredItem.BruteForceProtection);
+        _mwacService.DefaultBrowserChanged += _ => UpdateOnDemandState(MonitoredItem.BrowserGuard);
+        _updateService.AutoUpdateSdkCtlrChanged += _ => UpdateOnDemandState(MonitoredItem.MBAutoUpdates);
+        _antiVirusInformationProvider.AntiVirusProtectionStateChanged += _ => UpdateOnDemandState(MonitoredItem.AntiVirusPrograms);
+        _licenseService.ConfigUpdated += () => UpdateOnDemandState(MonitoredItem.IDTPActivation);
+        _licenseService.LicenseStatePremiumChanged += _ => UpdateOnDemandState(MonitoredItem.FreeMonthlyScan);
+        _monthlyScanService.MonthlyScanChanged += () => UpdateOnDemandState(MonitoredItem.FreeMonthlyScan);
         _tamperProtectionService.ProtectionChanged += () => UpdateOnDemandState(MonitoredItem.TamperProtection);
         _historyService.ReportsLoaded += () => UpdateOnDemandState(MonitoredItem.RecentScans);
         _historyService.ReportAdded += _ => UpdateOnDemandState(MonitoredItem.RecentScans);
         _historyService.ReportRemoved += _ => UpdateOnDemandState(MonitoredItem.RecentScans);
         _webcamMonitoringService.WebcamAccessAppDetected += app =>
         {
-            _webcamAccessApps.Add(app.InstallLocation);
-            UpdateOnDemandState(MonitoredItem.WebcamMonitoringEnabled);
+            if (app.Alert)
+            {
+                _webcamAccessApps.Add(app.InstallLocation);
+            }
+            else
+            {
+                _webcamAccessApps.Remove(app.InstallLocation);
+            }
+
+            UpdateOnDemandState(MonitoredItem.WebcamMonitoringStarted);
         };
         _cymeTro.SettingsChanged += (model, _) =>
         {
             if (model is ApplicationSettings)
             {
                 UpdateOnDemandState(MonitoredItem.WebcamMonitoringEnabled);
+                UpdateOnDemandState(MonitoredItem.WebcamMonitoringStarted);
+                UpdateOnDemandState(MonitoredItem.DFPScan);
             }
         };
         _ = GetInstalledRemoteDesktopApplicationsAsync();
@@ -233,11 +323,52 @@ public class SecurityAdvisorService : ISecurityAdvisorService
     private bool HasRecentScan() => _historyService.Reports.Any(report => report.Type == Draberia.Protection.Interop._CCHistoryLogType.CCHistoryLogType_Scan
         && DateTime.UtcNow - report.ReportContent.DetectionDateTime.ToUniversalTime() < s_recentScanAge);
 
-    /// <summary>A problem while webcam monitoring is off; the programs seen using the webcam are counted.</summary>
+    private static ItemState OkWhen(bool ok) => ok ? ItemState.Ok : ItemState.Problem;
+
+    /// <summary>A problem while webcam monitoring is on and has seen programs using the webcam that still alert.</summary>
     private void UpdateWebcamMonitoring(SecurityAdvisorItem item)
     {
         ((WebcamMonitoringAdvisorItem)item).Count = _webcamAccessApps.Count;
-        item.State = _webcamMonitoringService.WebcamMonitoring ? ItemState.Ok : ItemState.Problem;
+        item.State = OkWhen(!_webcamMonitoringService.WebcamMonitoring || _webcamAccessApps.Count == 0);
+    }
+
+    /// <summary>Ok while Browser Guard is installed and on in the current user's default browser; unknown users leave the state as it is.</summary>
+    private void UpdateBrowserGuard(SecurityAdvisorItem item)
+    {
+        var userSid = OperatingSystem.IsWindows() ? WindowsIdentity.GetCurrent().User?.Value : null;
+        if (userSid is null)
+        {
+            return;
+        }
+
+        _mwacService.GetDefaultBrowser(userSid, out var browserId, out _, out _);
+        item.State = OkWhen(_mwacService.IsBgInstalled(userSid, browserId, out bool isEnabled) && isEnabled);
+    }
+
+    /// <summary>Follows the other antivirus programs' protection once it is known.</summary>
+    private void UpdateAntiVirusPrograms(SecurityAdvisorItem item)
+    {
+        if (_antiVirusInformationProvider.IsAntiVirusProtectionEnabled is bool enabled)
+        {
+            item.State = OkWhen(enabled);
+        }
+    }
+
+    /// <summary>
+    /// A problem while identity protection is in the plan and not activated; pending or active is Ok; hidden
+    /// when the plan holds none.
+    /// </summary>
+    private void UpdateIdentityProtection(SecurityAdvisorItem item)
+    {
+        var status = _licenseService.IdentityStatus;
+        ((IDTPActivationTrustedAdvisorItem)item).Success = status == IdtpStatus.Activated
+            ? IDTPActivationAdvisorItemSuccess.Activated : IDTPActivationAdvisorItemSuccess.Pending;
+        item.State = status switch
+        {
+            IdtpStatus.Activated or IdtpStatus.Pending => ItemState.Ok,
+            IdtpStatus.Enrolled or IdtpStatus.Eligible => ItemState.Problem,
+            _ => ItemState.Hidden,
+        };
     }
 
     /// <summary>A problem while monitoring is on and remote desktop programs the user has not recognized are installed.</summary>

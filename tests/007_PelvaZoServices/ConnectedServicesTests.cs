@@ -210,7 +210,7 @@ namespace PelvaZo.Tests.Services
             context.Use((ITelemetryControllerX)controller.TelemetryController);
             context.Use((ILogControllerX)controller.LogController);
             context.Use((IVPNControllerX)controller.VPNController);
-            foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation, _ControllerId.CID_VPN, _ControllerId.CID_Update })
+            foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation, _ControllerId.CID_VPN, _ControllerId.CID_Update, _ControllerId.CID_Telemetry })
             {
                 NewServiceContextCreated?.Invoke(context, controllerId);
             }

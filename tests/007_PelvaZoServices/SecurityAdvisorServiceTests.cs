@@ -13,6 +13,7 @@ using PelvaZo.Services.Dto;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Services;
 using PelvaZo.Services.WebcamMonitoring;
+using Prism.Ioc;
 using Xunit;
 
 namespace PelvaZo.Tests.Services
@@ -24,16 +25,10 @@ namespace PelvaZo.Tests.Services
         [Fact]
         public async Task A_scan_resolves_the_recent_scans_item_and_an_ignored_item_stays_ignored_until_restored()
         {
-            var policies = new PoliciesService(_valreTec, _unsubscription, NullLoggerFactory.Instance);
-            var settings = new CymeTro(_valreTec, policies, NullLoggerFactory.Instance);
-            _valreTec.Register<ICymeTro>(settings);
-            var license = new LicenseService(_valreTec, NullLoggerFactory.Instance, _unsubscription, settings, new OSFacilities());
-            var scanService = new ScanService(_valreTec, NullLoggerFactory.Instance, _unsubscription);
-            var history = new HistoryService(_valreTec, new HistoryReportParserService(_valreTec, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
-            var advisor = new SecurityAdvisorService(NullLoggerFactory.Instance, settings,
-                new SecurityAdvisorApi(license, new ThisMachine(), NullLoggerFactory.Instance),
-                new TamperProtectionService(policies, null, new DateTimeService()), history, scanService,
-                new WebcamMonitoringService(NullLoggerFactory.Instance, settings, null), new ApplicationsScannerService(NullLoggerFactory.Instance));
+            var container = PelvaZo.AppContainer.Create(_valreTec, _unsubscription);
+            var settings = container.Resolve<ICymeTro>();
+            var scanService = container.Resolve<IScanService>();
+            var advisor = container.Resolve<ISecurityAdvisorService>();
             _valreTec.Connect();
             settings.AddOrUpdate<SecurityAdvisorSettings>(advisor => advisor.SecurityAdvisorIgnoredItems.Add(MonitoredItem.ScheduledScans.ToString()));
             var problems = new List<MonitoredItem>();
@@ -64,12 +59,6 @@ namespace PelvaZo.Tests.Services
             Assert.False(scheduledScans.Ignored);
             Assert.Equal([MonitoredItem.ScheduledScans], problems);
             Assert.Empty(settings.GetModel<SecurityAdvisorSettings>().SecurityAdvisorIgnoredItems);
-        }
-
-        /// <summary>The product's back end, pointed at this machine, where nothing answers.</summary>
-        private sealed class ThisMachine : ProductionEnvironmentService, IEnvironmentService
-        {
-            string IEnvironmentService.HolocronGraphQLURL => "http://localhost:9/graphql";
         }
     }
 }
