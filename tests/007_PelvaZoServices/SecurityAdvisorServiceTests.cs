@@ -60,5 +60,24 @@ namespace PelvaZo.Tests.Services
             Assert.Equal([MonitoredItem.ScheduledScans], problems);
             Assert.Empty(settings.GetModel<SecurityAdvisorSettings>().SecurityAdvisorIgnoredItems);
         }
+
+        [Fact]
+        public void Resolving_the_automatic_updates_item_turns_them_on_and_the_item_follows_the_setting()
+        {
+            var container = PelvaZo.AppContainer.Create(_valreTec, _unsubscription);
+            var advisor = container.Resolve<ISecurityAdvisorService>();
+            _valreTec.Connect();
+            advisor.InitAndRegisterToService();
+            var changed = new List<MonitoredItem>();
+            advisor.MonitoredItemChanged += item => changed.Add(item.Type);
+            var autoUpdates = advisor.MonitoredItems.Single(item => item.Type == MonitoredItem.MBAutoUpdates);
+            Assert.Equal(ItemState.Problem, autoUpdates.State);
+
+            advisor.ResolveItem(autoUpdates);
+
+            Assert.True(container.Resolve<IUpdateService>().AutoUpdateSdkCtlr);
+            Assert.Equal(ItemState.Ok, autoUpdates.State);
+            Assert.Equal([MonitoredItem.MBAutoUpdates], changed);
+        }
     }
 }
