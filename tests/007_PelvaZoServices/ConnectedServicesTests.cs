@@ -275,7 +275,7 @@ namespace PelvaZo.Tests.Services
             context.Use((IArwControllerX)controller.ArwController);
             context.Use((IAEControllerX)controller.AeController);
             foreach (var controllerId in new[] { _ControllerId.CID_Policies, _ControllerId.CID_License, _ControllerId.CID_Scan, _ControllerId.CID_Remediation, _ControllerId.CID_VPN, _ControllerId.CID_Update,
-                         _ControllerId.CID_RTP, _ControllerId.CID_MWAC, _ControllerId.CID_ARW, _ControllerId.CID_AE })
+                         _ControllerId.CID_RTP, _ControllerId.CID_MWAC, _ControllerId.CID_ARW, _ControllerId.CID_AE, _ControllerId.CID_Telemetry })
             {
                 NewServiceContextCreated?.Invoke(context, controllerId);
             }
