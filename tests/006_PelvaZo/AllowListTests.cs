@@ -2,6 +2,7 @@ using Microsoft.Extensions.Logging.Abstractions;
 using PelvaZo.Core;
 using PelvaZo.Core.Enums;
 using PelvaZo.Events;
+using PelvaZo.Extensions;
 using PelvaZo.Interfaces;
 using PelvaZo.Models;
 using PelvaZo.Navigation;
@@ -14,6 +15,7 @@ using Prism.Events;
 using Prism.Ioc;
 using Prism.Regions;
 using Xunit;
+using static PelvaZo.Enums.Enums;
 
 namespace PelvaZo.Tests.PelvaZo;
 
@@ -124,5 +126,39 @@ public sealed class AllowListTests : ProtectionServiceTest
         _rtp.GetExclusion(edited.ControllerTypes[ProtectionControllerType.RTP], out var rtpType, out _);
         Assert.Equal(Draberia.Protection.Interop._RtpExclusionType.RTP_EXCLUSION_FILE, rtpType);
         Assert.Empty(regions.Regions[RegionNames.MainWindowSecondaryModalRegion].ActiveViews);
+    }
+
+    [Fact]
+    public void A_website_blocked_in_the_history_or_a_report_is_offered_on_the_add_screen_and_allowed()
+    {
+        var regions = new RegionManager();
+        regions.Regions.Add(new SingleActiveRegion { Name = RegionNames.MainWindowSecondaryModalRegion });
+        var container = new DryIocContainerExtension();
+        container.RegisterInstance(typeof(IEventAggregator), _events);
+        container.RegisterInstance(typeof(IRegionManager), regions);
+        container.RegisterInstance(typeof(IMWACService), _mwac);
+        container.RegisterInstance(typeof(IAmplitudeService), _amplitude);
+        container.Register(typeof(object), typeof(AllowList_AddWebsiteViewModel), "AllowList_AddWebsiteView");
+        ContainerLocator.SetContainerExtension(() => container);
+        _ = new MainWindowViewModel(_events, regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
+        var modal = regions.Regions[RegionNames.MainWindowSecondaryModalRegion];
+
+        // What the detection history sends for a blocked domain, then the RTP report for a blocked IP address.
+        _events.GetEvent<DisplaySecondaryModalEvent>().Publish(SecondaryModalType.AddWebsite, new NavigationParameters
+        {
+            { "exclusion", new AllowWebsiteItem { Type = CommonExclusionType.WEBSITE, Domain = "blocked.example", IP = "203.0.113.7", CreationSource = "tabHistory" } }
+        });
+        var add = Assert.IsType<AllowList_AddWebsiteViewModel>(Assert.Single(modal.ActiveViews));
+        Assert.Equal("blocked.example", add.Resource);
+        add.SaveCommand.Execute("btnSave");
+        _events.GetEvent<DisplaySecondaryModalEvent>().Publish(SecondaryModalType.EditExclusion, new NavigationParameters
+        {
+            { "exclusion", new AllowWebsiteItem { Type = CommonExclusionType.IP, Domain = "", IP = "203.0.113.7" } }
+        });
+        Assert.IsType<AllowList_AddWebsiteViewModel>(Assert.Single(modal.ActiveViews)).SaveCommand.Execute("btnSave");
+
+        Assert.Equal(CommonExclusionType.Website, Row("blocked.example").Type);
+        Assert.Equal(CommonExclusionType.TrustedWebsite, Row("203.0.113.7").Type);
+        Assert.Empty(modal.ActiveViews);
     }
 }

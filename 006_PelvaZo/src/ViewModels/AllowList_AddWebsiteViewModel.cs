@@ -14,6 +14,7 @@ namespace PelvaZo.ViewModels
 {
     /// <summary>
     /// View model for adding a website (a domain or an IP address) to web protection's allow list,
+    /// prefilled with a blocked website when navigation passes one (AddWebsite, AddException, EditExclusion),
     /// or editing one when navigation passes an "exclusion" item (the ExclusionListWeb modal).
     /// Written as AllowList_AddApplicationViewModel.
     /// </summary>
@@ -43,7 +44,12 @@ namespace PelvaZo.ViewModels
 
         public void OnNavigatedTo(NavigationContext navigationContext)
         {
-            if (navigationContext.Parameters.ContainsKey("exclusion"))
+            // The detection history and the RTP report offer a blocked website to add: its domain, or its IP address.
+            if (navigationContext.Parameters["exclusion"] is AllowWebsiteItem website)
+            {
+                Resource = (website.Type == CommonExclusionType.IP ? website.IP : website.Domain) ?? "";
+            }
+            else if (navigationContext.Parameters.ContainsKey("exclusion"))
             {
                 _editingItem = navigationContext.Parameters.GetValue<AllowListItem>("exclusion");
                 Resource = _editingItem.Location;

@@ -148,7 +148,9 @@ public class MainWindowViewModel
     /// activation are the subscription activation; claiming a trial is the premium trial welcome, whose
     /// start shows the trial's progress and result on the activation result screen; more devices are
     /// protected by choosing their system; an SSO user without a subscription but with the free VPN is
-    /// told the VPN is unlocked; the Teams upsell is the upgrade dialog ("isPremiumFeature").
+    /// told the VPN is unlocked; the Teams upsell is the upgrade dialog ("isPremiumFeature"); the
+    /// upgrade dialog's Try Premium, the advisor's trial offer, the Trial command and the onboarding's
+    /// Maybe later while a trial is available offer the trial on the premium trial welcome.
     /// </summary>
     private static readonly Dictionary<string, string> ModalViews = new()
     {
@@ -167,6 +169,28 @@ public class MainWindowViewModel
         [nameof(SecondaryModalType.ExclusionListFile)] = nameof(AllowList_AddFileOrFolderView),
         [nameof(SecondaryModalType.ExclusionListWeb)] = nameof(AllowList_AddWebsiteView),
         [nameof(SecondaryModalType.ExclusionListHash)] = nameof(AllowList_AddPreviouslyDetectedExploitView),
+        // A website blocked in the detection history or the RTP report is offered on the add-website screen.
+        [nameof(SecondaryModalType.AddWebsite)] = nameof(AllowList_AddWebsiteView),
+        [nameof(SecondaryModalType.AddException)] = nameof(AllowList_AddWebsiteView),
+        [nameof(SecondaryModalType.EditExclusion)] = nameof(AllowList_AddWebsiteView),
+        // A premium feature asked for without premium is the upgrade dialog ("isPremiumFeature").
+        [nameof(SecondaryModalType.ActivationPage)] = nameof(UpgradeToPremiumView),
+        [nameof(SecondaryModalType.StaticContent)] = nameof(UpgradeToPremiumView),
+        // Other devices: a free seat is used by choosing the device's system; with none left, more are bought.
+        [nameof(SecondaryModalType.AddDevices)] = nameof(SelectOSView),
+        [nameof(SecondaryModalType.NoDevicesAvailableOneOwned)] = nameof(BuyMoreDevicesOneSubscriptionView),
+        [nameof(SecondaryModalType.AdditionalDevicesNeeded)] = nameof(BuyMoreDevicesOneSubscriptionView),
+        // Sign-in ("ssoSignIn") and a deep link's key are carried out and answered on the activation result screen.
+        [nameof(SecondaryModalType.Login)] = nameof(ActivationResultView),
+        [nameof(SecondaryModalType.SSOSignIn)] = nameof(ActivationResultView),
+        [nameof(SecondaryModalType.EnterCredentials)] = nameof(ActivationResultView),
+        // Offers of the premium trial are the premium trial welcome.
+        [nameof(SecondaryModalType.TrialAvailable)] = nameof(WelcomeToPremiumTrialView),
+        [nameof(SecondaryModalType.TrialConfirmation)] = nameof(WelcomeToPremiumTrialView),
+        [nameof(SecondaryModalType.TrialExtension)] = nameof(WelcomeToPremiumTrialView),
+        [nameof(SecondaryModalType.Subscription)] = nameof(WelcomeToPremiumTrialView),
+        [nameof(SecondaryModalType.PlusTrialEnded)] = nameof(TrustedAdvisorTrialEndedView),
+        [nameof(SecondaryModalType.ScanDetectionModal)] = nameof(ScanDetectionsView),
     };
 
     /// <summary>
