@@ -55,6 +55,30 @@ public sealed class AllowListTests : ProtectionServiceTest
 
     private AllowListItem Row(string location) => Assert.Single(_allowList.AllowList, row => row.Location == location);
 
+    /// <summary>
+    /// The shell's view model over the secondary modal region, the allow list's services and the add screens;
+    /// the views are WPF controls, so their view models stand in their place under the views' names.
+    /// </summary>
+    private IRegion Shell()
+    {
+        var regions = new RegionManager();
+        regions.Regions.Add(new SingleActiveRegion { Name = RegionNames.MainWindowSecondaryModalRegion });
+        var container = new DryIocContainerExtension();
+        container.RegisterInstance(typeof(IEventAggregator), _events);
+        container.RegisterInstance(typeof(IRegionManager), regions);
+        container.RegisterInstance(typeof(IMWACService), _mwac);
+        container.RegisterInstance(typeof(IRTPService), _rtp);
+        container.RegisterInstance(typeof(IARWService), _arw);
+        container.RegisterInstance(typeof(IScannerController), _scanner);
+        container.RegisterInstance(typeof(IFileDialogService), new FileDialogService());
+        container.RegisterInstance(typeof(IAmplitudeService), _amplitude);
+        container.Register(typeof(object), typeof(AllowList_AddWebsiteViewModel), "AllowList_AddWebsiteView");
+        container.Register(typeof(object), typeof(AllowList_AddFileOrFolderViewModel), "AllowList_AddFileOrFolderView");
+        ContainerLocator.SetContainerExtension(() => container);
+        _ = new MainWindowViewModel(_events, regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
+        return regions.Regions[RegionNames.MainWindowSecondaryModalRegion];
+    }
+
     [Fact]
     public void A_folder_and_a_website_added_on_their_screens_are_listed_by_kind()
     {
@@ -84,22 +108,7 @@ public sealed class AllowListTests : ProtectionServiceTest
     [Fact]
     public void Editing_an_entry_opens_its_screen_and_changes_the_entry_in_the_list()
     {
-        var regions = new RegionManager();
-        regions.Regions.Add(new SingleActiveRegion { Name = RegionNames.MainWindowSecondaryModalRegion });
-        var container = new DryIocContainerExtension();
-        container.RegisterInstance(typeof(IEventAggregator), _events);
-        container.RegisterInstance(typeof(IRegionManager), regions);
-        container.RegisterInstance(typeof(IMWACService), _mwac);
-        container.RegisterInstance(typeof(IRTPService), _rtp);
-        container.RegisterInstance(typeof(IARWService), _arw);
-        container.RegisterInstance(typeof(IScannerController), _scanner);
-        container.RegisterInstance(typeof(IFileDialogService), new FileDialogService());
-        container.RegisterInstance(typeof(IAmplitudeService), _amplitude);
-        // The views are WPF controls; their view models stand in their place under the views' names.
-        container.Register(typeof(object), typeof(AllowList_AddWebsiteViewModel), "AllowList_AddWebsiteView");
-        container.Register(typeof(object), typeof(AllowList_AddFileOrFolderViewModel), "AllowList_AddFileOrFolderView");
-        ContainerLocator.SetContainerExtension(() => container);
-        _ = new MainWindowViewModel(_events, regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
+        var modal = Shell();
         _mwac.AddExclusion(Draberia.Protection.Interop._MwacExclusionType.MWAC_EXCLUSION_DOMAIN, "example.com");
         string file = Path.Combine(_root.FullName, "notes.txt");
         File.WriteAllText(file, "");
@@ -107,7 +116,7 @@ public sealed class AllowListTests : ProtectionServiceTest
         _scanner.AddScanExclusion(Draberia.Protection.Interop._ScanExclusionType.SCAN_EXCLUSION_FILE, file);
 
         _allowList.EditItemCommand.Execute(Row("example.com"));
-        var editWebsite = Assert.IsType<AllowList_AddWebsiteViewModel>(regions.Regions[RegionNames.MainWindowSecondaryModalRegion].ActiveViews.Single());
+        var editWebsite = Assert.IsType<AllowList_AddWebsiteViewModel>(modal.ActiveViews.Single());
         Assert.Equal("example.com", editWebsite.Resource);
         editWebsite.Resource = "10.0.0.8";
         editWebsite.SaveCommand.Execute("btnSave");
@@ -116,7 +125,7 @@ public sealed class AllowListTests : ProtectionServiceTest
         Assert.DoesNotContain(_allowList.AllowList, row => row.Location == "example.com");
 
         _allowList.EditItemCommand.Execute(Row(file));
-        var editFile = Assert.IsType<AllowList_AddFileOrFolderViewModel>(regions.Regions[RegionNames.MainWindowSecondaryModalRegion].ActiveViews.Single());
+        var editFile = Assert.IsType<AllowList_AddFileOrFolderViewModel>(modal.ActiveViews.Single());
         editFile.Resource = file + ".bak";
         editFile.SaveCommand.Execute("btnSave");
 
@@ -125,23 +134,13 @@ public sealed class AllowListTests : ProtectionServiceTest
         Assert.DoesNotContain(_allowList.AllowList, row => row.Location == file);
         _rtp.GetExclusion(edited.ControllerTypes[ProtectionControllerType.RTP], out var rtpType, out _);
         Assert.Equal(Draberia.Protection.Interop._RtpExclusionType.RTP_EXCLUSION_FILE, rtpType);
-        Assert.Empty(regions.Regions[RegionNames.MainWindowSecondaryModalRegion].ActiveViews);
+        Assert.Empty(modal.ActiveViews);
     }
 
     [Fact]
     public void A_website_blocked_in_the_history_or_a_report_is_offered_on_the_add_screen_and_allowed()
     {
-        var regions = new RegionManager();
-        regions.Regions.Add(new SingleActiveRegion { Name = RegionNames.MainWindowSecondaryModalRegion });
-        var container = new DryIocContainerExtension();
-        container.RegisterInstance(typeof(IEventAggregator), _events);
-        container.RegisterInstance(typeof(IRegionManager), regions);
-        container.RegisterInstance(typeof(IMWACService), _mwac);
-        container.RegisterInstance(typeof(IAmplitudeService), _amplitude);
-        container.Register(typeof(object), typeof(AllowList_AddWebsiteViewModel), "AllowList_AddWebsiteView");
-        ContainerLocator.SetContainerExtension(() => container);
-        _ = new MainWindowViewModel(_events, regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
-        var modal = regions.Regions[RegionNames.MainWindowSecondaryModalRegion];
+        var modal = Shell();
 
         // What the detection history sends for a blocked domain, then the RTP report for a blocked IP address.
         _events.GetEvent<DisplaySecondaryModalEvent>().Publish(SecondaryModalType.AddWebsite, new NavigationParameters
