@@ -4,7 +4,6 @@ using System.Security;
 using System.Text;
 using System.Text.Json.Nodes;
 using Draberia.Protection.Interop;
-using Draberia.ProtectionService;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -28,23 +27,9 @@ namespace PelvaZo.Tests.PelvaZo;
 /// collection runs beside them), on a protection service of its own.
 /// </summary>
 [Collection("Database")]
-public sealed class StatisticalTelemetryTests : IDisposable
+public sealed class StatisticalTelemetryTests : ProtectionServiceTest
 {
-    private readonly DirectoryInfo _root = Directory.CreateTempSubdirectory();
-
-    public StatisticalTelemetryTests(DatabaseFolder folder)
-    {
-        folder.Reset();
-        ProtectionServiceHost.Stop();
-        ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
-    }
-
-    public void Dispose()
-    {
-        ProtectionServiceHost.Stop();
-        ProtectionServiceHost.Start();
-        _root.Delete(true);
-    }
+    public StatisticalTelemetryTests(DatabaseFolder folder) => folder.Reset();
 
     [Fact]
     public async Task Two_scans_of_a_day_are_pushed_in_its_daily_lists_and_the_entries_sent_are_removed()
@@ -65,20 +50,18 @@ public sealed class StatisticalTelemetryTests : IDisposable
         container.EnsureDatabaseCreated();
         var entries = new StatisticalTelemetryAggregateEntryRepository(NullLoggerFactory.Instance, container.Resolve<IDbContextFactory<AppDbContext>>());
 
-        var valreTec = new ConnectedValreTec();
-        var unsubscription = new UnsubscriptionService();
-        var settings = new CymeTro(valreTec, new PoliciesService(valreTec, unsubscription, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
-        valreTec.Register<ICymeTro>(settings);
-        var licenseService = new LicenseService(valreTec, NullLoggerFactory.Instance, unsubscription, settings, new OSFacilities());
-        var scanService = new ScanService(valreTec, NullLoggerFactory.Instance, unsubscription);
-        var cleanService = new CleanService(valreTec, unsubscription);
-        var historyService = new HistoryService(valreTec, new HistoryReportParserService(valreTec, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
-        var aeService = new AeService(valreTec, new OSFacilities(), unsubscription, NullLoggerFactory.Instance);
+        var settings = new CymeTro(_valreTec, new PoliciesService(_valreTec, _unsubscription, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
+        _valreTec.Register<ICymeTro>(settings);
+        var licenseService = new LicenseService(_valreTec, NullLoggerFactory.Instance, _unsubscription, settings, new OSFacilities());
+        var scanService = new ScanService(_valreTec, NullLoggerFactory.Instance, _unsubscription);
+        var cleanService = new CleanService(_valreTec, _unsubscription);
+        var historyService = new HistoryService(_valreTec, new HistoryReportParserService(_valreTec, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
+        var aeService = new AeService(_valreTec, new OSFacilities(), _unsubscription, NullLoggerFactory.Instance);
         var endpoint = new Endpoint();
-        var api = new StatisticalTelemetryApi(NullLoggerFactory.Instance, new DevelopmentEnvironmentService(), endpoint, valreTec, settings, null);
+        var api = new StatisticalTelemetryApi(NullLoggerFactory.Instance, new DevelopmentEnvironmentService(), endpoint, _valreTec, settings, null);
         var telemetry = new StatisticalTelemetryService(NullLoggerFactory.Instance, api, historyService, licenseService, settings, scanService, cleanService,
             aeService, entries);
-        valreTec.Connect();
+        _valreTec.Connect();
         telemetry.Configure();
 
         var items = Directory.CreateDirectory(Path.Combine(_root.FullName, "items"));
