@@ -1,21 +1,15 @@
 using System.Net;
 using System.Net.Http;
-using System.Security;
 using System.Text;
 using System.Text.Json.Nodes;
 using Draberia.Protection.Interop;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.Logging;
-using Microsoft.Extensions.Logging.Abstractions;
 using PelvaZo.Core;
-using PelvaZo.Data;
 using PelvaZo.Data.Extensions;
 using PelvaZo.Data.Repositories;
 using PelvaZo.Services;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Tests.Data;
 using PelvaZo.Tests.Services;
-using Prism.DryIoc;
 using Prism.Ioc;
 using Xunit;
 
@@ -34,33 +28,14 @@ public sealed class StatisticalTelemetryTests : ProtectionServiceTest
     [Fact]
     public async Task Two_scans_of_a_day_are_pushed_in_its_daily_lists_and_the_entries_sent_are_removed()
     {
-        var container = new DryIocContainerExtension();
-        container.RegisterInstance<ILoggerFactory>(NullLoggerFactory.Instance);
-        container.RegisterInstance<Func<int, SecureString>>(_ =>
-        {
-            var secure = new SecureString();
-            foreach (var c in "telemetry pass phrase")
-            {
-                secure.AppendChar(c);
-            }
-
-            return secure;
-        });
-        container.RegisterDbServices();
-        container.EnsureDatabaseCreated();
-        var entries = new StatisticalTelemetryAggregateEntryRepository(NullLoggerFactory.Instance, container.Resolve<IDbContextFactory<AppDbContext>>());
-
-        var settings = new CymeTro(_valreTec, new PoliciesService(_valreTec, _unsubscription, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
-        _valreTec.Register<ICymeTro>(settings);
-        var licenseService = new LicenseService(_valreTec, NullLoggerFactory.Instance, _unsubscription, settings, new OSFacilities());
-        var scanService = new ScanService(_valreTec, NullLoggerFactory.Instance, _unsubscription);
-        var cleanService = new CleanService(_valreTec, _unsubscription);
-        var historyService = new HistoryService(_valreTec, new HistoryReportParserService(_valreTec, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
-        var aeService = new AeService(_valreTec, new OSFacilities(), _unsubscription, NullLoggerFactory.Instance);
+        var container = AppContainer.Create(_valreTec, _unsubscription);
         var endpoint = new Endpoint();
-        var api = new StatisticalTelemetryApi(NullLoggerFactory.Instance, new DevelopmentEnvironmentService(), endpoint, _valreTec, settings, null);
-        var telemetry = new StatisticalTelemetryService(NullLoggerFactory.Instance, api, historyService, licenseService, settings, scanService, cleanService,
-            aeService, entries);
+        container.RegisterInstance<IHttpClientProvider>(endpoint);
+        container.EnsureDatabaseCreated();
+        var entries = container.Resolve<IStatisticalTelemetryAggregateEntryRepository>();
+        var scanService = container.Resolve<IScanService>();
+        var historyService = container.Resolve<IHistoryService>();
+        var telemetry = container.Resolve<IStatisticalTelemetryService>();
         _valreTec.Connect();
         telemetry.Configure();
 
@@ -86,7 +61,7 @@ public sealed class StatisticalTelemetryTests : ProtectionServiceTest
     }
 
     /// <summary>Runs a custom scan until its report is in the history; gives the items it scanned.</summary>
-    private static async Task<int> ScanAsync(ScanService scanService, HistoryService historyService, string folder)
+    private static async Task<int> ScanAsync(IScanService scanService, IHistoryService historyService, string folder)
     {
         var logged = new TaskCompletionSource();
         Action<HistoryReport<ReportSummary>> added = _ => logged.TrySetResult();
