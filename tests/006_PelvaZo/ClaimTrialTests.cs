@@ -4,7 +4,6 @@ using PelvaZo.Core;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Services;
-using PelvaZo.Services.Dto.Models;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Tests.Services;
 using PelvaZo.ViewModels;
@@ -23,21 +22,20 @@ namespace PelvaZo.Tests.PelvaZo;
 /// refuses it, and the result says so.
 /// </summary>
 [Collection(ProtectionServiceCollection.Name)]
-public class ClaimTrialTests
+public class ClaimTrialTests : ProtectionServiceTest
 {
     [Fact]
     public async Task A_claimed_trial_is_asked_of_the_service_and_its_refusal_shown()
     {
-        var valreTec = new ConnectedValreTec();
-        var unsubscription = new UnsubscriptionService();
-        var cymeTro = new CymeTro(valreTec, new PoliciesService(valreTec, unsubscription, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
-        valreTec.Register<ICymeTro>(cymeTro);
-        var licenseService = new LicenseService(valreTec, NullLoggerFactory.Instance, unsubscription, cymeTro, new OSFacilities());
-        var trialService = new TrialService(licenseService, new NoEvents(), NullLoggerFactory.Instance);
-        valreTec.Connect();
+        var cymeTro = new CymeTro(_valreTec, new PoliciesService(_valreTec, _unsubscription, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
+        _valreTec.Register<ICymeTro>(cymeTro);
+        var licenseService = new LicenseService(_valreTec, NullLoggerFactory.Instance, _unsubscription, cymeTro, new OSFacilities());
+        var amplitude = Fake.Of<IAmplitudeService>((_, _) => null);
+        var trialService = new TrialService(licenseService, amplitude, NullLoggerFactory.Instance);
+        _valreTec.Connect();
 
         var events = new EventAggregator();
-        var welcome = new WelcomeToPremiumTrialViewModel(events, cymeTro, null, new NoEvents(), null, trialService, null);
+        var welcome = new WelcomeToPremiumTrialViewModel(events, cymeTro, null, amplitude, null, trialService, null);
         var result = new ActivationResultViewModel(events, NullLoggerFactory.Instance, licenseService, cymeTro, null, null, null, trialService, null);
         var container = new DryIocContainerExtension();
         container.Instance.RegisterInstance(typeof(object), welcome, "WelcomeToPremiumTrialView");
@@ -70,12 +68,5 @@ public class ClaimTrialTests
         Assert.False(licenseService.IsPremiumTrial);
         Assert.Equal(TranslationService.GetValue("TrialActivationFailed"), result.ErrorTitle);
         Assert.EndsWith(nameof(_ReturnCode.kTrialNotAvailable), result.ErrorCode);
-    }
-
-    private sealed class NoEvents : IAmplitudeService
-    {
-        public void AddEvent(string eventType, AmplitudeEventProperties? eventProperties = null) { }
-        public void AddEventWithCustomUserProperties(string eventType, AmplitudeUserProperties userProperties, AmplitudeEventProperties? eventProperties = null) { }
-        public void Configure() { }
     }
 }
