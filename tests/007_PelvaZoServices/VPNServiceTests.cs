@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Draberia.Protection.Interop;
-using Draberia.ProtectionService;
 using Microsoft.Extensions.Logging.Abstractions;
 using PelvaZo.Core;
 using PelvaZo.Core.Enums;
@@ -15,29 +13,18 @@ namespace PelvaZo.Tests.Services
 {
     /// <summary>The VPN through the protection service's VPN controller.</summary>
     [Collection(ProtectionServiceCollection.Name)]
-    public sealed class VPNServiceTests : IDisposable
+    public sealed class VPNServiceTests : ProtectionServiceTest
     {
-        private readonly DirectoryInfo _root = Directory.CreateTempSubdirectory();
-        private readonly ConnectedValreTec _valreTec = new();
         private readonly CymeTro _settings;
         private readonly VPNService _vpnService;
         private readonly List<(VpnState, _VPNStatusCode)> _states = new();
 
         public VPNServiceTests()
         {
-            ProtectionServiceHost.Stop();
-            ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
-            _settings = new CymeTro(_valreTec, new PoliciesService(_valreTec, new UnsubscriptionService(), NullLoggerFactory.Instance), NullLoggerFactory.Instance);
+            _settings = new CymeTro(_valreTec, new PoliciesService(_valreTec, _unsubscription, NullLoggerFactory.Instance), NullLoggerFactory.Instance);
             _vpnService = new VPNService(_valreTec, _settings, NullLoggerFactory.Instance);
             _valreTec.Connect();
             _vpnService.VpnStateChanged += (state, code) => _states.Add((state, code));
-        }
-
-        public void Dispose()
-        {
-            ProtectionServiceHost.Stop();
-            ProtectionServiceHost.Start();
-            _root.Delete(true);
         }
 
         /// <summary>The licence is never paid and reports no free VPN, so no region may be connected to.</summary>
