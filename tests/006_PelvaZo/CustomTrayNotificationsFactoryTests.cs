@@ -14,6 +14,7 @@ using PelvaZo.Services.Services;
 using PelvaZo.Tray;
 using Prism.Events;
 using WindowsFirewallControl;
+using RegistryService = PelvaZo.Services.RegistryService;
 using Xunit;
 
 namespace PelvaZo.Tests.PelvaZo;
@@ -36,10 +37,8 @@ public class CustomTrayNotificationsFactoryTests
     [Fact]
     public void Scheduled_notices_become_toasts_in_the_schedulers_order()
     {
-        // The registry's default: notices are grouped.
-        var registry = Fake.Of<IRegistryService>((method, _) =>
-            method.Name == nameof(IRegistryService.GetNotificationsOverrideCategoryEnabled) ? true : null);
-        var scheduler = new NotificationsScheduler(new NotificationMetadataFactory(registry), NullLoggerFactory.Instance);
+        // No registry here: RegistryService answers its default, notices are grouped.
+        var scheduler = new NotificationsScheduler(new NotificationMetadataFactory(new RegistryService(NullLoggerFactory.Instance)), NullLoggerFactory.Instance);
         var scan = new ScanNotification("ScanNotification", hasDetections: true);
         var website = new WebsiteBlockedNotification("WebsiteBlockedNotification", "1", false, "list",
             "bad.example", "192.0.2.7", 443, "C:/apps/browser.exe", true, true, 0);
