@@ -5,10 +5,8 @@ using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Navigation;
 using PelvaZo.Services;
-using PelvaZo.Services.Interfaces;
 using PelvaZo.Tests.Services;
 using PelvaZo.ViewModels;
-using Prism.DryIoc;
 using Prism.Events;
 using Prism.Ioc;
 using Prism.Regions;
@@ -26,15 +24,12 @@ public sealed class ScheduleScanTests : ProtectionServiceTest
     [Fact]
     public void The_wizard_schedules_the_kind_of_scan_chosen_on_its_first_step()
     {
-        var events = new EventAggregator();
-        var scanner = new ScannerController(_valreTec, NullLoggerFactory.Instance, _unsubscription);
+        var container = AppContainer.Create(_valreTec, _unsubscription);
+        var events = container.Resolve<IEventAggregator>();
+        var scanner = container.Resolve<IScannerController>();
         _valreTec.Connect();
-        var regions = new RegionManager();
+        var regions = container.Resolve<IRegionManager>();
         regions.Regions.Add(new SingleActiveRegion { Name = RegionNames.MainWindowSecondaryModalRegion });
-        var container = new DryIocContainerExtension();
-        container.RegisterInstance(typeof(IEventAggregator), events);
-        container.RegisterInstance(typeof(IScannerController), scanner);
-        container.RegisterInstance(typeof(ILicenseService), Fake.Of<ILicenseService>((_, _) => null));
         // The views are WPF controls; their view models stand in their place under the views' names.
         container.Register(typeof(object), typeof(ScheduleScanViewModel), "ScheduleScanView");
         container.Register(typeof(object), typeof(ScheduleScanTimeDateViewModel), "ScheduleScanTimeDateView");
