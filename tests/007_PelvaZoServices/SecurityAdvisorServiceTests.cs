@@ -4,15 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Draberia.Protection.Interop;
-using Draberia.ProtectionService;
-using Microsoft.Extensions.Logging.Abstractions;
 using PelvaZo.Core;
 using PelvaZo.Core.SecurityAdvisorEnums;
 using PelvaZo.Services;
 using PelvaZo.Services.Dto;
 using PelvaZo.Services.Interfaces;
-using PelvaZo.Services.Services;
-using PelvaZo.Services.WebcamMonitoring;
 using Prism.Ioc;
 using Xunit;
 
