@@ -87,7 +87,7 @@ public class DatabaseTests
         return secure;
     }
 
-    private static SqliteConnection Open(string password)
+    internal static SqliteConnection Open(string password)
     {
         var connection = new SqliteConnection(new SqliteConnectionStringBuilder
         {
@@ -99,7 +99,7 @@ public class DatabaseTests
         return connection;
     }
 
-    private static long Scalar(SqliteConnection connection, string sql)
+    internal static long Scalar(SqliteConnection connection, string sql)
     {
         using var command = connection.CreateCommand();
         command.CommandText = sql;

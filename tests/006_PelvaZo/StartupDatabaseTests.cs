@@ -64,16 +64,8 @@ public class StartupDatabaseTests
         Assert.NotEqual("SQLite format 3\0", Encoding.ASCII.GetString(header));
         var error = Assert.Throws<SqliteException>(() =>
         {
-            using var connection = new SqliteConnection(new SqliteConnectionStringBuilder
-            {
-                DataSource = DatabaseFolder.DbFile,
-                Password = "another password",
-                Pooling = false,
-            }.ToString());
-            connection.Open();
-            using var command = connection.CreateCommand();
-            command.CommandText = "SELECT COUNT(*) FROM sqlite_master";
-            command.ExecuteScalar();
+            using var connection = DatabaseTests.Open("another password");
+            DatabaseTests.Scalar(connection, "SELECT COUNT(*) FROM sqlite_master");
         });
         Assert.Equal(26, error.SqliteErrorCode);
     }
