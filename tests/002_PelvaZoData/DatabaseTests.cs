@@ -76,7 +76,7 @@ public class DatabaseTests
         Assert.True(_integrity.ApplyMigrations());
     }
 
-    private static SecureString Secure(string value)
+    internal static SecureString Secure(string value)
     {
         var secure = new SecureString();
         foreach (var c in value)

@@ -7,6 +7,7 @@ using PelvaZo.Data.Extensions;
 using PelvaZo.Extensions;
 using PelvaZo.Services;
 using PelvaZo.Services.Interfaces;
+using PelvaZo.Tests.Data;
 using PelvaZo.Tests.Services;
 using PelvaZo.Tray.Interfaces;
 using Prism.DryIoc;
@@ -34,16 +35,7 @@ internal static class AppContainer
         container.RegisterInstance(unsubscription);
         container.RegisterInstance<IEnvironmentService>(new ThisMachine());
         container.RegisterInstance(Fake.Of<IWFCService>((_, _) => null));
-        container.RegisterInstance<Func<int, SecureString>>(_ =>
-        {
-            var secure = new SecureString();
-            foreach (var c in "advisor pass phrase")
-            {
-                secure.AppendChar(c);
-            }
-
-            return secure;
-        });
+        container.RegisterInstance<Func<int, SecureString>>(_ => DatabaseTests.Secure("advisor pass phrase"));
         container.RegisterSingleton<IEventAggregator, EventAggregator>();
         container.RegisterSingleton<IRegionManager, RegionManager>();
         container.RegisterSingleton<IDialogService, DialogService>();
