@@ -101,6 +101,11 @@ public abstract class ControllerBase
         if (setter || (name.StartsWith("get_") && method.ReturnType != typeof(void)))
         {
             string key = string.Join(",", [name[4..], .. args.Take(setter ? args.Length - 1 : args.Length)]);
+            if (setter)
+            {
+                PropertySetting(key, args[^1]);
+            }
+
             lock (_properties)
             {
                 if (!setter)
@@ -117,6 +122,11 @@ public abstract class ControllerBase
         }
 
         throw new COMException($"{method.DeclaringType?.Name}.{name} is not implemented by the service.", E_NOTIMPL);
+    }
+
+    /// <summary>Called before a client sets a property that the controller keeps by name; throws to refuse the write.</summary>
+    protected virtual void PropertySetting(string name, object value)
+    {
     }
 
     /// <summary>Called after a client set a property that the controller keeps by name.</summary>

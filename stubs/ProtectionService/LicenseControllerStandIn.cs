@@ -37,7 +37,6 @@ public class LicenseControllerStandIn : ControllerBase
                 return string.Empty;
             }
         }
-        set => Refuse();
     }
 
     public string ComputerName => Environment.MachineName;
@@ -64,33 +63,32 @@ public class LicenseControllerStandIn : ControllerBase
                 return _installationToken;
             }
         }
-        set => Refuse();
     }
 
     /// <summary>The installation stays unlicensed: free, its trial used, no entitlement and no expiry; none of it can be written.</summary>
-    public _LicenseStateEnum LicenseState { get => _LicenseStateEnum.LicenseStateFree; set => Refuse(); }
-    public bool TrialUsed { get => true; set => Refuse(); }
-    public string EntitlementStatus { get => string.Empty; set => Refuse(); }
-    public string ExpirationDate { get => string.Empty; set => Refuse(); }
-    public string EntitlementTermType { get => string.Empty; set => Refuse(); }
-    public string EntitlementProductsCode { get => string.Empty; set => Refuse(); }
-    public string EntitlementStartDate { get => string.Empty; set => Refuse(); }
-    public string EntitlementEndDate { get => string.Empty; set => Refuse(); }
-    public string EntitlementAutoRenew { get => string.Empty; set => Refuse(); }
+    public _LicenseStateEnum LicenseState => _LicenseStateEnum.LicenseStateFree;
+    public bool TrialUsed => true;
+    public string EntitlementStatus => string.Empty;
+    public string ExpirationDate => string.Empty;
+    public string EntitlementTermType => string.Empty;
+    public string EntitlementProductsCode => string.Empty;
+    public string EntitlementStartDate => string.Empty;
+    public string EntitlementEndDate => string.Empty;
+    public string EntitlementAutoRenew => string.Empty;
     public string EntitlementEnhancedAutoRenew => string.Empty;
-    public string EntitlementSubscriptionId { get => string.Empty; set => Refuse(); }
-    public int EntitlementVolumePurchased { get => 0; set => Refuse(); }
-    public int EntitlementVolumeUsed { get => 0; set => Refuse(); }
+    public string EntitlementSubscriptionId => string.Empty;
+    public int EntitlementVolumePurchased => 0;
+    public int EntitlementVolumeUsed => 0;
     public int EntitlementVolumeAvailable => 0;
-    public int GraceTermDays { get => 0; set => Refuse(); }
-    public string Staging { get => string.Empty; set => Refuse(); }
+    public int GraceTermDays => 0;
+    public string Staging => string.Empty;
     public string TransactionSource => string.Empty;
 
     /// <summary>No key is ever activated here, and the account links a licence brings are empty.</summary>
-    public string Key { get => string.Empty; set => Refuse(); }
+    public string Key => string.Empty;
     public string UpgradeLink => string.Empty;
-    public string RenewLink { get => string.Empty; set => Refuse(); }
-    public string AdditionalSeatsLink { get => string.Empty; set => Refuse(); }
+    public string RenewLink => string.Empty;
+    public string AdditionalSeatsLink => string.Empty;
     public string ManageAccountLink => string.Empty;
     public string ManageSubscriptionLink => string.Empty;
 
@@ -136,6 +134,7 @@ public class LicenseControllerStandIn : ControllerBase
 
     public _BackendAPIVersion GetBackendAPIVersion() => default;
 
-    /// <summary>Only the licence server sets the licence's fields.</summary>
-    private static void Refuse() => throw new COMException("The licence's fields are set by the licence server only.", E_ACCESSDENIED);
+    /// <summary>Only the licence server sets the licence's fields: a client's write of any of them is refused.</summary>
+    protected override void PropertySetting(string name, object value) =>
+        throw new COMException("The licence's fields are set by the licence server only.", E_ACCESSDENIED);
 }
