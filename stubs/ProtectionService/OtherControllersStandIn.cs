@@ -452,17 +452,17 @@ public class MWACControllerStandIn : ControllerBase
         .FirstOrDefault(File.Exists);
 
     /// <summary>The user's default browser: the handler of http links in the desktop's mimeapps.list.</summary>
-    private int DefaultBrowserOf(string userSid)
+    private (int Id, string Name, string[] Programs, string Profiles, bool BgSupported) DefaultBrowserOf(string userSid)
     {
         string list = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "mimeapps.list");
         if (!IsKnownUser(userSid) || !File.Exists(list))
         {
-            return 0;
+            return default;
         }
 
         string handler = File.ReadLines(list).Where(line => line.StartsWith("x-scheme-handler/http=", StringComparison.Ordinal))
             .Select(line => line[(line.IndexOf('=') + 1)..].Split(';')[0]).FirstOrDefault() ?? string.Empty;
-        return s_browsers.FirstOrDefault(browser => handler.Contains(browser.Programs[0], StringComparison.OrdinalIgnoreCase)).Id;
+        return s_browsers.FirstOrDefault(browser => handler.Contains(browser.Programs[0], StringComparison.OrdinalIgnoreCase));
     }
 
     public void GetDefaultBrowser(string userSid, out _WebBrowserID browserId, out string name, out string path) =>
@@ -470,7 +470,7 @@ public class MWACControllerStandIn : ControllerBase
 
     public void GetDefaultBrowserEx(string userSid, out _WebBrowserID browserId, out string name, out string path, out bool isBrowserRunning)
     {
-        var browser = s_browsers.FirstOrDefault(known => known.Id == DefaultBrowserOf(userSid));
+        var browser = DefaultBrowserOf(userSid);
         browserId = (_WebBrowserID)browser.Id;
         name = browser.Name ?? string.Empty;
         path = ProgramOf(browser.Id) ?? string.Empty;
@@ -495,7 +495,7 @@ public class MWACControllerStandIn : ControllerBase
     }
 
     public void IsDefaultBrowserBgSupported(string userSid, out bool isBgSupported) =>
-        isBgSupported = s_browsers.Any(browser => browser.Id == DefaultBrowserOf(userSid) && browser.BgSupported);
+        isBgSupported = DefaultBrowserOf(userSid).BgSupported;
 }
 
 /// <summary>Ransomware protection: exclusions and the protection's on/off state.</summary>
