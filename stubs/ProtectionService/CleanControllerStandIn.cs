@@ -80,7 +80,7 @@ public class CleanControllerStandIn : ControllerBase
                     return true;
                 }
             }).ToDictionary(item => item.ObjectPath, _ => "failed");
-            string logFile = Path.Combine(HistoryDir, scan.Key.ScanId.Trim('{', '}') + ".json");
+            string logFile = LogPath(scan.Key.ScanId);
             if (File.Exists(logFile))
             {
                 LogHistory(_CCHistoryLogType.CCHistoryLogType_Scan, scan.Key.ScanId, scan.Key.LogTime, File.ReadAllText(logFile));
@@ -288,6 +288,8 @@ public class CleanControllerStandIn : ControllerBase
 
     private string HistoryDir => Path.Combine(Service.DataDir, "History");
 
+    private string LogPath(string logId) => Path.Combine(HistoryDir, logId.Trim('{', '}') + ".json");
+
     /// <summary>
     /// Writes a history log and tells the clients; a log written again under the same id replaces
     /// the one before it.
@@ -295,7 +297,7 @@ public class CleanControllerStandIn : ControllerBase
     internal void LogHistory(_CCHistoryLogType logType, string logId, DateTime time, string contents)
     {
         Directory.CreateDirectory(HistoryDir);
-        var entry = new HistoryEntry { LogType = logType, TimeStamp = time, FilePath = Path.Combine(HistoryDir, logId.Trim('{', '}') + ".json"), LogID = logId };
+        var entry = new HistoryEntry { LogType = logType, TimeStamp = time, FilePath = LogPath(logId), LogID = logId };
         lock (Sync)
         {
             File.WriteAllText(entry.FilePath, contents);
