@@ -92,14 +92,15 @@ public class CleanControllerStandIn : ControllerBase
 
     public bool IsDORCompleted(out string historyFilePath, out string historyLogID, out _CCHistoryLogType historyLogType, out DateTime timestamp)
     {
-        HistoryEntry entry;
+        HistoryEntry? completed;
         lock (Sync)
         {
-            entry = _dorCompleted ?? new HistoryEntry { FilePath = string.Empty, LogID = string.Empty };
+            completed = _dorCompleted;
         }
 
+        var entry = completed ?? new HistoryEntry { FilePath = string.Empty, LogID = string.Empty };
         (historyFilePath, historyLogID, historyLogType, timestamp) = (entry.FilePath, entry.LogID, entry.LogType, entry.TimeStamp);
-        return _dorCompleted.HasValue;
+        return completed.HasValue;
     }
 
     public void ClearDORCompletedStatus()
