@@ -119,7 +119,7 @@ public class ValreTecControllerStandIn : ControllerBase
     }
 
     /// <summary>Whether the system is idle; nothing reports power idleness to the stand-in, so it is not.</summary>
-    public bool IsSystemIdle() => Get<bool>("SystemIdle");
+    public bool IsSystemIdle() => false;
 
     /// <summary>
     /// Tells the clients the service is stopping, then stops it: controllers handed out no longer
