@@ -177,6 +177,8 @@ public class StatisticalTelemetryService : IStatisticalTelemetryService
         report.RtpDefaultAppsProtectedCount = shielded.Count(app => !app.UserApp);
         report.RtpCustomAppsProtectedCount = shielded.Count(app => app.UserApp);
 
+        // The entries of a day and licence state, grouped once for every measurement.
+        var days = entries.GroupBy(entry => (entry.Date, entry.LicenseStatePremium)).OrderBy(day => day.Key.Date).ToList();
         AddDaily(report.ManualScansRun, MeasurementName.ManualScansRun, entry => entry.ManualScansCount);
         AddDaily(report.ScheduleScansRun, MeasurementName.ScheduleScansRun, entry => entry.ScheduleScansCount);
         AddDaily(report.ManualScanDetections, MeasurementName.ManualScanDetections, entry => entry.ManualScansDetectionCount);
@@ -196,7 +198,7 @@ public class StatisticalTelemetryService : IStatisticalTelemetryService
         // One measurement a day and licence state: the day's entries summed, days without any left out.
         void AddDaily(IList<StatisticalTelemetryDailyMeasurement> list, MeasurementName name, Func<StatisticalTelemetryAggregateEntry, int> value)
         {
-            foreach (var day in entries.GroupBy(entry => (entry.Date, entry.LicenseStatePremium)).OrderBy(day => day.Key.Date))
+            foreach (var day in days)
             {
                 var sum = day.Sum(value);
                 if (sum > 0)
