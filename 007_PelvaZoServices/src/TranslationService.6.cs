@@ -293,7 +293,7 @@ public partial class TranslationService
         s_dictionary!.Add("LifecycleVPNDescription", "Protect your privacy and data from hackers and internet providers trying to spy on you. Shieldworks VPN – your very own private internet access for peace of mind and security.");
         s_dictionary!.Add("LifecycleRTPTitle", "What is Real-Time Protection?");
         s_dictionary!.Add("LifecycleRTPDescription", "Learn how Real-Time Protection keeps an eye on your devices, blocking malware before it has a chance to cause problems.");
-        s_dictionary!.Add("LifecycleSettingsTitle", "Make your protection your own");
+        s_dictionary.Add("LifecycleSettingsTitle", "Make your protection your own");
         s_dictionary!.Add("LifecycleSettingsDescription", "You can configure how Shieldworks protects your device. See how you can adjust your scan frequency, threat detection and cleanup options, and more.");
         s_dictionary!.Add("LifecycleSecurityStatsTitle", "Check out our security stats");
         s_dictionary!.Add("LifecycleSecurityStatsDescription", "See how Shieldworks is protecting devices around the globe. We'll also provide a report if any threats were found on your device.");

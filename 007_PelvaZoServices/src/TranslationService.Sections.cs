@@ -176,8 +176,8 @@ public partial class TranslationService
 
     private static void AddWebcamMonitoringItems()
     {
-        s_dictionary!.Add("WebcamAccessNotificationTitle",                 "An app is using your webcam");
-        s_dictionary!.Add("WebcamAccessNotificationDescription",           "This app started using your webcam. If you don't recognize it, review it in Privacy Controls.");
+        s_dictionary.Add("WebcamAccessNotificationTitle", "An app is using your webcam");
+        s_dictionary.Add("WebcamAccessNotificationDescription", "This app started using your webcam. If you don't recognize it, review it in Privacy Controls.");
     }
 
     private static void AddNotificationsSuppressionItems()
@@ -205,8 +205,8 @@ public partial class TranslationService
         s_dictionary!.Add("ThreatsLockedDownAndNeutralized",               "Threats locked down and neutralized");
         s_dictionary!.Add("FilesScannedAndKeptInCheck",                    "Files scanned and kept in check");
         s_dictionary!.Add("ActionsTakenToStrengthenYourProtection",        "Actions taken to strengthen your protection");
-        s_dictionary!.Add("MonthlySummaryNotificationTitle",               "Your monthly security summary is ready");
-        s_dictionary!.Add("MonthlySummaryNotificationDescription",         "See how Draberia protected your device this month.");
+        s_dictionary.Add("MonthlySummaryNotificationTitle", "Your monthly security summary is ready");
+        s_dictionary.Add("MonthlySummaryNotificationDescription", "See how Draberia protected your device this month.");
         s_dictionary.Add("MonthlySummaryDeviceScannedItemOk", "Your device was scanned in the last 7 days.");
         s_dictionary.Add("MonthlySummaryDeviceScannedItemNotOk", "Your device hasn't been scanned in the last 7 days. Run a scan to check for threats.");
         s_dictionary.Add("MonthlySummaryScheduledScanItemOk", "Scheduled scans are on and check your device regularly.");
