@@ -51,9 +51,9 @@ namespace PelvaZo.ViewModels.Notifications
         /// <inheritdoc />
         public void OnNavigatedTo(NavigationContext navigationContext)
         {
-            // A new collection replaces the old one, but EntriesAvailable is not re-raised here,
-            // so bindings read it only when they first evaluate.
+            // A new collection replaces the old one, and EntriesAvailable follows it.
             WhatsNewItems = new ObservableCollection<WhatsNewCenterEntry>(_whatsNewContentService.GetWhatsNewCenterList());
+            RaisePropertyChanged(nameof(EntriesAvailable));
             _amplitudeService.AddEvent("Show WhatsNewHistory");
         }
 
