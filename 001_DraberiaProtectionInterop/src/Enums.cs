@@ -544,7 +544,8 @@ namespace Draberia.Protection.Interop
 
     public enum _VPNDriverType
     {
-        VPNCoDriverTypeKernel
+        VPNCoDriverTypeKernel,
+        VPNCoDriverTypeWireGuardNT
     }
 
     public enum _VPNConnectionState

@@ -52,6 +52,7 @@ public static class Enums
         AdvancedScanner,
         Affiliate,
         AllowList_SelectType,
+        AlternateDNS,
         BFPAdvancedSettings,
         CheckForUpdates,
         ClaimTrial,

@@ -131,8 +131,17 @@ public class MainWindowViewModel
         }
     }
 
-    private void NavigateModal(string regionName, string modalName, NavigationParameters parameters) =>
+    private void NavigateModal(string regionName, string modalName, NavigationParameters parameters)
+    {
+        // The connection rules open on the tab their modal type names ("SelectedTabIndex": 0 require, 1 bypass).
+        if (modalName is nameof(PrimaryModalType.VPNConnectionRules_Require) or nameof(PrimaryModalType.VPNConnectionRules_Bypass))
+        {
+            parameters ??= new NavigationParameters();
+            parameters.Add("SelectedTabIndex", modalName == nameof(PrimaryModalType.VPNConnectionRules_Bypass) ? 1 : 0);
+        }
+
         _regionManager.RequestNavigate(regionName, ViewName(modalName), parameters);
+    }
 
     private void ClearRegion(string regionName)
     {
@@ -191,6 +200,9 @@ public class MainWindowViewModel
         [nameof(SecondaryModalType.Subscription)] = nameof(WelcomeToPremiumTrialView),
         [nameof(SecondaryModalType.PlusTrialEnded)] = nameof(TrustedAdvisorTrialEndedView),
         [nameof(SecondaryModalType.ScanDetectionModal)] = nameof(ScanDetectionsView),
+        // The VPN settings' connection rules (and their automation commands) open the rules screen on one tab.
+        [nameof(PrimaryModalType.VPNConnectionRules_Require)] = nameof(VPNConnectionRulesView),
+        [nameof(PrimaryModalType.VPNConnectionRules_Bypass)] = nameof(VPNConnectionRulesView),
     };
 
     /// <summary>

@@ -19,6 +19,13 @@ public partial class GeneralSettingsView : UserControl
   }
 
   /// <summary>
+  /// A PasswordBox doesn't bind: each change hands the view model the password as a SecureString.
+  /// </summary>
+  private void ProxyPasswordChanged(object sender, RoutedEventArgs e) {
+    ((PelvaZo.ViewModels.GeneralSettingsViewModel)DataContext).ProxyPassword = ProxyPasswordBox.SecurePassword;
+  }
+
+  /// <summary>
   /// Marking the event handled stops the typed text from reaching the port box.
   /// </summary>
   private void PreviewPortInputHandler(object sender, TextCompositionEventArgs e) {
