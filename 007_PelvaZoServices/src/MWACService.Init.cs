@@ -20,5 +20,6 @@ public partial class MWACService
         _mwacController.DefaultBrowserChangedCallback += OnDefaultBrowserChangedCallback;
         _mwacController.DefaultHttpAssocChangedCallback += OnDefaultHttpAssocChangedCallback;
         _mwacController.DefaultHttpsAssocChangedCallback += OnDefaultHttpsAssocChangedCallback;
+        GetBruteForceProtectionData();
     }
 }

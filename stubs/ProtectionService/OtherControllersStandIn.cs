@@ -353,6 +353,15 @@ public class MWACControllerStandIn : ControllerBase
 
     protected override Type ComInterface => typeof(IMWACControllerX);
 
+    /// <summary>Brute-force protection turned on or off is reported back by its state.</summary>
+    protected override void PropertySet(string name, object value)
+    {
+        if (name == "EnableBFP")
+        {
+            Raise("BFPStateChangedCallback", value);
+        }
+    }
+
     public void StartProtection()
     {
         if (!StartEntitled("StateChangedCallback", (int)_MwacState.MwacStateDisabled, "StatusChangedCallback", (int)_MwacStatus.MWAC_FINISHED_ENABLED_PRODUCT_FAILURE))
@@ -412,6 +421,18 @@ public class MWACControllerStandIn : ControllerBase
         Set("BFPSettings", (numAttempts, attemptDurationSecs, blockDurationSecs, skipLocalTraffic));
 
     public void SetBFPProtocolSettings(_BFPProtocolType protocolType, bool enabled, int port) => Set("BFPProtocol," + protocolType, (enabled, port));
+
+    /// <summary>The trigger rule last set; until one is set, 5 failed attempts in 5 minutes block for 5 minutes, local traffic skipped.</summary>
+    public void GetBFPSettings(out int numAttempts, out int attemptDurationSecs, out int blockDurationSecs, out bool skipLocalTraffic) =>
+        (numAttempts, attemptDurationSecs, blockDurationSecs, skipLocalTraffic) = Get("BFPSettings", (5, 300, 300, true));
+
+    /// <summary>The protocol's detection last set; RDP's default port is 3389, and detection is off until it is set.</summary>
+    public void GetBFPProtocolSettings(_BFPProtocolType protocolType, out bool enabled, out int currentPort, out int defaultPort)
+    {
+        const int rdpPort = 3389;
+        (enabled, currentPort) = Get("BFPProtocol," + protocolType, (false, rdpPort));
+        defaultPort = rdpPort;
+    }
 
     /// <summary>
     /// Brute-force protection stops and starts again: it runs while it is turned on, with the
