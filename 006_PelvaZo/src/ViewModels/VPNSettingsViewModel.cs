@@ -68,11 +68,22 @@ public class VPNSettingsViewModel : BindableBase, INavigationAware, IRegionMembe
     {
     }
 
-    /// <summary>Auto launch is the service's start with the computer.</summary>
+    /// <summary>
+    /// Auto launch is the service's start with the computer; as on the general settings page, turning
+    /// it off while the kill switch is on asks first.
+    /// </summary>
     public bool AutoLaunch
     {
         get => _policiesService.AutoStartService;
-        set => _policiesService.AutoStartService = value;
+        set
+        {
+            if (value || !_vpnService.KillSwitchEnabled || Confirm("SettingConflict", "SettingConfirmationMessage", "dialogAutoLaunchConfirmation"))
+            {
+                _policiesService.AutoStartService = value;
+            }
+
+            RaisePropertyChanged();
+        }
     }
 
     public bool AutoConnect
@@ -156,7 +167,7 @@ public class VPNSettingsViewModel : BindableBase, INavigationAware, IRegionMembe
     public DelegateCommand BypassRulesCommand => _bypassRulesCommand ??= new DelegateCommand(() =>
         _eventAggregator.GetEvent<DisplayPrimaryModalEvent>().Publish(PrimaryModalType.VPNConnectionRules_Bypass));
 
-    /// <summary>Asks the question of the two translations (the body's {0} is a line break); true when the user goes on.</summary>
+    /// <summary>Asks the question of the two translations (a {0} in the body is a line break); true when the user goes on.</summary>
     private bool Confirm(string titleKey, string bodyKey, string automationId)
     {
         bool confirmed = false;
