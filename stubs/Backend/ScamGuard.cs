@@ -1,7 +1,6 @@
 // Stand-in for the ScamGuard assistant back end: streamed answers (server-sent events in the order
 // ScamGuardApi reads them), thread titles and indicator reports. It judges no scam: the answer names
-// the links, phone numbers and e-mail addresses that the user's message holds and says that it
-// checked them.
+// the links, phone numbers and e-mail addresses that the user's message holds.
 using System.Collections.Concurrent;
 using System.Text.Json;
 using System.Text.Json.Nodes;
@@ -139,11 +138,11 @@ internal sealed class ScamGuard
         Name(emails, "an e-mail address", "e-mail addresses");
         if (found.Count == 0)
         {
-            return "Your message holds no link, phone number or e-mail address, so there was nothing for me to check. " +
+            return "Your message holds no link, phone number or e-mail address. " +
                    "Paste the message you received, with its links, numbers and addresses.";
         }
 
-        return $"Your message holds {string.Join("; ", found)}. I checked them. None of them is known to me as safe, " +
-               "so don't open the links, call the numbers or answer the addresses unless you trust who sent them.";
+        return $"Your message holds {string.Join("; ", found)}. " +
+               "Don't open the links, call the numbers or answer the addresses unless you trust who sent them.";
     }
 }
