@@ -514,6 +514,11 @@ public partial class App : PrismApplication
         containerRegistry.RegisterForNotification<TrayNotifications.Views.WebsiteBlockedNotificationView>();
         containerRegistry.RegisterForNotification<TrayNotifications.Views.WelcomeToMb5NotificationView>();
         containerRegistry.RegisterForNotification<TrayNotifications.Views.WhatsNewNotificationView>();
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.RTPBlockedNotificationView>();
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.RansomwareBlockedNotificationView>();
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.GeneralBlockNotificationView>();
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.ScanNewDownloadsNotificationView>();
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.FreeVPNBandwidthNotificationView>();
         containerRegistry.RegisterForNotification<TrayNotifications.Views.OptionsMenu.OptionsMenuView>();
     }
 

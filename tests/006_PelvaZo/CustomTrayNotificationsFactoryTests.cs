@@ -4,18 +4,24 @@ using PelvaZo.Core;
 using PelvaZo.Core.Enums;
 using PelvaZo.Core.Interfaces;
 using PelvaZo.Events;
+using PelvaZo.Interfaces;
 using PelvaZo.NotificationFactories;
 using PelvaZo.Services;
+using PelvaZo.Services.Dto;
 using PelvaZo.Services.Dto.Notifications;
 using PelvaZo.Services.Enums.FileShredder;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Notifications;
 using PelvaZo.Services.Services;
 using PelvaZo.Tray;
+using PelvaZo.Tray.Interfaces;
+using PelvaZo.TrayNotifications.ViewModels;
+using Microsoft.Extensions.Logging;
 using Prism.Events;
 using WindowsFirewallControl;
 using RegistryService = PelvaZo.Services.RegistryService;
 using Xunit;
+using static PelvaZo.Enums.Enums;
 
 namespace PelvaZo.Tests.PelvaZo;
 
@@ -31,7 +37,46 @@ public class CustomTrayNotificationsFactoryTests
     public CustomTrayNotificationsFactoryTests()
     {
         TranslationService.LanguageCode = "en-US";
-        _factory = new CustomTrayNotificationsFactory(_events, new TamperProtectionService(null, null, new DateTimeService()));
+        // No area is protected: the policies answer their defaults.
+        _factory = new CustomTrayNotificationsFactory(_events, new TamperProtectionService(Fake.Of<IPoliciesService>((_, _) => null), null, new DateTimeService()));
+    }
+
+    /// <summary>
+    /// As the tray shows a toast: the view named by the factory, its view model by Prism's convention, told the values.
+    /// </summary>
+    private static INotificationAware Show(ITrayNotificationParameters toast, ICustomTrayNotificationService tray)
+    {
+        var type = typeof(SimpleNotificationViewModel).Assembly.GetType($"PelvaZo.TrayNotifications.ViewModels.{toast.ViewName}Model");
+        var services = type.GetConstructors()[0].GetParameters().Select(p => p.ParameterType == typeof(ICustomTrayNotificationService) ? (object)tray
+            : p.ParameterType == typeof(ILoggerFactory) ? NullLoggerFactory.Instance : null).ToArray();
+        var viewModel = (INotificationAware)Activator.CreateInstance(type, services);
+        viewModel.OnNotify(toast.NavigationParameters);
+        return viewModel;
+    }
+
+    [Fact]
+    public void A_blocked_threat_shows_in_the_RTP_blocked_toast_with_its_name_path_and_quarantine()
+    {
+        var notification = new RtpThreatNotification(NotificationType.RtpBlockedMalware, "RTPBlockedNotification", "7", 3,
+            "Trojan.Agent", 0, "C:/Users/me/Downloads/setup.exe");
+        var closes = new List<string>();
+        var tray = Fake.Of<ICustomTrayNotificationService>((method, args) =>
+        {
+            closes.Add($"{method.Name} {args[0]}");
+            return null;
+        });
+
+        var toast = Assert.IsType<RTPBlockedNotificationViewModel>(Show(_factory.Create(notification), tray));
+
+        Assert.Equal("Trojan.Agent", toast.Name);
+        Assert.Equal("C:/Users/me/Downloads/setup.exe", toast.Path);
+        Assert.True(toast.ShowSecondaryButton);
+        IMainWindowNavigationPayload opened = null;
+        _events.GetEvent<MainWindowOpenRequested>().Subscribe(p => opened = p);
+        toast.PrimaryButtonClickedCommand.Execute();
+        Assert.Equal(["CloseCurrentNotification cta1_clicked"], closes);
+        Assert.Equal(PrimaryModalType.DetectionHistory, Assert.IsAssignableFrom<IMainWindowOpenEventPayload<PrimaryModalType>>(opened).ModalType);
+        Assert.Equal(DetectionHistoryTab.QuarantinedItems, opened.NavigationParameters.GetValue<DetectionHistoryTab>("tab"));
     }
 
     [Fact]

@@ -34,6 +34,11 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 	public const string SIMPLE_VIEW = "SimpleNotificationView";
 	public const string VPN_CONNECTED_VIEW = "VpnConnectedNotificationView";
 	public const string WEBCAM_ACCESS_VIEW = "WebcamAccessNotificationView";
+	public const string RTP_BLOCKED_VIEW = "RTPBlockedNotificationView";
+	public const string RANSOMWARE_BLOCKED_VIEW = "RansomwareBlockedNotificationView";
+	public const string GENERAL_BLOCK_VIEW = "GeneralBlockNotificationView";
+	public const string SCAN_NEW_DOWNLOADS_VIEW = "ScanNewDownloadsNotificationView";
+	public const string FREE_VPN_BANDWIDTH_VIEW = "FreeVPNBandwidthNotificationView";
 
 	private readonly IEventAggregator _eventAggregator;
 	private readonly ITamperProtectionService _tamperProtectionService;
@@ -143,18 +148,28 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 	}
 
 	/// <summary>
-	/// A notice with no view of its own: its header and text, and a button where the notice leads
-	/// somewhere in the program.
+	/// A notice in the view made for its kind (GetView), else in SimpleNotificationView: its header
+	/// and text, the threat it names, and a button where the notice leads somewhere in the program.
 	/// </summary>
 	private ITrayNotificationParameters CreateSimple(IRawNotification notification)
 	{
 		var (header, body) = GetCopy(notification);
 		var builder = new TrayNotificationParametersBuilder()
-			.WithView(SIMPLE_VIEW)
+			.WithView(GetView(notification))
 			.WithTrayOptions(new TrayNotificationOptions())
 			.WithHeader(header)
 			.WithBody(body)
 			.WithAutomationId(notification.ToAmplitudeEventPropertyName());
+		if (GetThreat(notification) is { } threat)
+		{
+			builder.WithTypeParameter(notification.NotificationType.ToString()).WithNameParameter(threat.Name ?? string.Empty)
+				.WithPathParameter(threat.Path ?? string.Empty);
+		}
+
+		if (GetIcon(notification) is { } icon)
+		{
+			builder.WithNotificationIcon(icon);
+		}
 
 		var (buttonKey, action) = GetButton(notification);
 		if (buttonKey != null)
@@ -166,8 +181,64 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 			}
 		}
 
-		return builder.Build();
+		if (GetSecondaryButton(notification) is { } secondary)
+		{
+			builder.WithSecondaryButtonText(TranslationService.GetValue(secondary.Key)).WithSecondaryButtonName($"button{secondary.Key}")
+				.WithSecondaryButtonAction(secondary.Action);
+		}
+
+		// The views read these keys, which the builder has no setter for.
+		var parameters = builder.Build();
+		if (notification is ArwThreatNotification arw)
+		{
+			parameters.NavigationParameters.Add("detectionId", arw.DetectionId);
+		}
+		else if (notification is FreeVPNBandwidthNotification freeVpn)
+		{
+			parameters.NavigationParameters.Add("quotaStatus", freeVpn.QuotaStatus);
+		}
+
+		return parameters;
 	}
+
+	/// <summary>
+	/// The toast views made for a kind of notice, by the root telemetry names the protection
+	/// notices carry (RTPBlocked, ARWBlocked, GeneralBlock) and by the notice's own name.
+	/// </summary>
+	private static string GetView(IRawNotification notification) => notification switch
+	{
+		RtpThreatNotification or QuarantineItemAddedNotification or RtpThreatAmsiNotification or RtpThreatBlockedDriverNotification => RTP_BLOCKED_VIEW,
+		ArwThreatNotification => RANSOMWARE_BLOCKED_VIEW,
+		RtpActionPromptedNotification or MwacActionPromptedNotification or RtpActionPromptedAmsiNotification
+			or RtpActionPromptedBlockedDriverNotification => GENERAL_BLOCK_VIEW,
+		ScanNewDownloadsNotification => SCAN_NEW_DOWNLOADS_VIEW,
+		FreeVPNBandwidthNotification => FREE_VPN_BANDWIDTH_VIEW,
+		_ => SIMPLE_VIEW
+	};
+
+	/// <summary>The threat's name and the path of the object it was found in.</summary>
+	private static (string? Name, string? Path)? GetThreat(IRawNotification notification) => notification switch
+	{
+		RtpThreatNotification n => (n.ThreatName, n.ObjectName),
+		QuarantineItemAddedNotification n => (n.ThreatName, n.ObjectPath),
+		RtpThreatAmsiNotification n => (n.ThreatName, n.ObjectName),
+		RtpThreatBlockedDriverNotification n => (n.ThreatName, n.ObjectName),
+		ArwThreatNotification n => (n.ThreatName, n.ObjectName),
+		RtpActionPromptedNotification n => (n.ThreatName, n.ObjectName),
+		MwacActionPromptedNotification n => (n.ThreatName, n.ObjectName),
+		RtpActionPromptedAmsiNotification n => (n.ThreatName, n.ObjectName),
+		RtpActionPromptedBlockedDriverNotification n => (n.ThreatName, n.ObjectName),
+		_ => null
+	};
+
+	private static NotificationIcon? GetIcon(IRawNotification notification) => notification switch
+	{
+		ScanNewDownloadsNotification => NotificationIcon.Information,
+		FreeVPNBandwidthNotification { QuotaStatus: FreeVpnQuotaStatus.Over } => NotificationIcon.Warning_Orange,
+		FreeVPNBandwidthNotification { QuotaStatus: FreeVpnQuotaStatus.Restored } => NotificationIcon.Checkmark,
+		FreeVPNBandwidthNotification => NotificationIcon.Information,
+		_ => null
+	};
 
 	/// <summary>
 	/// The blocked-threat notices the notification center also lists take its title and text
@@ -235,7 +306,26 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 		MwacActionPromptedNotification or RtpActionPromptedNotification => ("ManageExclusions",
 			ShowDetectionHistory(DetectionHistoryTab.AllowList, t => t.IsScanAndDetectionsLocked(true))),
 		AutoRenewalFailedNotification => ("Updatepaymentinfo", null),
+		ScanNewDownloadsNotification => ("StartScan", () =>
+		{
+			// As App runs an automation command: the window first, then the quick scan, which opens the scanner.
+			OpenMainWindow();
+			_eventAggregator.GetEvent<AutomationEvent>().Publish(AutomationCommand.StartQuickScan);
+		}),
+		FreeVPNBandwidthNotification => ("Open",
+			() => _eventAggregator.GetEvent<MainWindowOpenRequested>().Publish(OpenReason.Notification, PrimaryModalType.VPNPanel)),
 		_ => (null, null)
+	};
+
+	/// <summary>
+	/// A blocked threat's second button leads to the allow list, where the notification center
+	/// sends the prompts, for an item the user trusts.
+	/// </summary>
+	private (string Key, Action Action)? GetSecondaryButton(IRawNotification notification) => notification switch
+	{
+		ArwThreatNotification or QuarantineItemAddedNotification or RtpThreatNotification => ("ManageExclusions",
+			ShowDetectionHistory(DetectionHistoryTab.AllowList, t => t.IsScanAndDetectionsLocked(true))),
+		_ => null
 	};
 
 	private void OpenMainWindow() => _eventAggregator.GetEvent<MainWindowOpenRequested>().Publish(OpenReason.Notification);

@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace PelvaZo.TrayNotifications.Views;
+
+/// <summary>
+/// Interaction logic for RansomwareBlockedNotificationView.xaml
+/// </summary>
+public partial class RansomwareBlockedNotificationView : UserControl
+{
+    public RansomwareBlockedNotificationView()
+    {
+        InitializeComponent();
+    }
+}
