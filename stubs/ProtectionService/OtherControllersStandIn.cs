@@ -80,13 +80,36 @@ public class UpdateControllerStandIn : ControllerBase
     }
 
     /// <summary>
-    /// A check for updates; the maker's update server is not rebuilt, so none is ever found and
-    /// nothing is pending.
+    /// A check for updates, answered from the controller's state: one asked while another runs is
+    /// refused (status 1). Otherwise each package asked for reports its check and, as the maker's
+    /// update server is not rebuilt, that no update is available; then the check completes, with
+    /// nothing downloaded, applied or pending.
     /// </summary>
     public void Update(bool chkInstaller, bool chkSdkCtlr, bool chkDbClsEng, bool autoApply, out uint status)
     {
+        lock (Sync)
+        {
+            if (Get<_UpdatePhase>("UpdatePhase") != _UpdatePhase.UpdatePhaseIdle)
+            {
+                status = 1;
+                return;
+            }
+
+            Set("UpdatePhase", _UpdatePhase.UpdatePhaseCheck);
+        }
+
         status = 0;
+        var packages = new[] { (chkInstaller, _UpdatePackageType.AppInstaller), (chkSdkCtlr, _UpdatePackageType.SdkControllers),
+            (chkDbClsEng, _UpdatePackageType.DbClsEng) }.Where(p => p.Item1).Select(p => p.Item2).ToList();
+        for (int i = 0; i < packages.Count; i++)
+        {
+            Raise("UpdateProgress", packages[i], _UpdatePhase.UpdatePhaseCheck, i + 1, packages.Count, 0);
+            Raise("UpdateAvailable", packages[i], false, string.Empty);
+        }
+
         Set("DbUpdateChecked", chkDbClsEng || Get<bool>("DbUpdateChecked"));
+        Set("UpdatePhase", _UpdatePhase.UpdatePhaseIdle);
+        Raise("UpdateProgress", packages.LastOrDefault(_UpdatePackageType.UPT_NA), _UpdatePhase.UpdatePhaseComplete, packages.Count, packages.Count, 0);
     }
 
     public void HasCheckedForDbUpdate(out bool hasChecked) => hasChecked = Get<bool>("DbUpdateChecked");

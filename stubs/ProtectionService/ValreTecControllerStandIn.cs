@@ -121,6 +121,9 @@ public class ValreTecControllerStandIn : ControllerBase
     /// <summary>Whether the system is idle; nothing reports power idleness to the stand-in, so it is not.</summary>
     public bool IsSystemIdle() => false;
 
+    /// <summary>The UI lets an update of its components go on: the update controller puts the new UI in place.</summary>
+    public void ProceedWithUIUpdate(uint sessionID) => ((UpdateControllerStandIn)_controllers[_ControllerId.CID_Update]).ReplaceUI(sessionID);
+
     /// <summary>
     /// Tells the clients the service is stopping, then stops it: controllers handed out no longer
     /// answer, and new connections fail until the service is started again.

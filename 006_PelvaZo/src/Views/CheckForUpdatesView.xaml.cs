@@ -3,7 +3,7 @@ using System.Windows.Controls;
 namespace PelvaZo.Views;
 
 /// <summary>
-/// Interaction logic for CheckForUpdatesView.xaml: the update notice (up to date, or a restart pending).
+/// Interaction logic for CheckForUpdatesView.xaml: the update notice and the check for updates with its stages.
 /// </summary>
 public partial class CheckForUpdatesView : UserControl
 {
