@@ -187,13 +187,14 @@ namespace PelvaZo.Core
             ScanResults,
             None,
             Marketing,
-            TangoWelcome,
             PrivacyControls,
             Home = Details,
             Dashboard = Details,
             Overview = Details,
             ScanError = ScanFailed,
-            DataBreach = ScanResults
+            DataBreach = ScanResults,
+            // The page the e-mail verification hands its access token to.
+            TangoWelcome = ScanInProgress
         }
 
         public enum VPNPauseType

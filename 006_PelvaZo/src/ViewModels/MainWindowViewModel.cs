@@ -123,12 +123,13 @@ public class MainWindowViewModel
 
         // Home stands for Dashboard under a second name; the view is named after Dashboard.
         var page = request.NavigationPage == MainNavigationPage.Dashboard ? nameof(MainNavigationPage.Dashboard) : request.NavigationPage.ToString();
-        _regionManager.RequestNavigate(RegionNames.MainWindowContentRegion, ViewName(page), parameters);
-
+        // The identity page asked for is remembered first; the Identity page's host shows it on arrival.
         if (request is IdentityMainContentRegionNavigationParams identity)
         {
             _identityNavigator.NavigateIdentityPage(identity.IdentityPage, identity.Parameters);
         }
+
+        _regionManager.RequestNavigate(RegionNames.MainWindowContentRegion, ViewName(page), parameters);
     }
 
     private void NavigateModal(string regionName, string modalName, NavigationParameters parameters) =>
