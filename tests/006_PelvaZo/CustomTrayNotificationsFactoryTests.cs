@@ -38,7 +38,8 @@ public class CustomTrayNotificationsFactoryTests
     {
         TranslationService.LanguageCode = "en-US";
         // No area is protected: the policies answer their defaults.
-        _factory = new CustomTrayNotificationsFactory(_events, new TamperProtectionService(Fake.Of<IPoliciesService>((_, _) => null), null, new DateTimeService()));
+        _factory = new CustomTrayNotificationsFactory(_events, new TamperProtectionService(Fake.Of<IPoliciesService>((_, _) => null), null, new DateTimeService()),
+            new OSFacilities(), new ProductionEnvironmentService());
     }
 
     /// <summary>
@@ -77,6 +78,38 @@ public class CustomTrayNotificationsFactoryTests
         Assert.Equal(["CloseCurrentNotification cta1_clicked"], closes);
         Assert.Equal(PrimaryModalType.DetectionHistory, Assert.IsAssignableFrom<IMainWindowOpenEventPayload<PrimaryModalType>>(opened).ModalType);
         Assert.Equal(DetectionHistoryTab.QuarantinedItems, opened.NavigationParameters.GetValue<DetectionHistoryTab>("tab"));
+    }
+
+    [Fact]
+    public void A_failed_renewal_toast_opens_My_Account_to_update_the_payment()
+    {
+        var toast = Show(_factory.Create(new AutoRenewalFailedNotification("AutoRenewalFailed", TimeSpan.FromDays(5))),
+            Fake.Of<ICustomTrayNotificationService>((_, _) => null));
+
+        Assert.Equal(TranslationService.GetValue("Updatepaymentinfo"), ((SimpleNotificationViewModel)toast).ButtonTextPrimary);
+        // The system opens a page through xdg-open here; this one notes the page it is given.
+        var bin = Directory.CreateTempSubdirectory();
+        var opened = Path.Combine(bin.FullName, "opened");
+        File.WriteAllText(Path.Combine(bin.FullName, "xdg-open"), $"#!/bin/sh\necho \"$1\" > '{opened}'\n");
+        File.SetUnixFileMode(Path.Combine(bin.FullName, "xdg-open"), UnixFileMode.UserRead | UnixFileMode.UserExecute);
+        var path = Environment.GetEnvironmentVariable("PATH");
+        Environment.SetEnvironmentVariable("PATH", bin.FullName + ":" + path);
+        try
+        {
+            ((SimpleNotificationViewModel)toast).PrimaryButtonClickedCommand.Execute();
+            var deadline = DateTime.UtcNow.AddSeconds(10);
+            while (!File.Exists(opened) && DateTime.UtcNow < deadline)
+            {
+                Thread.Sleep(20);
+            }
+
+            Assert.Equal(new Uri(new ProductionEnvironmentService().MyAccountURL), new Uri(File.ReadAllText(opened).Trim()));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("PATH", path);
+            bin.Delete(true);
+        }
     }
 
     [Fact]

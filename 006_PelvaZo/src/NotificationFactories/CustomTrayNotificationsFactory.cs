@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using PelvaZo.Core;
+using PelvaZo.Core.Interfaces;
 using PelvaZo.Core.Enums;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
@@ -42,11 +43,16 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 
 	private readonly IEventAggregator _eventAggregator;
 	private readonly ITamperProtectionService _tamperProtectionService;
+	private readonly IOSFacilities _osFacilities;
+	private readonly IEnvironmentService _environmentService;
 
-	public CustomTrayNotificationsFactory(IEventAggregator eventAggregator, ITamperProtectionService tamperProtectionService)
+	public CustomTrayNotificationsFactory(IEventAggregator eventAggregator, ITamperProtectionService tamperProtectionService,
+		IOSFacilities osFacilities, IEnvironmentService environmentService)
 	{
 		_eventAggregator = eventAggregator;
 		_tamperProtectionService = tamperProtectionService;
+		_osFacilities = osFacilities;
+		_environmentService = environmentService;
 	}
 
 	public ITrayNotificationParameters Create(IRawNotification rawNotification) => rawNotification switch
@@ -305,7 +311,8 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 			ShowDetectionHistory(DetectionHistoryTab.QuarantinedItems, t => t.IsQuarantineLocked(true))),
 		MwacActionPromptedNotification or RtpActionPromptedNotification => ("ManageExclusions",
 			ShowDetectionHistory(DetectionHistoryTab.AllowList, t => t.IsScanAndDetectionsLocked(true))),
-		AutoRenewalFailedNotification => ("Updatepaymentinfo", null),
+		// The payment details are kept in My Account, which the notification settings open for a paid licence.
+		AutoRenewalFailedNotification => ("Updatepaymentinfo", () => _osFacilities.OpenUrl(new Uri(_environmentService.MyAccountURL))),
 		ScanNewDownloadsNotification => ("StartScan", () =>
 		{
 			// As App runs an automation command: the window first, then the quick scan, which opens the scanner.
