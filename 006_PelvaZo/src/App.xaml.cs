@@ -501,6 +501,8 @@ public partial class App : PrismApplication
         containerRegistry.Register(typeof(object), typeof(Views.SecurityAdvisorView), "TrustedAdvisorView");
         // The first-scan flow's e-mail check is the identity e-mail verification under another name.
         Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.OmniscanDfpVerifyEmailView).ToString(), typeof(ViewModels.IdentityEmailVerificationViewModel));
+        // The scanner's results page (the History_ScanResults command) shows the last scan's summary from the history.
+        Prism.Mvvm.ViewModelLocationProvider.Register(typeof(Views.ScanResultsView).ToString(), typeof(ViewModels.ScanSelectViewModel));
 
         containerRegistry.RegisterDialogWindow<Dialogs.DialogWindow>();
         // The plain dialog of 004 keeps its view model beside it, so both are named here. The

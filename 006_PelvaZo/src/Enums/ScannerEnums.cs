@@ -12,6 +12,7 @@ public static class ScannerEnums
         Threats,
         Reports,
         Scheduler,
+        Results,
     }
 
     public enum ScheduledScanStart

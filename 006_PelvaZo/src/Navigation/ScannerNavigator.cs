@@ -47,10 +47,11 @@ public class ScannerNavigator : IScannerNavigator
         _isOpen = false;
     }
 
+    /// <summary>The threats page goes on to the scan's results: the scanner's graph has no edge from it to the selection.</summary>
     public void CloseThreatsPage()
     {
         SetThreatsPending(false);
-        NavigateScannerPage(ScannerEnums.ScannerPage.Select);
+        NavigateScannerPage(ScannerEnums.ScannerPage.Results);
     }
 
     /// <summary>A cure finished after a reboot has been shown once it is on the threats page.</summary>
@@ -75,8 +76,16 @@ public class ScannerNavigator : IScannerNavigator
             ScannerEnums.ScannerPage.Threats => NavigationState.ScanThreats,
             ScannerEnums.ScannerPage.Reports => NavigationState.ScanReports,
             ScannerEnums.ScannerPage.Scheduler => NavigationState.ScanScheduler,
+            ScannerEnums.ScannerPage.Results => NavigationState.ScanResults,
             _ => NavigationState.ScanSelect,
         };
+
+        // The progress page has no edge back to the selection; that way goes through the
+        // scanner's root.
+        if (navigationState == NavigationState.ScanSelect)
+        {
+            _navigationService.TransitionToState(NavigationState.MainScanner);
+        }
 
         _navigationService.TransitionToState(navigationState, navigationParameters);
     }

@@ -141,8 +141,8 @@ namespace PelvaZo.ViewModels
         }
 
         /// <summary>
-        /// A starting or finishing scan switches to the status tab so its progress or result can be
-        /// seen. Pausing does not switch.
+        /// A starting or finishing scan switches to the status tab, or on it to the page due, so its
+        /// progress or result can be seen. Pausing does not switch.
         /// </summary>
         private void OnScanStateChanged(ScanState scanState)
         {
@@ -155,6 +155,10 @@ namespace PelvaZo.ViewModels
                 if (SelectedTabIndex != (int)ScannerTab.ScanStatus)
                 {
                     SelectedTabIndex = (int)ScannerTab.ScanStatus;
+                }
+                else
+                {
+                    _scannerNavigator.HandleScannerNavigation();
                 }
             }
         }
