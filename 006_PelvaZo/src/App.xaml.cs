@@ -509,6 +509,7 @@ public partial class App : PrismApplication
         containerRegistry.RegisterDialog<Draberia.UI.Controls.Dialogs.SimpleDialog, Draberia.UI.Controls.Dialogs.SimpleDialogViewModel>(nameof(Defines.DialogType.NotificationsDisabledInfoDialog));
         // The tray shows these by class name.
         containerRegistry.RegisterForNotification<TrayNotifications.Views.SimpleNotificationView>();
+        containerRegistry.RegisterForNotification<TrayNotifications.Views.ScanReminderNotificationView>();
         containerRegistry.RegisterForNotification<TrayNotifications.Views.VpnConnectedNotificationView>();
         containerRegistry.RegisterForNotification<TrayNotifications.Views.WebcamAccessNotificationView>();
         containerRegistry.RegisterForNotification<TrayNotifications.Views.WebsiteBlockedNotificationView>();

@@ -34,6 +34,7 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 	public const string SIMPLE_VIEW = "SimpleNotificationView";
 	public const string VPN_CONNECTED_VIEW = "VpnConnectedNotificationView";
 	public const string WEBCAM_ACCESS_VIEW = "WebcamAccessNotificationView";
+	public const string SCAN_REMINDER_VIEW = "ScanReminderNotificationView";
 
 	private readonly IEventAggregator _eventAggregator;
 	private readonly ITamperProtectionService _tamperProtectionService;
@@ -62,6 +63,13 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 			.WithAutomationId(n.RootTelemetry)
 			.Build(),
 		WebcamAccessNotification n => CreateWebcamAccess(n),
+		// The reminder's own view reschedules it or turns it off.
+		ScanReminderNotification n => new TrayNotificationParametersBuilder()
+			.WithView(SCAN_REMINDER_VIEW)
+			.WithTrayOptions(new TrayNotificationOptions())
+			.WithHeader(GetCopy(n).Header)
+			.WithAutomationId(n.ToAmplitudeEventPropertyName())
+			.Build(),
 		_ => CreateSimple(rawNotification)
 	};
 
@@ -226,7 +234,6 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 		ScanNotification { HasDetections: true, AutoClean: false } => ("ViewScanResults", OpenMainWindow),
 		ScanNotification { HasDetections: true } => ("ViewScanReport",
 			ShowDetectionHistory(DetectionHistoryTab.History, t => t.IsHistoryLocked(true))),
-		ScanReminderNotification => ("Open", OpenMainWindow),
 		SecurityAdvisorNotification => ("CheckSA",
 			() => _eventAggregator.GetEvent<MainWindowOpenRequested>().Publish(OpenReason.Notification, PrimaryModalType.SecurityAdvisor)),
 		ExploitBlockedNotification => ("ViewDetails", ShowDetectionHistory(DetectionHistoryTab.History, t => t.IsHistoryLocked(true))),

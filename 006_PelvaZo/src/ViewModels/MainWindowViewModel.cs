@@ -191,6 +191,8 @@ public class MainWindowViewModel
         [nameof(SecondaryModalType.Subscription)] = nameof(WelcomeToPremiumTrialView),
         [nameof(SecondaryModalType.PlusTrialEnded)] = nameof(TrustedAdvisorTrialEndedView),
         [nameof(SecondaryModalType.ScanDetectionModal)] = nameof(ScanDetectionsView),
+        // The VPN panel is the choice of the server location.
+        [nameof(PrimaryModalType.VPNPanel)] = nameof(VPNServerSelectionView),
     };
 
     /// <summary>
