@@ -97,41 +97,29 @@ public class ModernTrayActionsViewModel : BindableBase, INavigationAware
     public bool WebProtection
     {
         get => IsUserLicensed && _mwacService.IsProtectionEnabled;
-        set
-        {
-            var status = _mwacService.ProtectionState == _MwacState.MwacState_Enabled ? _mwacService.ProtectionStatus : _MwacStatus.MwacStatus_Stopped;
-            Switch(TrayMenuItem.WebProtection, value, status == _MwacStatus.MwacStatus_Running, status == _MwacStatus.MwacStatus_Stopped, _mwacService.StartProtection, _mwacService.StopProtection);
-        }
+        set => Switch(TrayMenuItem.WebProtection, value, Status(_mwacService.ProtectionState == _MwacState.MwacState_Enabled, _mwacService.ProtectionStatus,
+            _MwacStatus.MwacStatus_Running, _MwacStatus.MwacStatus_Stopped), _mwacService.StartProtection, _mwacService.StopProtection);
     }
 
     public bool MalwareProtection
     {
         get => IsUserLicensed && _rtpService.IsProtectionEnabled;
-        set
-        {
-            var status = _rtpService.State == _RTPState.RTPState_Enabled ? _rtpService.Status : _RTPStatus.RTPStatus_Stopped;
-            Switch(TrayMenuItem.MalwareProtection, value, status == _RTPStatus.RTPStatus_Running, status == _RTPStatus.RTPStatus_Stopped, _rtpService.StartProtection, _rtpService.StopProtection);
-        }
+        set => Switch(TrayMenuItem.MalwareProtection, value, Status(_rtpService.State == _RTPState.RTPState_Enabled, _rtpService.Status,
+            _RTPStatus.RTPStatus_Running, _RTPStatus.RTPStatus_Stopped), _rtpService.StartProtection, _rtpService.StopProtection);
     }
 
     public bool RansomwareProtection
     {
         get => IsUserLicensed && _arwService.IsProtectionEnabled;
-        set
-        {
-            var status = _arwService.ProtectionState == _ArwState.ArwState_Enabled ? _arwService.ProtectionStatus : _ArwStatus.ArwStatus_Stopped;
-            Switch(TrayMenuItem.RansomwareProtection, value, status == _ArwStatus.ArwStatus_Running, status == _ArwStatus.ArwStatus_Stopped, _arwService.StartProtection, _arwService.StopProtection);
-        }
+        set => Switch(TrayMenuItem.RansomwareProtection, value, Status(_arwService.ProtectionState == _ArwState.ArwState_Enabled, _arwService.ProtectionStatus,
+            _ArwStatus.ArwStatus_Running, _ArwStatus.ArwStatus_Stopped), _arwService.StartProtection, _arwService.StopProtection);
     }
 
     public bool ExploitProtection
     {
         get => IsUserLicensed && _aeService.IsProtectionEnabled;
-        set
-        {
-            var status = _aeService.ProtectionState == _AeState.AeState_Enabled ? _aeService.ProtectionStatus : _AeStatus.AeStatus_Stopped;
-            Switch(TrayMenuItem.ExploitProtection, value, status == _AeStatus.AeStatus_Running, status == _AeStatus.AeStatus_Stopped, _aeService.StartProtection, _aeService.StopProtection);
-        }
+        set => Switch(TrayMenuItem.ExploitProtection, value, Status(_aeService.ProtectionState == _AeState.AeState_Enabled, _aeService.ProtectionStatus,
+            _AeStatus.AeStatus_Running, _AeStatus.AeStatus_Stopped), _aeService.StartProtection, _aeService.StopProtection);
     }
 
     public VpnState VpnState => _vpnService.VpnState;
@@ -191,20 +179,26 @@ public class ModernTrayActionsViewModel : BindableBase, INavigationAware
     private IReadOnlyList<CustomizationType> Customizations(CustomizableModule module) => _customizationService.GetCustomizations(module);
 
     /// <summary>
+    /// A layer whose state is not enabled counts as stopped, whatever status it reports.
+    /// </summary>
+    private static (bool Running, bool Stopped) Status<TStatus>(bool enabled, TStatus status, TStatus running, TStatus stopped) where TStatus : struct, Enum =>
+        enabled ? (status.Equals(running), status.Equals(stopped)) : (false, true);
+
+    /// <summary>
     /// The tamper lock may refuse the change; a layer is only stopped while it runs and started while it is stopped.
     /// </summary>
-    private void Switch(TrayMenuItem item, bool on, bool running, bool stopped, Action start, Action stop) => Clicked(item.ToString(), () =>
+    private void Switch(TrayMenuItem item, bool on, (bool Running, bool Stopped) status, Action start, Action stop) => Clicked(item.ToString(), () =>
     {
         if (_tamperProtectionService.IsProtectionLocked(true))
         {
             return;
         }
 
-        if (!on && running)
+        if (!on && status.Running)
         {
             stop();
         }
-        else if (on && stopped)
+        else if (on && status.Stopped)
         {
             start();
         }
