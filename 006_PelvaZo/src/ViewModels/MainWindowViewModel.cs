@@ -204,6 +204,8 @@ public class MainWindowViewModel
         // The VPN settings' connection rules (and their automation commands) open the rules screen on one tab.
         [nameof(PrimaryModalType.VPNConnectionRules_Require)] = nameof(VPNConnectionRulesView),
         [nameof(PrimaryModalType.VPNConnectionRules_Bypass)] = nameof(VPNConnectionRulesView),
+        // The VPN panel is the choice of the server location.
+        [nameof(PrimaryModalType.VPNPanel)] = nameof(VPNServerSelectionView),
     };
 
     /// <summary>
