@@ -5,11 +5,14 @@ using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Navigation;
 using PelvaZo.Services;
+using PelvaZo.Services.Interfaces;
 using PelvaZo.Tests.Services;
 using PelvaZo.ViewModels;
 using Prism.Events;
 using Prism.Ioc;
+using Prism.DryIoc;
 using Prism.Regions;
+using Prism.Services.Dialogs;
 using Xunit;
 using static PelvaZo.Enums.Enums;
 
@@ -21,33 +24,88 @@ namespace PelvaZo.Tests.PelvaZo;
 [Collection(ProtectionServiceCollection.Name)]
 public sealed class ScheduleScanTests : ProtectionServiceTest
 {
+    private readonly DryIocContainerExtension _container;
+    private readonly IScannerController _scanner;
+    private readonly IRegion _modal;
+
+    public ScheduleScanTests()
+    {
+        _container = AppContainer.Create(_valreTec, _unsubscription);
+        _scanner = _container.Resolve<IScannerController>();
+        _valreTec.Connect();
+        var regions = _container.Resolve<IRegionManager>();
+        regions.Regions.Add(new SingleActiveRegion { Name = RegionNames.MainWindowSecondaryModalRegion });
+        // The views are WPF controls; their view models stand in their place under the views' names.
+        _container.Register(typeof(object), typeof(ScheduleScanViewModel), "ScheduleScanView");
+        _container.Register(typeof(object), typeof(ScheduleScanTimeDateViewModel), "ScheduleScanTimeDateView");
+        ContainerLocator.SetContainerExtension(() => _container);
+        _ = new MainWindowViewModel(_container.Resolve<IEventAggregator>(), regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
+        _modal = regions.Regions[RegionNames.MainWindowSecondaryModalRegion];
+    }
+
     [Fact]
     public void The_wizard_schedules_the_kind_of_scan_chosen_on_its_first_step()
     {
-        var container = AppContainer.Create(_valreTec, _unsubscription);
-        var events = container.Resolve<IEventAggregator>();
-        var scanner = container.Resolve<IScannerController>();
-        _valreTec.Connect();
-        var regions = container.Resolve<IRegionManager>();
-        regions.Regions.Add(new SingleActiveRegion { Name = RegionNames.MainWindowSecondaryModalRegion });
-        // The views are WPF controls; their view models stand in their place under the views' names.
-        container.Register(typeof(object), typeof(ScheduleScanViewModel), "ScheduleScanView");
-        container.Register(typeof(object), typeof(ScheduleScanTimeDateViewModel), "ScheduleScanTimeDateView");
-        ContainerLocator.SetContainerExtension(() => container);
-        _ = new MainWindowViewModel(events, regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
-        var modal = regions.Regions[RegionNames.MainWindowSecondaryModalRegion];
-
-        events.GetEvent<DisplaySecondaryModalEvent>().Publish(SecondaryModalType.ScheduleScan);
-        var kind = Assert.IsType<ScheduleScanViewModel>(Assert.Single(modal.ActiveViews));
+        _container.Resolve<IEventAggregator>().GetEvent<DisplaySecondaryModalEvent>().Publish(SecondaryModalType.ScheduleScan);
+        var kind = Assert.IsType<ScheduleScanViewModel>(Assert.Single(_modal.ActiveViews));
         kind.ScanType = _ScanType.QuickScan;
         kind.NextCommand.Execute();
-        var time = Assert.IsType<ScheduleScanTimeDateViewModel>(Assert.Single(modal.ActiveViews));
+        var time = Assert.IsType<ScheduleScanTimeDateViewModel>(Assert.Single(_modal.ActiveViews));
         time.Repeat = _ScheduleFrequency.Weekly;
         time.ScheduleScanCommand.Execute();
 
-        var id = Assert.Single(scanner.GetScheduledScanIDs());
-        Assert.Equal(_ScanType.QuickScan, scanner.GetScheduledScanParams(id).ScanType);
-        Assert.Equal(_ScheduleFrequency.Weekly, scanner.GetScheduledScan(id).Frequency);
-        Assert.Empty(modal.ActiveViews);
+        var id = Assert.Single(_scanner.GetScheduledScanIDs());
+        Assert.Equal(_ScanType.QuickScan, _scanner.GetScheduledScanParams(id).ScanType);
+        Assert.Equal(_ScheduleFrequency.Weekly, _scanner.GetScheduledScan(id).Frequency);
+        Assert.Empty(_modal.ActiveViews);
+    }
+
+    [Fact]
+    public void The_scheduler_lists_a_scan_scheduled_through_the_wizard_edits_its_time_and_deletes_it_once_confirmed()
+    {
+        var answer = ButtonResult.No;
+        _container.RegisterInstance<IDialogService>(Fake.Of<IDialogService>((_, args) =>
+        {
+            ((Action<IDialogResult>)args[2])(new DialogResult(answer));
+            return null;
+        }));
+        _container.RegisterInstance(Fake.Of<IAmplitudeService>((_, _) => null));
+        // The list follows the controller on the context it was made on, as the UI thread's.
+        var previousContext = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+        var scheduler = _container.Resolve<ScanSchedulerViewModel>();
+        SynchronizationContext.SetSynchronizationContext(previousContext);
+        scheduler.OnNavigatedTo(new NavigationContext(null, null));
+        Assert.True(scheduler.HasNoScheduledScans);
+        Assert.True(scheduler.ShowUpgradeBanner);
+
+        scheduler.AddCommand.Execute();
+        Assert.IsType<ScheduleScanViewModel>(Assert.Single(_modal.ActiveViews)).NextCommand.Execute();
+        var wizard = Assert.IsType<ScheduleScanTimeDateViewModel>(Assert.Single(_modal.ActiveViews));
+        wizard.Name = "Nightly";
+        wizard.ScheduleScanCommand.Execute();
+        var row = Assert.Single(scheduler.ScheduledScans);
+        Assert.Equal("Nightly", row.Name);
+        Assert.Equal(_ScanType.ThreatScan, row.ScanType);
+        Assert.False(scheduler.HasNoScheduledScans);
+
+        scheduler.EditCommand.Execute(row);
+        var time = Assert.IsType<ScheduleScanTimeDateViewModel>(Assert.Single(_modal.ActiveViews));
+        Assert.True(time.EditingMode);
+        Assert.Equal("Nightly", time.Name);
+        var later = row.StartTime.AddDays(1).AddHours(2);
+        time.StartDateTime = later;
+        time.ScheduleScanCommand.Execute();
+        Assert.Same(row, Assert.Single(scheduler.ScheduledScans));
+        Assert.Equal(later, row.StartTime);
+        Assert.Equal(later, _scanner.GetScheduledScan(row.Id).StartTime);
+
+        scheduler.DeleteCommand.Execute(row);
+        Assert.Single(_scanner.GetScheduledScanIDs());
+        answer = ButtonResult.Yes;
+        scheduler.DeleteCommand.Execute(row);
+        Assert.Empty(_scanner.GetScheduledScanIDs());
+        Assert.Empty(scheduler.ScheduledScans);
+        Assert.True(scheduler.HasNoScheduledScans);
     }
 }
