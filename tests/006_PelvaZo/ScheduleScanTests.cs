@@ -5,6 +5,7 @@ using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Navigation;
 using PelvaZo.Services;
+using PelvaZo.Services.Dto;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Tests.Services;
 using PelvaZo.ViewModels;
@@ -32,6 +33,8 @@ public sealed class ScheduleScanTests : ProtectionServiceTest
     {
         _container = AppContainer.Create(_valreTec, _unsubscription);
         _scanner = _container.Resolve<IScannerController>();
+        // Made before the connection, as at the program's start, so it reads the licence once connected.
+        _container.Resolve<ILicenseService>();
         _valreTec.Connect();
         var regions = _container.Resolve<IRegionManager>();
         regions.Regions.Add(new SingleActiveRegion { Name = RegionNames.MainWindowSecondaryModalRegion });
@@ -60,22 +63,29 @@ public sealed class ScheduleScanTests : ProtectionServiceTest
         Assert.Empty(_modal.ActiveViews);
     }
 
-    [Fact]
-    public void The_scheduler_lists_a_scan_scheduled_through_the_wizard_edits_its_time_and_deletes_it_once_confirmed()
+    private ButtonResult _answer = ButtonResult.No;
+
+    /// <summary>The scheduler tab, with the user's answer to its confirmation, made on a context of its own as on the UI thread.</summary>
+    private ScanSchedulerViewModel Scheduler()
     {
-        var answer = ButtonResult.No;
         _container.RegisterInstance<IDialogService>(Fake.Of<IDialogService>((_, args) =>
         {
-            ((Action<IDialogResult>)args[2])(new DialogResult(answer));
+            ((Action<IDialogResult>)args[2])(new DialogResult(_answer));
             return null;
         }));
         _container.RegisterInstance(Fake.Of<IAmplitudeService>((_, _) => null));
-        // The list follows the controller on the context it was made on, as the UI thread's.
         var previousContext = SynchronizationContext.Current;
         SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
         var scheduler = _container.Resolve<ScanSchedulerViewModel>();
         SynchronizationContext.SetSynchronizationContext(previousContext);
         scheduler.OnNavigatedTo(new NavigationContext(null, null));
+        return scheduler;
+    }
+
+    [Fact]
+    public void The_scheduler_lists_a_scan_scheduled_through_the_wizard_edits_its_time_and_deletes_it_once_confirmed()
+    {
+        var scheduler = Scheduler();
         Assert.True(scheduler.HasNoScheduledScans);
         Assert.True(scheduler.ShowUpgradeBanner);
 
@@ -102,10 +112,38 @@ public sealed class ScheduleScanTests : ProtectionServiceTest
 
         scheduler.DeleteCommand.Execute(row);
         Assert.Single(_scanner.GetScheduledScanIDs());
-        answer = ButtonResult.Yes;
+        _answer = ButtonResult.Yes;
         scheduler.DeleteCommand.Execute(row);
         Assert.Empty(_scanner.GetScheduledScanIDs());
         Assert.Empty(scheduler.ScheduledScans);
         Assert.True(scheduler.HasNoScheduledScans);
+    }
+
+    [Fact]
+    public void Editing_a_custom_scan_reopens_its_options_and_folders_and_updates_that_scan()
+    {
+        string folder = Directory.CreateDirectory(Path.Combine(_root.FullName, "photos")).FullName;
+        var parameters = _scanner.CreateScanParameters(_ScanType.CustomScan);
+        parameters.ScanArchives = false;
+        parameters.ScanRootkit = false;
+        parameters.AddCustomScanPath(folder);
+        string id = _scanner.AddScheduledScan(new ScanSchedule { StartTime = DateTime.Now.AddDays(1), Frequency = _ScheduleFrequency.Daily, Recurrence = 1 }, parameters);
+        _container.Register(typeof(object), typeof(ScheduleScanConfigureViewModel), "ScheduleScanConfigureView");
+        var scheduler = Scheduler();
+
+        scheduler.EditCommand.Execute(Assert.Single(scheduler.ScheduledScans));
+        var options = Assert.IsType<ScheduleScanConfigureViewModel>(Assert.Single(_modal.ActiveViews));
+        Assert.False(options.ShowBackButton);
+        Assert.False(options.ScanWithinArchives);
+        options.NextCommand.Execute();
+        var time = Assert.IsType<ScheduleScanTimeDateViewModel>(Assert.Single(_modal.ActiveViews));
+        time.Repeat = _ScheduleFrequency.Weekly;
+        time.ScheduleScanCommand.Execute();
+
+        Assert.Equal(id, Assert.Single(_scanner.GetScheduledScanIDs()));
+        Assert.Equal(_ScheduleFrequency.Weekly, Assert.Single(scheduler.ScheduledScans).Frequency);
+        var stored = _scanner.GetScheduledScanParams(id);
+        Assert.Contains(folder, stored.GetCustomScanPaths());
+        Assert.False(stored.ScanArchives);
     }
 }

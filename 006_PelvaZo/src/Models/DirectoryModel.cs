@@ -133,7 +133,8 @@ public class DirectoryModel : BindableBase
 
     private static bool IsBelow(string path, string folder)
     {
-        var prefix = Path.TrimEndingDirectorySeparator(folder) + Path.DirectorySeparatorChar;
+        // A drive root (C:\, /) already ends in its separator.
+        var prefix = Path.EndsInDirectorySeparator(folder) ? folder : folder + Path.DirectorySeparatorChar;
         return path.StartsWith(prefix, StringComparison.OrdinalIgnoreCase);
     }
 }
