@@ -173,6 +173,8 @@ public class MainWindowViewModel
         [nameof(SecondaryModalType.AddWebsite)] = nameof(AllowList_AddWebsiteView),
         [nameof(SecondaryModalType.AddException)] = nameof(AllowList_AddWebsiteView),
         [nameof(SecondaryModalType.EditExclusion)] = nameof(AllowList_AddWebsiteView),
+        // The detection history is the panel that reads its "tab" and "exclusion".
+        [nameof(PrimaryModalType.DetectionHistory)] = nameof(DetectionHistoryPanelView),
         // A premium feature asked for without premium is the upgrade dialog ("isPremiumFeature").
         [nameof(SecondaryModalType.ActivationPage)] = nameof(UpgradeToPremiumView),
         [nameof(SecondaryModalType.StaticContent)] = nameof(UpgradeToPremiumView),
