@@ -8,6 +8,7 @@ using Draberia.ProtectionService;
 using Microsoft.Extensions.Logging.Abstractions;
 using PelvaZo.Core;
 using PelvaZo.Services;
+using PelvaZo.Services.Interfaces;
 using Xunit;
 
 namespace PelvaZo.Tests.Services
@@ -73,7 +74,7 @@ namespace PelvaZo.Tests.Services
             Assert.Null(await parser.ParseReportDetailsAsync(other));
         }
 
-        private static async Task<string> ScanAsync(ScanService scanService, string folder)
+        internal static async Task<string> ScanAsync(IScanService scanService, string folder)
         {
             var completed = new TaskCompletionSource();
             scanService.ScanStateChanged += state =>

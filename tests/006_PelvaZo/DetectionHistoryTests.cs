@@ -1,0 +1,168 @@
+using Draberia.Protection.Interop;
+using PelvaZo.Core;
+using PelvaZo.Events;
+using PelvaZo.Extensions;
+using PelvaZo.Navigation;
+using PelvaZo.Services;
+using PelvaZo.Services.Interfaces;
+using PelvaZo.Tests.Services;
+using PelvaZo.ViewModels;
+using Prism.DryIoc;
+using Prism.Events;
+using Prism.Ioc;
+using Prism.Regions;
+using Prism.Services.Dialogs;
+using Xunit;
+using static PelvaZo.Enums.Enums;
+
+namespace PelvaZo.Tests.PelvaZo;
+
+/// <summary>
+/// The detection history panel and its quarantine tab, on the protection services as the program
+/// connects them; the user answers every dialog with its first button.
+/// </summary>
+[Collection(ProtectionServiceCollection.Name)]
+public sealed class DetectionHistoryTests : ProtectionServiceTest
+{
+    private static readonly TimeSpan s_timeout = TimeSpan.FromSeconds(20);
+    private readonly DryIocContainerExtension _container;
+    private readonly List<string> _dialogs = [];
+
+    public DetectionHistoryTests()
+    {
+        _container = AppContainer.Create(_valreTec, _unsubscription);
+        _container.RegisterInstance(Fake.Of<IAmplitudeService>((_, _) => null));
+        _container.RegisterInstance(Fake.Of<IDialogService>((method, args) =>
+        {
+            _dialogs.Add((string)((IDialogParameters)args[1]).GetValue<string>("body"));
+            ((Action<IDialogResult>)args[2])?.Invoke(new DialogResult(((IDialogParameters)args[1]).GetValue<ButtonResult>("buttonResultPrimary")));
+            return null;
+        }));
+        // The services the program starts before it connects.
+        _ = (_container.Resolve<ICleanService>(), _container.Resolve<IScanService>(), _container.Resolve<IHistoryService>());
+        _valreTec.Connect();
+    }
+
+    /// <summary>The view models send their changes to the context they were made on, as the UI thread's.</summary>
+    private static T OnUiThread<T>(Func<T> make)
+    {
+        var previous = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+        try
+        {
+            return make();
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(previous);
+        }
+    }
+
+    /// <summary>Scans a folder holding the EICAR test file and quarantines what the scan found.</summary>
+    private async Task<string> QuarantineAsync(string name, Action<string> beforeClean = null)
+    {
+        string infected = Path.Combine(Directory.CreateDirectory(Path.Combine(_root.FullName, name)).FullName, "sample.com");
+        File.WriteAllText(infected, @"X5O!P%@AP[4\PZX54(P^)7CC)7}$" + "EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*");
+        var clean = _container.Resolve<ICleanService>();
+        var cleaned = new TaskCompletionSource();
+        Action<CleanStateChangeDetails> done = details =>
+        {
+            if (details.CleanState is _CleanState.CS_COMPLETED_NO_RESTART or _CleanState.CS_COMPLETED_RESTART_REQUIRED)
+            {
+                cleaned.TrySetResult();
+            }
+        };
+        clean.CleanStateChanged += done;
+        string results = await HistoryServiceTests.ScanAsync(_container.Resolve<IScanService>(), Path.GetDirectoryName(infected));
+        beforeClean?.Invoke(infected);
+        clean.QueueClean(_ClientType.ClientType_UI, "test", results, [], false);
+        await cleaned.Task.WaitAsync(s_timeout);
+        clean.CleanStateChanged -= done;
+        Assert.False(File.Exists(infected));
+        return infected;
+    }
+
+    private static async Task UntilAsync(Func<bool> condition)
+    {
+        for (var waited = TimeSpan.Zero; !condition() && waited < s_timeout; waited += TimeSpan.FromMilliseconds(50))
+        {
+            await Task.Delay(50);
+        }
+
+        Assert.True(condition());
+    }
+
+    [Fact]
+    public async Task The_quarantine_tab_lists_what_a_scan_quarantined_restores_it_and_deletes_it()
+    {
+        string restored = await QuarantineAsync("first");
+        var quarantine = OnUiThread(_container.Resolve<QuarantinedItemsViewModel>);
+        quarantine.OnNavigatedTo(new NavigationContext(null, null));
+
+        var item = Assert.Single(quarantine.QuarantinedItems);
+        Assert.Equal(restored, item.Location);
+        Assert.Equal("Malware.EICAR.TestFile", item.Name);
+        item.IsSelected = true;
+        quarantine.RestoreCommand.Execute();
+        await UntilAsync(() => quarantine.QuarantinedItems.Count == 0);
+        Assert.True(File.Exists(restored));
+
+        // The tab follows an item quarantined while it is shown.
+        string deleted = await QuarantineAsync("second");
+        await UntilAsync(() => quarantine.QuarantinedItems.Count == 1);
+        quarantine.QuarantinedItems.Single().IsSelected = true;
+        quarantine.DeleteCommand.Execute();
+
+        Assert.Empty(quarantine.QuarantinedItems);
+        Assert.Empty(_container.Resolve<ICleanService>().GetQuarantineItems());
+        Assert.False(File.Exists(deleted));
+        Assert.Equal([TranslationService.GetValue("RestoreConfirmationDesc"), TranslationService.GetValue("DeleteConfirmationDescSingle")], _dialogs);
+    }
+
+    [Fact]
+    public async Task Nothing_is_restored_while_a_reboot_is_pending()
+    {
+        await QuarantineAsync("first");
+        // A detected file that is gone when the clean moves it is left to be deleted on reboot.
+        string gone = await QuarantineAsync("second", beforeClean: File.Delete);
+        Assert.True(_container.Resolve<ICleanService>().IsDORRequired());
+
+        var quarantine = OnUiThread(_container.Resolve<QuarantinedItemsViewModel>);
+        quarantine.OnNavigatedTo(new NavigationContext(null, null));
+        Assert.Single(quarantine.QuarantinedItems).IsSelected = true;
+        quarantine.RestoreCommand.Execute();
+
+        Assert.Equal([TranslationService.GetValue("RestoreCannotBePerformedUntilReboot")], _dialogs);
+        Assert.Single(quarantine.QuarantinedItems);
+    }
+
+    [Fact]
+    public void The_detection_history_opens_its_panel_on_the_tab_asked_for_and_switches_tabs()
+    {
+        var regions = _container.Resolve<IRegionManager>();
+        foreach (var name in new[] { RegionNames.MainWindowPrimaryModalRegion, "DetectionHistoryContentRegion" })
+        {
+            regions.Regions.Add(new SingleActiveRegion { Name = name });
+        }
+
+        // The views are WPF controls; their view models stand in their place under the views' names.
+        _container.Register(typeof(object), typeof(DetectionHistoryPanelViewModel), "DetectionHistoryPanelView");
+        _container.Register(typeof(object), typeof(QuarantinedItemsViewModel), "QuarantinedItemsView");
+        _container.Register(typeof(object), typeof(DetectionHistoryViewModel), "DetectionHistoryView");
+        ContainerLocator.SetContainerExtension(() => _container);
+        _ = _container.Resolve<MainWindowViewModel>();
+        _ = OnUiThread(_container.Resolve<INavigationService>);
+        var content = regions.Regions["DetectionHistoryContentRegion"];
+
+        var panel = OnUiThread(() =>
+        {
+            _container.Resolve<IEventAggregator>().GetEvent<DisplayPrimaryModalEvent>()
+                .Publish(PrimaryModalType.DetectionHistory, new NavigationParameters { { "tab", DetectionHistoryTab.QuarantinedItems } });
+            return Assert.IsType<DetectionHistoryPanelViewModel>(Assert.Single(regions.Regions[RegionNames.MainWindowPrimaryModalRegion].ActiveViews));
+        });
+        Assert.IsType<QuarantinedItemsViewModel>(Assert.Single(content.ActiveViews));
+
+        OnUiThread(() => panel.SelectedTabIndex = (int)DetectionHistoryTab.History);
+        Assert.IsType<DetectionHistoryViewModel>(Assert.Single(content.ActiveViews));
+    }
+}
