@@ -1,5 +1,6 @@
 using Draberia.Protection.Interop;
 using PelvaZo.Core;
+using PelvaZo.Enums;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Navigation;
@@ -7,6 +8,7 @@ using PelvaZo.Services;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Tests.Services;
 using PelvaZo.ViewModels;
+using PelvaZo.ViewModels.DetectionHistory;
 using Prism.DryIoc;
 using Prism.Events;
 using Prism.Ioc;
@@ -137,10 +139,10 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
     }
 
     [Fact]
-    public void The_detection_history_opens_its_panel_on_the_tab_asked_for_and_switches_tabs()
+    public void The_detection_history_opens_its_panel_on_the_tab_asked_for_and_its_overview_opens_the_details_of_a_type()
     {
         var regions = _container.Resolve<IRegionManager>();
-        foreach (var name in new[] { RegionNames.MainWindowPrimaryModalRegion, "DetectionHistoryContentRegion" })
+        foreach (var name in new[] { RegionNames.MainWindowPrimaryModalRegion, RegionNames.MainWindowSecondaryModalRegion, "DetectionHistoryContentRegion" })
         {
             regions.Regions.Add(new SingleActiveRegion { Name = name });
         }
@@ -149,6 +151,8 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
         _container.Register(typeof(object), typeof(DetectionHistoryPanelViewModel), "DetectionHistoryPanelView");
         _container.Register(typeof(object), typeof(QuarantinedItemsViewModel), "QuarantinedItemsView");
         _container.Register(typeof(object), typeof(DetectionHistoryViewModel), "DetectionHistoryView");
+        _container.Register(typeof(object), typeof(DetectionOverviewViewModel), "DetectionOverviewView");
+        _container.Register(typeof(object), typeof(DetectionOverviewDetailsViewModel), "DetectionOverviewDetailsView");
         ContainerLocator.SetContainerExtension(() => _container);
         _ = _container.Resolve<MainWindowViewModel>();
         _ = OnUiThread(_container.Resolve<INavigationService>);
@@ -164,5 +168,12 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
 
         OnUiThread(() => panel.SelectedTabIndex = (int)DetectionHistoryTab.History);
         Assert.IsType<DetectionHistoryViewModel>(Assert.Single(content.ActiveViews));
+
+        OnUiThread(() => panel.SelectedTabIndex = (int)DetectionHistoryTab.DetectionOverview);
+        var overview = Assert.IsType<DetectionOverviewViewModel>(Assert.Single(content.ActiveViews));
+        overview.ShowDetailsCommand.Execute(overview.Items.Single(item => item.DetectionsType == DetectionOverviewType.Ransomware));
+        var details = Assert.IsType<DetectionOverviewDetailsViewModel>(Assert.Single(regions.Regions[RegionNames.MainWindowSecondaryModalRegion].ActiveViews));
+        Assert.Equal(TranslationService.GetValue("RansomwareBlocked"), details.Title);
+        Assert.NotNull(details.Items);
     }
 }

@@ -56,6 +56,7 @@ public static class Enums
         CheckForUpdates,
         ClaimTrial,
         DeviceLimitExceeded,
+        DetectionOverviewDetails,
         EditExclusion,
         EnterCredentials,
         ExclusionListApp,
