@@ -32,11 +32,12 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
 
     public DetectionHistoryTests()
     {
+        TranslationService.LanguageCode = "en-US";
         _container = AppContainer.Create(_valreTec, _unsubscription);
         _container.RegisterInstance(Fake.Of<IAmplitudeService>((_, _) => null));
         _container.RegisterInstance(Fake.Of<IDialogService>((method, args) =>
         {
-            _dialogs.Add((string)((IDialogParameters)args[1]).GetValue<string>("body"));
+            _dialogs.Add(((IDialogParameters)args[1]).GetValue<string>("body"));
             ((Action<IDialogResult>)args[2])?.Invoke(new DialogResult(((IDialogParameters)args[1]).GetValue<ButtonResult>("buttonResultPrimary")));
             return null;
         }));
@@ -118,7 +119,7 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
         Assert.Empty(quarantine.QuarantinedItems);
         Assert.Empty(_container.Resolve<ICleanService>().GetQuarantineItems());
         Assert.False(File.Exists(deleted));
-        Assert.Equal([TranslationService.GetValue("RestoreConfirmationDesc"), TranslationService.GetValue("DeleteConfirmationDescSingle")], _dialogs);
+        Assert.Equal(["Are you sure you want to restore these item(s)?", "Are you sure you want to delete this item?"], _dialogs);
     }
 
     [Fact]
@@ -126,7 +127,7 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
     {
         await QuarantineAsync("first");
         // A detected file that is gone when the clean moves it is left to be deleted on reboot.
-        string gone = await QuarantineAsync("second", beforeClean: File.Delete);
+        await QuarantineAsync("second", File.Delete);
         Assert.True(_container.Resolve<ICleanService>().IsDORRequired());
 
         var quarantine = OnUiThread(_container.Resolve<QuarantinedItemsViewModel>);
@@ -134,7 +135,7 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
         Assert.Single(quarantine.QuarantinedItems).IsSelected = true;
         quarantine.RestoreCommand.Execute();
 
-        Assert.Equal([TranslationService.GetValue("RestoreCannotBePerformedUntilReboot")], _dialogs);
+        Assert.Equal(["The Restore operation cannot be performed until the pending reboot has been completed."], _dialogs);
         Assert.Single(quarantine.QuarantinedItems);
     }
 
@@ -173,7 +174,7 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
         var overview = Assert.IsType<DetectionOverviewViewModel>(Assert.Single(content.ActiveViews));
         overview.ShowDetailsCommand.Execute(overview.Items.Single(item => item.DetectionsType == DetectionOverviewType.Ransomware));
         var details = Assert.IsType<DetectionOverviewDetailsViewModel>(Assert.Single(regions.Regions[RegionNames.MainWindowSecondaryModalRegion].ActiveViews));
-        Assert.Equal(TranslationService.GetValue("RansomwareBlocked"), details.Title);
+        Assert.Equal("Ransomware blocked", details.Title);
         Assert.NotNull(details.Items);
     }
 }
