@@ -57,6 +57,7 @@ public static class Enums
         CheckForUpdates,
         ClaimTrial,
         DeviceLimitExceeded,
+        DetectionOverviewDetails,
         EditExclusion,
         EnterCredentials,
         ExclusionListApp,
