@@ -20,7 +20,7 @@ namespace PelvaZo.Services;
 /// scan history and schedule, Browser Guard, the system uptime, startup programs, other antivirus
 /// programs, the digital footprint scan, identity protection, the Windows privacy settings, the
 /// remote desktop programs, the monthly scan, webcam monitoring), the items the user ignores (kept
-/// in the advisor settings), what resolves them and the score the advisor back end gives for them.
+/// in the advisor settings), what resolves them, and their score (the score service's, and the advisor back end's).
 /// User Account Control has no service that reads it: that item keeps the state it starts with.
 /// </summary>
 public class SecurityAdvisorService : ISecurityAdvisorService
@@ -53,6 +53,7 @@ public class SecurityAdvisorService : ISecurityAdvisorService
     private readonly IWindowsPrivacySettingsService _windowsPrivacySettingsService;
     private readonly IMonthlyScanService _monthlyScanService;
     private readonly ILicenseService _licenseService;
+    private readonly ITrustedAdvisorScoreService _trustedAdvisorScoreService;
     private readonly List<SecurityAdvisorItem> _monitoredItems = new();
     private readonly HashSet<string> _webcamAccessApps = new();
     private IReadOnlyCollection<InstalledApplication> _remoteDesktopApplications = [];
@@ -63,7 +64,8 @@ public class SecurityAdvisorService : ISecurityAdvisorService
         IRTPService rtpService, IMWACService mwacService, IARWService arwService, IAEService aeService,
         IWindowsFirewallControlService firewallControlService, IWifiMonitoringService wifiMonitoringService, IPoliciesService policiesService,
         IUpdateService updateService, IAntiVirusInformationProvider antiVirusInformationProvider, IStartupApplicationsService startupApplicationsService,
-        IWindowsPrivacySettingsService windowsPrivacySettingsService, IMonthlyScanService monthlyScanService, ILicenseService licenseService)
+        IWindowsPrivacySettingsService windowsPrivacySettingsService, IMonthlyScanService monthlyScanService, ILicenseService licenseService,
+        ITrustedAdvisorScoreService trustedAdvisorScoreService)
     {
         _logger = loggerFactory.CreateLogger<SecurityAdvisorService>();
         _cymeTro = cymeTro;
@@ -86,6 +88,7 @@ public class SecurityAdvisorService : ISecurityAdvisorService
         _windowsPrivacySettingsService = windowsPrivacySettingsService;
         _monthlyScanService = monthlyScanService;
         _licenseService = licenseService;
+        _trustedAdvisorScoreService = trustedAdvisorScoreService;
     }
 
     public event Action<SecurityAdvisorItem>? MonitoredItemChanged;
@@ -170,6 +173,7 @@ public class SecurityAdvisorService : ISecurityAdvisorService
             item.UpdateItem(item);
         }
 
+        CalculateAdvisorScore();
         _mwacService.ProtectionStateChanged += _ => UpdateOnDemandState(MonitoredItem.WebProtection);
         _mwacService.ProtectionStatusChanged += _ => UpdateOnDemandState(MonitoredItem.WebProtection);
         _rtpService.ProtectionStateChanged += _ => UpdateOnDemandState(MonitoredItem.MalwareProtection);
@@ -284,9 +288,10 @@ public class SecurityAdvisorService : ISecurityAdvisorService
         CalculateAdvisorScore();
     }
 
-    /// <summary>Sends the items' states to the advisor back end, which scores them.</summary>
+    /// <summary>Scores the items with the licence's premium state and sends their states to the advisor back end.</summary>
     public void CalculateAdvisorScore()
     {
+        _trustedAdvisorScoreService.Update(_monitoredItems, _licenseService.HasPremiumFeatures);
         var states = SecurityAdvisorUtils.GetItemsStates(_monitoredItems);
         _securityAdvisorApi.PostSecurityAdvisorInfo(states).ContinueWith(
             task => _logger.LogWarning(task.Exception, "The advisor score could not be requested."), TaskContinuationOptions.OnlyOnFaulted);

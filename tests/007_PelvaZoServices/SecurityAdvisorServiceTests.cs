@@ -57,6 +57,46 @@ namespace PelvaZo.Tests.Services
             Assert.Empty(settings.GetModel<SecurityAdvisorSettings>().SecurityAdvisorIgnoredItems);
         }
 
+        /// <summary>The free licence weighs the automatic updates item high: its problem alone takes 31 off the score.</summary>
+        [Fact]
+        public void A_problem_lowers_the_advisor_score_into_its_band_and_ignoring_or_resolving_it_raises_the_score_again()
+        {
+            var container = PelvaZo.AppContainer.Create(_valreTec, _unsubscription);
+            var advisor = container.Resolve<ISecurityAdvisorService>();
+            var score = container.Resolve<ITrustedAdvisorScoreService>();
+            _valreTec.Connect();
+
+            advisor.InitAndRegisterToService();
+            var autoUpdates = advisor.MonitoredItems.Single(item => item.Type == MonitoredItem.MBAutoUpdates);
+            int withProblem = score.Score;
+            Assert.Equal(ItemState.Problem, autoUpdates.State);
+            Assert.Equal(TrustedAdvisorState.Intervention, score.State);
+
+            advisor.IgnoreItem(autoUpdates);
+            Assert.Equal(withProblem + 31, score.Score);
+            advisor.RestoreItem(autoUpdates);
+            Assert.Equal(withProblem, score.Score);
+
+            advisor.ResolveItem(autoUpdates);
+            Assert.Equal(withProblem + 31, score.Score);
+            Assert.InRange(score.State, TrustedAdvisorState.Good, TrustedAdvisorState.Excellent);
+        }
+
+        [Fact]
+        public void Every_item_has_a_weight_for_free_and_premium_and_real_time_protection_weighs_only_for_premium()
+        {
+            var score = new TrustedAdvisorScoreService(_unsubscription);
+            Assert.All(Enum.GetValues<MonitoredItem>(), item =>
+                Assert.True(score.MonitoredFreeItemsPriority.ContainsKey(item) && score.MonitoredPremiumItemsPriority.ContainsKey(item), item.ToString()));
+            var items = Enum.GetValues<MonitoredItem>().Distinct().Select(item => new SecurityAdvisorItem(item, null, null)).ToList();
+            items.Single(item => item.Type == MonitoredItem.RealtimeProtection).State = ItemState.Problem;
+
+            score.Update(items, hasPremium: false);
+            Assert.Equal((100, TrustedAdvisorState.Great), (score.Score, score.State));
+            score.Update(items, hasPremium: true);
+            Assert.Equal((69, TrustedAdvisorState.Intervention), (score.Score, score.State));
+        }
+
         [Fact]
         public void Resolving_the_automatic_updates_item_turns_them_on_and_the_item_follows_the_setting()
         {
