@@ -18,7 +18,7 @@ namespace PelvaZo.Services
         public string AmplitudeEvaluationApiURL => "https://api.lab.amplitude.com/v1/vardata";
         public string AmplitudeApiKey => "YOUR_AMPLITUDE_API_KEY";
         public string AmplitudeEvaluationDeploymentKey => "YOUR_AMPLITUDE_DEPLOYMENT_KEY";
-        public string InstallationTokenKey => "YOUR_INSTALLATION_TOKEN_KEY";
+        public string InstallationTokenKey => "WU9VUl9JTlNUQUxMQVRJT05fVE9LRU5fS0VZ"; // placeholder: "YOUR_INSTALLATION_TOKEN_KEY" in Base-64
         public string CyrusIdentityBaseApiUrl => "https://prod.cyrus-security.com/api/v1";
         public string CyrusIdentitySendRegisterCodeUrl => CyrusIdentityBaseApiUrl + "/login/send-register-code";
         public string CyrusIdentityVerifyRegisterCodeUrl => CyrusIdentityBaseApiUrl + "/login/verify-register-code";

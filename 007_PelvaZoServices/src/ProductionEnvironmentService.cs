@@ -35,7 +35,7 @@ public class ProductionEnvironmentService : IEnvironmentService
 
     public string AmplitudeEvaluationDeploymentKey => "YOUR_AMPLITUDE_DEPLOYMENT_KEY";
 
-    public string InstallationTokenKey => "YOUR_INSTALLATION_TOKEN_KEY";
+    public string InstallationTokenKey => "WU9VUl9JTlNUQUxMQVRJT05fVE9LRU5fS0VZ"; // placeholder: "YOUR_INSTALLATION_TOKEN_KEY" in Base-64
 
     /** Cyrus Identity URLs for Identity Protection (ITPro) */
     public string CyrusIdentityBaseApiUrl => "https://prod.cyrus-security.com/api/v1";
