@@ -44,7 +44,7 @@ public class WebsiteBlockedNotification : RawNotification, IRawExperimentalNotif
     [AutomationNotificationSetupParameter("port", 4096)]
     [AutomationNotificationSetupParameter("detectionId", "0")]
     [AutomationNotificationSetupParameter("processPath", "C:\\test\\test\\test\\test\\test\\test.exe", NotificationAutomationTarget.RdpBlocked, NotificationAutomationTarget.WebsiteBlockedInbound, NotificationAutomationTarget.WebsiteBlockedInboundNoDomain)]
-    [AutomationNotificationSetupParameter("processPath", "C:\\Program Files (x86)\\Microsoft\\Edge\\Application\\msedge.exe", NotificationAutomationTarget.RdpBlocked, NotificationAutomationTarget.WebsiteBlockedInboundFriendlyName, NotificationAutomationTarget.WebsiteBlockedInboundNoDomainFriendlyName)]
+    [AutomationNotificationSetupParameter("processPath", "C:\\Program Files (x86)\\Microsoft\\Edge\\Application\\msedge.exe", NotificationAutomationTarget.WebsiteBlockedInboundFriendlyName, NotificationAutomationTarget.WebsiteBlockedInboundNoDomainFriendlyName)]
     [AutomationNotificationSetupParameter("processPath", "C:\\Program Files (x86)\\Microsoft\\Edge\\Application\\msedge.exe", NotificationAutomationTarget.WebsiteBlockedOutboundEdge, NotificationAutomationTarget.WebsiteBlockedOutboundNoDomain)]
     [AutomationNotificationSetupParameter("processPath", "C:\\Program Files\\Mozilla Firefox\\firefox.exe", NotificationAutomationTarget.WebsiteBlockedOutboundFirefox)]
     [AutomationNotificationSetupParameter("processPath", "C:\\Program Files\\Google\\Chrome\\Application\\chrome.exe", NotificationAutomationTarget.WebsiteBlockedOutboundChrome)]
