@@ -1,4 +1,6 @@
+using System.Runtime.InteropServices;
 using Draberia.Protection.Interop;
+using Microsoft.Extensions.Logging;
 
 namespace PelvaZo.Services
 {
@@ -17,7 +19,16 @@ namespace PelvaZo.Services
 
             if (_scanner != null)
             {
-                UnsubscribeFromCallbacks(_scanner);
+                // The old scanner belongs to the service the connection had before; when that
+                // service has gone, dropping its callbacks fails with a COM error, which is logged.
+                try
+                {
+                    UnsubscribeFromCallbacks(_scanner);
+                }
+                catch (COMException ex)
+                {
+                    _logger?.LogWarning(ex, "Error while unsubscribing from the previous scanner");
+                }
             }
 
             _scanner = CreateScanner();

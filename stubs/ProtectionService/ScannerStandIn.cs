@@ -23,6 +23,7 @@ public class ScannerStandIn : ControllerBase
     internal const _ScanState NotStarted = (_ScanState)(-1);
 
     private const int E_UNEXPECTED = unchecked((int)0x8000FFFF);
+    private const int E_INVALIDARG = unchecked((int)0x80070057);
 
     private readonly ScanControllerStandIn _controller;
     private readonly List<ThreatFound> _threats = new();
@@ -131,10 +132,8 @@ public class ScannerStandIn : ControllerBase
         }
 
         string[] paths = _parameters.GetCustomScanPaths();
-        if (paths.Length == 0)
-        {
-            paths = PlacesOf(_parameters.GetTypeV2());
-        }
+        // A name that is no path (empty, or holding characters no path can) is a path to nothing.
+        paths = paths.Length == 0 ? PlacesOf(_parameters.GetTypeV2()) : paths.Select(FullPath).Where(path => path != null).ToArray();
 
         // A walk passes over the service's data, the mount points of drives that aren't fixed
         // (the system's virtual folders among them) and the places walked on their own.
@@ -153,6 +152,18 @@ public class ScannerStandIn : ControllerBase
         }
 
         return items.Where(item => !_controller.IsExcluded(item)).Distinct().ToList();
+    }
+
+    private static string FullPath(string path)
+    {
+        try
+        {
+            return Path.GetFullPath(path);
+        }
+        catch (Exception ex) when (ex is ArgumentException or NotSupportedException or PathTooLongException)
+        {
+            return null;
+        }
     }
 
     /// <summary>
@@ -327,10 +338,11 @@ public class ScannerStandIn : ControllerBase
         _running.Set();
     }
 
+    /// <summary>Cancels the scan and waits for it to end; waiting never throws, as the scan itself reports how it ended.</summary>
     public void Shutdown(int timeoutInSecs)
     {
         CancelScan();
-        _scan.Wait(TimeSpan.FromSeconds(timeoutInSecs));
+        ((IAsyncResult)_scan).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(timeoutInSecs));
     }
 
     public object GetActiveScanParams() => _parametersProxy;
@@ -364,7 +376,7 @@ public class ScannerStandIn : ControllerBase
         ThreatFound threat;
         lock (Sync)
         {
-            threat = index < _threats.Count ? _threats[(int)index] : throw new ArgumentOutOfRangeException(nameof(index));
+            threat = index < _threats.Count ? _threats[(int)index] : throw new COMException($"No threat {index}.", E_INVALIDARG);
         }
 
         (threatId, threatName, ruleId, objectType, objectName, traceId, parentTraceId) =

@@ -104,6 +104,41 @@ namespace PelvaZo.Tests.Services
             Assert.False(File.Exists(infected));
         }
 
+        /// <summary>The reconnect after a restart hands every service the new controllers; the old scanner is gone.</summary>
+        [Fact]
+        public async Task After_the_service_restarts_the_reconnected_scan_service_runs_the_next_scan_and_reports_it_complete_once()
+        {
+            var scanService = new ScanService(_valreTec, NullLoggerFactory.Instance, _unsubscription);
+            var cleanService = new CleanService(_valreTec, _unsubscription);
+            _valreTec.Connect();
+            ProtectionServiceHost.Stop();
+            ProtectionServiceHost.Start(Path.Combine(_root.FullName, "service"));
+
+            _valreTec.Connect(isReconnecting: true);
+            var completions = new List<ScanState>();
+            scanService.ScanStateChanged += state => completions.AddRange(state == ScanState.ScanState_Completed ? [state] : []);
+            await ScanAsync(scanService, ItemsToScan(Path.Combine(_root.FullName, "items")).Folder);
+
+            Assert.Single(completions);
+            Assert.Empty(cleanService.GetQuarantineItems());
+        }
+
+        /// <summary>A scan of an empty path is a scan of nothing; the scanner it ran on then shuts down and the next scan runs.</summary>
+        [Fact]
+        public async Task A_scan_of_an_empty_path_completes_and_after_the_scanner_shuts_down_the_next_scan_runs()
+        {
+            var scanService = new ScanService(_valreTec, NullLoggerFactory.Instance, _unsubscription);
+            _valreTec.Connect();
+
+            await ScanAsync(scanService, string.Empty);
+            Assert.Equal(0ul, scanService.TotalScannedItems);
+            await scanService.ShutdownAsync().WaitAsync(s_timeout);
+            Assert.Equal(ScanState.ScanState_Idle, scanService.GetScanState());
+            await ScanAsync(scanService, ItemsToScan(Path.Combine(_root.FullName, "items")).Folder);
+
+            Assert.Equal(2ul, scanService.TotalScannedItems);
+        }
+
         [Fact]
         public void Settings_set_through_the_services_read_back()
         {
