@@ -35,9 +35,11 @@ internal sealed class Proxy(TcpClient client, Certificates certificates, Routes 
             }
 
             // Requests on one connection are answered in turn until the client closes it.
+            // The address the requests come from stands for the device that sends them.
+            var device = ((IPEndPoint)client.Client.RemoteEndPoint)?.Address.ToString();
             while (request != null)
             {
-                await connection.WriteReplyAsync(routes.Answer(request));
+                await connection.WriteReplyAsync(routes.Answer(request with { Device = device }));
                 request = await connection.ReadRequestAsync(tunnelHost);
             }
         }
@@ -52,10 +54,12 @@ internal sealed class Proxy(TcpClient client, Certificates certificates, Routes 
     }
 }
 
-/// <summary>One request as the routes read it: host and path, query, headers and body text.</summary>
+/// <summary>One request as the routes read it: host and path, query, headers and body text, and the device's address.</summary>
 internal sealed record Request(string Method, string Target, string Host, string Path,
     System.Collections.Specialized.NameValueCollection Query, Dictionary<string, string> Headers, string Body)
 {
+    public string Device { get; init; }
+
     public string Header(string name) => Headers.TryGetValue(name, out var value) ? value : null;
 }
 

@@ -82,15 +82,15 @@ internal sealed class Routes(string folder)
         return File.Exists(file) ? Reply.Json(File.ReadAllText(file)) : Reply.Json("{\"error\":\"no feed for this language\"}", 404);
     }
 
-    /// <summary>The machine a push or pull is for: its machine_id, else the device header's.</summary>
-    private static string MachineId(Request request, JsonNode body) =>
-        (string)body?["machine_id"] ?? request.Header("X-Device-Bearer")?.Split('|').Last() ?? string.Empty;
-
-    /// <summary>Adds the trial counts found anywhere in the pushed report to that machine's totals.</summary>
+    /// <summary>
+    /// Adds the trial counts found anywhere in the pushed report to the totals of the device that
+    /// sent it: the push names no machine, so the device is the address both it and the summary
+    /// request come from.
+    /// </summary>
     private Reply StatisticsPush(Request request)
     {
         var body = JsonNode.Parse(request.Body);
-        var totals = _statistics.GetOrAdd(MachineId(request, body), _ => new());
+        var totals = _statistics.GetOrAdd(request.Device ?? string.Empty, _ => new());
         void Add(JsonNode node)
         {
             foreach (var item in node as JsonArray ?? new JsonArray())
@@ -100,7 +100,7 @@ internal sealed class Routes(string folder)
 
             foreach (var (name, value) in node as JsonObject ?? new JsonObject())
             {
-                if (s_trialCounts.Contains(name) && value is JsonValue number && number.TryGetValue<long>(out var count))
+                if (s_trialCounts.Contains(name) && Count(value) is long count)
                 {
                     totals.AddOrUpdate(name, count, (_, total) => total + count);
                 }
@@ -115,7 +115,15 @@ internal sealed class Routes(string folder)
         return Accepted(request, "{}");
     }
 
-    /// <summary>The trial summary of one machine: the counts its pushes gave, zero when none.</summary>
+    /// <summary>A count as a push sends it: a number, or a daily list of {date, value} whose values add up.</summary>
+    private static long? Count(JsonNode node) => node switch
+    {
+        JsonValue number when number.TryGetValue<long>(out var count) => count,
+        JsonArray days => days.Sum(day => day?["value"] is JsonValue value && value.TryGetValue<long>(out var count) ? count : 0),
+        _ => null,
+    };
+
+    /// <summary>The trial summary of the device asking: the counts its pushes gave, zero when none.</summary>
     private Reply TrialSummary(Request request)
     {
         var body = JsonNode.Parse(request.Body);
@@ -124,7 +132,7 @@ internal sealed class Routes(string folder)
             return Reply.Json("{\"error\":\"unknown report\"}", 400);
         }
 
-        var totals = _statistics.GetValueOrDefault(MachineId(request, body));
+        var totals = _statistics.GetValueOrDefault(request.Device ?? string.Empty);
         var trial = s_trialCounts.ToDictionary(name => name, name => totals?.GetValueOrDefault(name) ?? 0);
         return Reply.Json(JsonSerializer.Serialize(new { reports = new { trial }, metadata = new { } }));
     }
