@@ -67,15 +67,17 @@ namespace PelvaZo.Services
 
         public bool StartRestoreQuarantineItems(_ClientType clientType, string clientID, string[] quarantineItemsIds)
         {
+            // The service may report the removals before the call returns, so the restore is counted
+            // from before the request; a rejected request puts any earlier counters back.
+            var earlier = (IsRestoringFromQuarantine, RestoreFromQuarantineTotalCount, RestoredFromQuarantineCount);
+            IsRestoringFromQuarantine = true;
+            // A null ID array gives a total of 0.
+            RestoreFromQuarantineTotalCount = (quarantineItemsIds != null) ? quarantineItemsIds.Length : 0;
+            RestoredFromQuarantineCount = 0;
             _cleanController.RestoreQuarantineItemsAsync(clientType, clientID, quarantineItemsIds, out var result);
-            // Progress state changes only when the controller accepts the request; a rejected
-            // request leaves any earlier counters as they were.
-            if (result)
+            if (!result)
             {
-                IsRestoringFromQuarantine = true;
-                // A null ID array gives a total of 0.
-                RestoreFromQuarantineTotalCount = (quarantineItemsIds != null) ? quarantineItemsIds.Length : 0;
-                RestoredFromQuarantineCount = 0;
+                (IsRestoringFromQuarantine, RestoreFromQuarantineTotalCount, RestoredFromQuarantineCount) = earlier;
             }
             return result;
         }
