@@ -145,7 +145,6 @@ namespace PelvaZo.Core
             OmniscanDFPScanResults,
             OmniscanAdvisorScanResults,
             OmniscanUpsell,
-            WarningPanel,
             Home,
             Configuration,
             Hidden,
@@ -165,9 +164,11 @@ namespace PelvaZo.Core
             AdvancedCustomizeRuleSettings = WindowsFirewallControlCustomizeAdvancedRule,
             OmniscanIdentityScanResults = OmniscanDFPScanResults,
             OmniscanBuyNow = OmniscanUpsell,
-            // The empty root of a region's graph is that region's Closed entry.
+            // The empty root of a region's graph is that region's Closed entry (WarningPanel: the one
+            // the detection history panel leaves its region to).
             MainScanner = Closed,
             MainDetectionHistory = Closed,
+            WarningPanel = Closed,
             MainNotificationCenter = Closed,
             MainWindowsFirewallControl = Closed,
             MainOmniscan = Closed,

@@ -1,4 +1,4 @@
-// Stand-in for Prism.Core's parameter collection (Prism.Common) and the Prism.Navigation namespace.
+// Stand-in for Prism.Core's parameter collection and Prism.Wpf's MVVM helpers (Prism.Common) and the Prism.Navigation namespace.
 using System.Collections;
 using System.Globalization;
 
@@ -58,6 +58,13 @@ namespace Prism.Common
         public IEnumerator<KeyValuePair<string, object>> GetEnumerator() => _entries.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public static class MvvmHelpers
+    {
+        /// <summary>Runs <paramref name="action"/> on the view and on its view model where they implement <typeparamref name="T"/>.</summary>
+        public static void ViewAndViewModelAction<T>(object view, Action<T> action) where T : class =>
+            Prism.Regions.ViewHelper.ViewAndViewModelAction(view, action);
     }
 }
 

@@ -159,12 +159,13 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
         _ = OnUiThread(_container.Resolve<INavigationService>);
         var content = regions.Regions["DetectionHistoryContentRegion"];
 
-        var panel = OnUiThread(() =>
+        var events = _container.Resolve<IEventAggregator>();
+        DetectionHistoryPanelViewModel Open(DetectionHistoryTab tab) => OnUiThread(() =>
         {
-            _container.Resolve<IEventAggregator>().GetEvent<DisplayPrimaryModalEvent>()
-                .Publish(PrimaryModalType.DetectionHistory, new NavigationParameters { { "tab", DetectionHistoryTab.QuarantinedItems } });
+            events.GetEvent<DisplayPrimaryModalEvent>().Publish(PrimaryModalType.DetectionHistory, new NavigationParameters { { "tab", tab } });
             return Assert.IsType<DetectionHistoryPanelViewModel>(Assert.Single(regions.Regions[RegionNames.MainWindowPrimaryModalRegion].ActiveViews));
         });
+        var panel = Open(DetectionHistoryTab.QuarantinedItems);
         Assert.IsType<QuarantinedItemsViewModel>(Assert.Single(content.ActiveViews));
 
         OnUiThread(() => panel.SelectedTabIndex = (int)DetectionHistoryTab.History);
@@ -176,5 +177,13 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
         var details = Assert.IsType<DetectionOverviewDetailsViewModel>(Assert.Single(regions.Regions[RegionNames.MainWindowSecondaryModalRegion].ActiveViews));
         Assert.Equal("Ransomware blocked", details.Title);
         Assert.NotNull(details.Items);
+
+        // Closed and opened again on the tab it was on: the new panel's region (under WPF a new one,
+        // in its new view) shows that tab.
+        panel.CloseCommand.Execute(null);
+        regions.Regions.Remove(content.Name);
+        regions.Regions.Add(content = new SingleActiveRegion { Name = content.Name });
+        Open(DetectionHistoryTab.DetectionOverview);
+        Assert.IsType<DetectionOverviewViewModel>(Assert.Single(content.ActiveViews));
     }
 }

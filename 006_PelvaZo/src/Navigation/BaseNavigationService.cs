@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using System.Windows.Controls;
+using Prism.Common;
 using PelvaZo.Core.Enums;
 using Microsoft.Extensions.Logging;
 using Prism.Regions;
@@ -140,16 +140,13 @@ public class BaseNavigationService(IRegionManager regionManger, ILoggerFactory l
         {
             var child = _regionManager.Regions[regionName];
             // ToList snapshots the views because Remove changes ActiveViews during the loop.
-            foreach (var activeView in child.ActiveViews.Cast<UserControl>().ToList())
+            foreach (var activeView in child.ActiveViews.ToList())
             {
                 // Explicitly close any views.
                 // This is currently used for closing web browser instances to prevent SharedBrowser usage on the next view.
-                if (activeView.DataContext is INavigationAware viewModel)
-                {
-                    // Calling OnNavigatedFrom lets the view model release resources before the
-                    // view is removed, because a plain Remove does not notify it.
-                    viewModel.OnNavigatedFrom(null);
-                }
+                // Calling OnNavigatedFrom lets the view model release resources before the
+                // view is removed, because a plain Remove does not notify it.
+                MvvmHelpers.ViewAndViewModelAction<INavigationAware>(activeView, viewModel => viewModel.OnNavigatedFrom(null));
                 child.Remove(activeView);
             }
         }
