@@ -67,10 +67,7 @@ public class ScanSchedulerViewModel : BindableBase, INavigationAware, IRegionMem
         _scannerController.ScheduledScanRemoved += OnScheduledScanRemoved;
         _licenseService.HasPremiumFeaturesChanged += OnHasPremiumFeaturesChanged;
         ScheduledScans.Clear();
-        foreach (var id in _scannerController.GetScheduledScanIDs())
-        {
-            ScheduledScans.Add(new ScheduledScan(id, _scannerController.GetScheduledScan(id), _scannerController.GetScheduledScanParams(id)));
-        }
+        ScheduledScans.AddRange(_scannerController.GetScheduledScanIDs().Select(Row));
 
         RaisePropertyChanged(nameof(HasNoScheduledScans));
         RaisePropertyChanged(nameof(ShowUpgradeBanner));
@@ -129,9 +126,11 @@ public class ScanSchedulerViewModel : BindableBase, INavigationAware, IRegionMem
         });
     }
 
+    private ScheduledScan Row(string id) => new(id, _scannerController.GetScheduledScan(id), _scannerController.GetScheduledScanParams(id));
+
     private void OnScheduledScanAdded(string id)
     {
-        var scan = new ScheduledScan(id, _scannerController.GetScheduledScan(id), _scannerController.GetScheduledScanParams(id));
+        var scan = Row(id);
         OnUiThread(() =>
         {
             if (ScheduledScans.All(row => row.Id != id))
