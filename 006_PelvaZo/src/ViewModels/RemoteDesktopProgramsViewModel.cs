@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using PelvaZo.Core;
 using PelvaZo.Core.Models;
+using PelvaZo.Extensions;
 using PelvaZo.Interfaces;
 using PelvaZo.Models;
 using PelvaZo.Services.Dto.Models;
@@ -70,16 +71,13 @@ public class RemoteDesktopProgramsViewModel : BindableBase, IAsyncNavigationAwar
     private void OnApplicationsLoaded(IReadOnlyCollection<InstalledApplication> applications) => _uiContext.Send(_ =>
     {
         Programs.Clear();
-        foreach (var application in applications)
+        Programs.AddRange(applications.Select(application => new RemoteDesktopProgramModel
         {
-            Programs.Add(new RemoteDesktopProgramModel
-            {
-                Program = application.DisplayName,
-                Publisher = application.Publisher,
-                InstallLocation = application.InstallLocation,
-                Alert = _securityAdvisorService.GetRdpMonitoredItemState(application.DisplayName) == RdpItemState.Unknown
-            });
-        }
+            Program = application.DisplayName,
+            Publisher = application.Publisher,
+            InstallLocation = application.InstallLocation,
+            Alert = _securityAdvisorService.GetRdpMonitoredItemState(application.DisplayName) == RdpItemState.Unknown
+        }));
     }, null);
 
     private void OnItemStateChanged(string appName, RdpItemState state) => _uiContext.Send(_ =>

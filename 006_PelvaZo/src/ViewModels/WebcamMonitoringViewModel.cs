@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using PelvaZo.Core.Models;
 using PelvaZo.Core.Repositories;
+using PelvaZo.Extensions;
 using PelvaZo.Services.Dto;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.WebcamMonitoring;
@@ -91,9 +92,6 @@ public class WebcamMonitoringViewModel : BindableBase, INavigationAware, IRegion
     private void Load()
     {
         Apps.Clear();
-        foreach (var app in _webcamAccessAppsRepository.GetAllWithLastAccess())
-        {
-            Apps.Add(app);
-        }
+        Apps.AddRange(_webcamAccessAppsRepository.GetAllWithLastAccess());
     }
 }
