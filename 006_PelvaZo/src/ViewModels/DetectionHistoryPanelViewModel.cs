@@ -164,8 +164,6 @@ public class DetectionHistoryPanelViewModel : BindableBase, INavigationAware
     private void OnCloseCommand(string automationId)
     {
         _eventAggregator.GetEvent<ClosePrimaryModalEvent>().Publish();
-        // Closing removes the panel without navigating away from it, so it leaves its region here.
-        OnNavigatedFrom(null);
     }
 
     /// <summary>

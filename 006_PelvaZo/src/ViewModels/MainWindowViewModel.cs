@@ -5,6 +5,7 @@ using PelvaZo.Interfaces;
 using PelvaZo.Navigation;
 using PelvaZo.Services;
 using PelvaZo.Views;
+using Prism.Common;
 using Prism.Events;
 using Prism.Regions;
 using static PelvaZo.Enums.Enums;
@@ -148,7 +149,15 @@ public class MainWindowViewModel
     {
         if (_regionManager.Regions.ContainsRegionWithName(regionName))
         {
-            _regionManager.Regions[regionName].RemoveAll();
+            var region = _regionManager.Regions[regionName];
+            // A plain removal does not notify the view models, so a closed modal leaves here, as the
+            // navigation service's child regions do.
+            foreach (var view in region.ActiveViews.ToList())
+            {
+                MvvmHelpers.ViewAndViewModelAction<INavigationAware>(view, viewModel => viewModel.OnNavigatedFrom(null));
+            }
+
+            region.RemoveAll();
         }
     }
 
