@@ -74,13 +74,6 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 			.WithAutomationId(n.RootTelemetry)
 			.Build(),
 		WebcamAccessNotification n => CreateWebcamAccess(n),
-		// The reminder's own view reschedules it or turns it off.
-		ScanReminderNotification n => new TrayNotificationParametersBuilder()
-			.WithView(SCAN_REMINDER_VIEW)
-			.WithTrayOptions(new TrayNotificationOptions())
-			.WithHeader(GetCopy(n).Header)
-			.WithAutomationId(n.ToAmplitudeEventPropertyName())
-			.Build(),
 		_ => CreateSimple(rawNotification)
 	};
 
@@ -227,6 +220,8 @@ public class CustomTrayNotificationsFactory : ICustomTrayNotificationsFactory
 			or RtpActionPromptedBlockedDriverNotification => GENERAL_BLOCK_VIEW,
 		ScanNewDownloadsNotification => SCAN_NEW_DOWNLOADS_VIEW,
 		FreeVPNBandwidthNotification => FREE_VPN_BANDWIDTH_VIEW,
+		// The reminder's own view reschedules it or turns it off.
+		ScanReminderNotification => SCAN_REMINDER_VIEW,
 		_ => SIMPLE_VIEW
 	};
 
