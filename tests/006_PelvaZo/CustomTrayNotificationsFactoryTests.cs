@@ -87,29 +87,9 @@ public class CustomTrayNotificationsFactoryTests
             Fake.Of<ICustomTrayNotificationService>((_, _) => null));
 
         Assert.Equal(TranslationService.GetValue("Updatepaymentinfo"), ((SimpleNotificationViewModel)toast).ButtonTextPrimary);
-        // The system opens a page through xdg-open here; this one notes the page it is given.
-        var bin = Directory.CreateTempSubdirectory();
-        var opened = Path.Combine(bin.FullName, "opened");
-        File.WriteAllText(Path.Combine(bin.FullName, "xdg-open"), $"#!/bin/sh\necho \"$1\" > '{opened}'\n");
-        File.SetUnixFileMode(Path.Combine(bin.FullName, "xdg-open"), UnixFileMode.UserRead | UnixFileMode.UserExecute);
-        var path = Environment.GetEnvironmentVariable("PATH");
-        Environment.SetEnvironmentVariable("PATH", bin.FullName + ":" + path);
-        try
-        {
-            ((SimpleNotificationViewModel)toast).PrimaryButtonClickedCommand.Execute();
-            var deadline = DateTime.UtcNow.AddSeconds(10);
-            while (!File.Exists(opened) && DateTime.UtcNow < deadline)
-            {
-                Thread.Sleep(20);
-            }
+        var opened = Browser.Opened(((SimpleNotificationViewModel)toast).PrimaryButtonClickedCommand.Execute);
 
-            Assert.Equal(new Uri(new ProductionEnvironmentService().MyAccountURL), new Uri(File.ReadAllText(opened).Trim()));
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("PATH", path);
-            bin.Delete(true);
-        }
+        Assert.Equal(new Uri(new ProductionEnvironmentService().MyAccountURL), opened);
     }
 
     [Fact]

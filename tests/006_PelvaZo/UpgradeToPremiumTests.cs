@@ -19,32 +19,13 @@ namespace PelvaZo.Tests.PelvaZo;
 public sealed class UpgradeToPremiumTests : ProtectionServiceTest
 {
     [Fact]
-    public async Task Buy_opens_the_cart_url_with_the_encrypted_installation_token()
+    public void Buy_opens_the_cart_url_with_the_encrypted_installation_token()
     {
         var container = AppContainer.Create(_valreTec, _unsubscription);
         var dialog = container.Resolve<UpgradeToPremiumViewModel>();
         var license = container.Resolve<ILicenseService>();
         _valreTec.Connect();
-        string opened = Path.Combine(_root.FullName, "opened"), bin = Directory.CreateDirectory(Path.Combine(_root.FullName, "bin")).FullName;
-        File.WriteAllText(Path.Combine(bin, "xdg-open"), $"#!/bin/sh\nprintf '%s' \"$1\" > '{opened}.tmp' && mv '{opened}.tmp' '{opened}'\n");
-        File.SetUnixFileMode(Path.Combine(bin, "xdg-open"), UnixFileMode.UserRead | UnixFileMode.UserExecute);
-        string path = Environment.GetEnvironmentVariable("PATH");
-        Environment.SetEnvironmentVariable("PATH", $"{bin}:{path}");
-        try
-        {
-            dialog.BuyCommand.Execute("buy");
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("PATH", path);
-        }
-
-        for (var deadline = DateTime.UtcNow.AddSeconds(10); !File.Exists(opened) && DateTime.UtcNow < deadline;)
-        {
-            await Task.Delay(50);
-        }
-
-        var url = new Uri(File.ReadAllText(opened));
+        var url = Browser.Opened(() => dialog.BuyCommand.Execute("buy"));
         Assert.StartsWith(container.Resolve<IEnvironmentService>().BuyAppUrl, url.AbsoluteUri);
         string token = HttpUtility.ParseQueryString(url.Query)["x-token_secret"].Replace('-', '+').Replace('_', '/');
         using var aes = Aes.Create();
