@@ -440,10 +440,20 @@ public class MWACControllerStandIn : ControllerBase
     /// <summary>The service prompts for no action here, so a reply names no pending prompt.</summary>
     public void SendReply(uint messageId, _MWACAction action) => throw new ArgumentException($"No prompt {messageId} is pending.", nameof(messageId));
 
-    public void SetBFPSettings(int numAttempts, int attemptDurationSecs, int blockDurationSecs, bool skipLocalTraffic) =>
+    /// <summary>The trigger rule set is kept and reported back through its event.</summary>
+    public void SetBFPSettings(int numAttempts, int attemptDurationSecs, int blockDurationSecs, bool skipLocalTraffic)
+    {
         Set("BFPSettings", (numAttempts, attemptDurationSecs, blockDurationSecs, skipLocalTraffic));
+        Raise("BFPSettingsChangedCallback", numAttempts, attemptDurationSecs, blockDurationSecs, skipLocalTraffic);
+    }
 
-    public void SetBFPProtocolSettings(_BFPProtocolType protocolType, bool enabled, int port) => Set("BFPProtocol," + protocolType, (enabled, port));
+    /// <summary>The protocol's detection set is kept and reported back through its event, with the protocol's default port.</summary>
+    public void SetBFPProtocolSettings(_BFPProtocolType protocolType, bool enabled, int port)
+    {
+        Set("BFPProtocol," + protocolType, (enabled, port));
+        GetBFPProtocolSettings(protocolType, out _, out _, out int defaultPort);
+        Raise("BFPProtocolSettingsChangedCallback", protocolType, enabled, port, defaultPort);
+    }
 
     /// <summary>The trigger rule last set; until one is set, 5 failed attempts in 5 minutes block for 5 minutes, local traffic skipped.</summary>
     public void GetBFPSettings(out int numAttempts, out int attemptDurationSecs, out int blockDurationSecs, out bool skipLocalTraffic) =>

@@ -63,6 +63,34 @@ public sealed class ScheduleScanTests : ProtectionServiceTest
         Assert.Empty(_modal.ActiveViews);
     }
 
+    [Fact]
+    public void A_subfolder_reached_by_expanding_the_folder_tree_is_checked_and_scheduled()
+    {
+        string folder = Directory.CreateDirectory(Path.Combine(_root.FullName, "photos", "2024")).FullName;
+        _container.Register(typeof(object), typeof(ScheduleScanConfigureViewModel), "ScheduleScanConfigureView");
+        _container.Resolve<IEventAggregator>().GetEvent<DisplaySecondaryModalEvent>().Publish(SecondaryModalType.ScheduleScan);
+        var kind = Assert.IsType<ScheduleScanViewModel>(Assert.Single(_modal.ActiveViews));
+        kind.ScanType = _ScanType.CustomScan;
+        kind.NextCommand.Execute();
+        var options = Assert.IsType<ScheduleScanConfigureViewModel>(Assert.Single(_modal.ActiveViews));
+
+        // Down from the drive that holds it, each folder on the way shows it can be expanded before it is.
+        var node = options.TreeModel.Where(drive => folder.StartsWith(drive.DirectoryPath)).MaxBy(drive => drive.DirectoryPath.Length);
+        while (node.DirectoryPath != folder)
+        {
+            Assert.NotEmpty(node.Children);
+            node.IsExpanded = true;
+            node = node.Children.Single(child => folder == child.DirectoryPath || folder.StartsWith(child.DirectoryPath + Path.DirectorySeparatorChar));
+        }
+
+        node.IsChecked = true;
+        options.NextCommand.Execute();
+        Assert.IsType<ScheduleScanTimeDateViewModel>(Assert.Single(_modal.ActiveViews)).ScheduleScanCommand.Execute();
+
+        var id = Assert.Single(_scanner.GetScheduledScanIDs());
+        Assert.Equal(folder, Assert.Single(_scanner.GetScheduledScanParams(id).GetCustomScanPaths()));
+    }
+
     private ButtonResult _answer = ButtonResult.No;
 
     /// <summary>The scheduler tab, with the user's answer to its confirmation, made on a context of its own as on the UI thread.</summary>

@@ -8,9 +8,10 @@ using Prism.Mvvm;
 namespace PelvaZo.Models;
 
 /// <summary>
-/// A folder of the custom scan tree. Subfolders are read when the node is expanded, or when a
-/// checked folder below it has to be shown. Checking a folder checks the subfolders it has read;
-/// the selection is the topmost checked folders.
+/// A folder of the custom scan tree. Subfolders are read one level ahead of what is open, a drive's
+/// when its node is made and a folder's when its parent is expanded, so a folder that has subfolders
+/// shows it can be expanded; they are also read when a checked folder below has to be shown.
+/// Checking a folder checks the subfolders it has read; the selection is the topmost checked folders.
 /// </summary>
 public class DirectoryModel : BindableBase
 {
@@ -56,6 +57,10 @@ public class DirectoryModel : BindableBase
             if (SetProperty(ref _isExpanded, value) && value)
             {
                 LoadChildren();
+                foreach (var child in Children)
+                {
+                    child.LoadChildren();
+                }
             }
         }
     }
@@ -97,7 +102,10 @@ public class DirectoryModel : BindableBase
         return Children.SelectMany(child => child.GetSelectedFolders()).ToList();
     }
 
-    private void LoadChildren()
+    /// <summary>
+    /// Reads the folder's subfolders, once.
+    /// </summary>
+    public void LoadChildren()
     {
         if (_childrenLoaded)
         {

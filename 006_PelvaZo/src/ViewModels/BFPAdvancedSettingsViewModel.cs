@@ -92,8 +92,8 @@ namespace PelvaZo.ViewModels
             get => _numberOfAttemptsIndex;
             set
             {
-                // The selected index is stored as the value itself, since the dictionaries are
-                // keyed 1 to 25 by attempts or minutes.
+                // Holds the value itself (attempts or minutes), the key the page selects in the
+                // lists keyed 1 to 25.
                 _newNumberOfAttempts = value;
                 SetProperty(ref _numberOfAttemptsIndex, value);
                 RaisePropertyChanged(nameof(IsSaveEnabled));

@@ -700,6 +700,7 @@ public class NotificationSettingsViewModel : BindableBase, INavigationAware, IRe
 		// The backing field was written directly, so the binding needs an explicit notification.
 		RaisePropertyChanged("SuppressMwacNotificationsForSelectedApps");
 		UpdateNotificationsSuppressionAppsCount();
+		InitializeScanNewDownloads();
 	}
 
 	public bool IsNavigationTarget(NavigationContext navigationContext)

@@ -285,6 +285,8 @@ namespace PelvaZo.ViewModels
                 // Saved paths are routed to their drive by prefix, so "D:\Data" goes only under
                 // the "D:\" node.
                 rootDirectory.AddCheckedFolders(folders.Where(x => x.StartsWith(rootDirectory.DirectoryPath)).ToList());
+                // A drive's folders are read at once, so a drive that has some shows it can be expanded.
+                rootDirectory.LoadChildren();
                 TreeModel.Add(rootDirectory);
             }
         }
