@@ -28,6 +28,23 @@ public partial class TranslationService
         s_dictionary.Add("PenetrationTesting", "Penetration Testing");
         s_dictionary.Add("BlockPenTestModeEnabled", "Block penetration testing attacks");
         s_dictionary.Add("PenTestingConfirmationBody", "Enabling this setting provides aggressive blocking capabilities for Exploit Protection but may potentially result in false-positives or other application conflicts.");
+        // The exploit protection options' titles, keyed by the option's name without "AEOption_"; Ransomware has its entry elsewhere.
+        s_dictionary.Add("RopTopLevel", "ROP top level");
+        s_dictionary.Add("RopCallerProtection", "ROP caller protection");
+        s_dictionary.Add("RopCallerCheckProtection", "ROP caller check protection");
+        s_dictionary.Add("RopStackPivotProtection", "ROP stack pivot protection");
+        s_dictionary.Add("RopStackPivotFallbackProtection", "ROP stack pivot fallback protection");
+        s_dictionary.Add("RopUnmanagedStackPivotProtection", "ROP unmanaged stack pivot protection");
+        s_dictionary.Add("RopSimExecProtection", "ROP simulated execution protection");
+        s_dictionary.Add("RopMemProtProtection", "ROP memory protection");
+        s_dictionary.Add("RopTrapEmuProtection", "ROP trap emulation protection");
+        s_dictionary.Add("MemoryScan", "Memory scan");
+        s_dictionary.Add("FlowReserved", "Flow (reserved)");
+        s_dictionary.Add("AttackSurfaceReduction", "Attack surface reduction");
+        s_dictionary.Add("ASR_APIRules", "Attack surface reduction API rules");
+        s_dictionary.Add("ASR_PowerShellRules", "Attack surface reduction PowerShell rules");
+        s_dictionary.Add("ASR_UserCredentialsTheftRules", "Attack surface reduction user credentials theft rules");
+        s_dictionary.Add("ASR_InjectionRules", "Attack surface reduction injection rules");
     }
 
     /// <summary>
