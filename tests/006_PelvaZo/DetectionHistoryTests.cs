@@ -47,7 +47,7 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
     }
 
     /// <summary>The view models send their changes to the context they were made on, as the UI thread's.</summary>
-    private static T OnUiThread<T>(Func<T> make)
+    internal static T OnUiThread<T>(Func<T> make)
     {
         var previous = SynchronizationContext.Current;
         SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());

@@ -26,7 +26,7 @@ public class WindowsFirewallControlOverviewTests
 
             return null;
         });
-        var overview = new WindowsFirewallControlOverviewViewModel(new WindowsFirewallControlService(firewall, NullLoggerFactory.Instance));
+        var overview = new WindowsFirewallControlOverviewViewModel(new WindowsFirewallControlService(firewall, new AssistantProxy(new ElevatedHelper(firewall), NullLoggerFactory.Instance), NullLoggerFactory.Instance));
         var shown = new List<Profile>();
         overview.PropertyChanged += (_, e) =>
         {

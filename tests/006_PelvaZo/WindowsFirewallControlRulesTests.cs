@@ -26,13 +26,14 @@ public class WindowsFirewallControlRulesTests
                 case nameof(IWFCService.DeleteRule):
                     lock (rules)
                     {
-                        return rules.Remove((Rule)args[0]);
+                        // The elevated helper deletes the rule it was sent, a copy of the listed one.
+                        return rules.RemoveAll(rule => rule.Name == ((Rule)args[0]).Name) == 1;
                     }
             }
 
             return null;
         });
-        var tab = new WindowsFirewallControlRulesViewModel(new WindowsFirewallControlService(firewall, NullLoggerFactory.Instance), new EventAggregator());
+        var tab = new WindowsFirewallControlRulesViewModel(new WindowsFirewallControlService(firewall, new AssistantProxy(new ElevatedHelper(firewall), NullLoggerFactory.Instance), NullLoggerFactory.Instance), new EventAggregator());
         string[] Listed()
         {
             try

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.Logging.Abstractions;
 using PelvaZo.Services;
 using PelvaZo.Services.Dto;
+using PelvaZo.Tests.PelvaZo;
 using WindowsFirewallControl;
 using Xunit;
 
@@ -16,7 +17,7 @@ namespace PelvaZo.Tests.Services
         public async Task Logs_are_read_for_the_blocked_or_permitted_connections_asked_and_a_failed_read_keeps_none()
         {
             var firewall = new Firewall();
-            var service = new WindowsFirewallControlService(firewall, NullLoggerFactory.Instance);
+            var service = new WindowsFirewallControlService(firewall, new AssistantProxy(new ElevatedHelper(firewall), NullLoggerFactory.Instance), NullLoggerFactory.Instance);
             var loaded = 0;
             service.LogsLoaded += () => loaded++;
 

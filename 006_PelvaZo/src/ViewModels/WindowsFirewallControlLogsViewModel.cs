@@ -60,6 +60,11 @@ namespace PelvaZo.ViewModels
             Directions = new ObservableCollection<RuleDirection>
                 {RuleDirection.Outbound, RuleDirection.Inbound, RuleDirection.IO};
             Actions = new ObservableCollection<RuleAction> {RuleAction.Block, RuleAction.Allow};
+            // The filters start at the service's last request, so a page reached after that load
+            // shows what it loaded and Refresh repeats it.
+            ItemsCount = _windowsFirewallControlService.LogsCount;
+            Direction = _windowsFirewallControlService.LogsDirection;
+            Action = _windowsFirewallControlService.LogsAction;
         }
 
         public void OnNavigatedTo(NavigationContext navigationContext)

@@ -1,6 +1,7 @@
 using PelvaZo.Core.Enums;
 using PelvaZo.Events;
 using PelvaZo.Navigation;
+using PelvaZo.Services;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;
@@ -12,19 +13,23 @@ namespace PelvaZo.ViewModels
     /// <summary>
     /// The firewall modal (PrimaryModalType.WindowsFirewallControl): its overview, logs and rules
     /// tabs, each shown in the firewall's content region through the navigation service. A "tab"
-    /// parameter opens that tab; without one the overview shows.
+    /// parameter opens that tab; without one the overview shows. Opening it starts the logs tab's
+    /// load, which that tab shows when it is reached.
     /// </summary>
     public class WindowsFirewallControlViewModel : BindableBase, INavigationAware, IRegionMemberLifetime
     {
         private readonly IEventAggregator _eventAggregator;
         private readonly INavigationService _navigationService;
+        private readonly IWindowsFirewallControlService _windowsFirewallControlService;
         private DelegateCommand _closeCommand;
         private int _selectedTabIndex;
 
-        public WindowsFirewallControlViewModel(IEventAggregator eventAggregator, INavigationService navigationService)
+        public WindowsFirewallControlViewModel(IEventAggregator eventAggregator, INavigationService navigationService,
+            IWindowsFirewallControlService windowsFirewallControlService)
         {
             _eventAggregator = eventAggregator;
             _navigationService = navigationService;
+            _windowsFirewallControlService = windowsFirewallControlService;
         }
 
         public DelegateCommand CloseCommand => _closeCommand ??= new DelegateCommand(() => _eventAggregator.GetEvent<ClosePrimaryModalEvent>().Publish());
@@ -45,6 +50,10 @@ namespace PelvaZo.ViewModels
 
         public void OnNavigatedTo(NavigationContext navigationContext)
         {
+            // The logs tab shows this load when it is reached: the service's last request, at first
+            // the page's first choices (20 entries, both ways, blocked).
+            _ = _windowsFirewallControlService.LoadLogsAsync(_windowsFirewallControlService.LogsCount,
+                _windowsFirewallControlService.LogsDirection, _windowsFirewallControlService.LogsAction);
             _selectedTabIndex = navigationContext.Parameters.TryGetValue<WindowsFirewallControlTab>("tab", out var tab) ? (int)tab : 0;
             RaisePropertyChanged(nameof(SelectedTabIndex));
             ShowTab();
