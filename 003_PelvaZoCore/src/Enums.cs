@@ -145,9 +145,6 @@ namespace PelvaZo.Core
             OmniscanDFPScanResults,
             OmniscanAdvisorScanResults,
             OmniscanUpsell,
-            Home,
-            Configuration,
-            Hidden,
             QuarantineItemsList = QuarantinedItems,
             AllowListItems = AllowList,
             DetectionHistoryOverview = DetectionOverview,
@@ -160,16 +157,20 @@ namespace PelvaZo.Core
             IdentityScanError = IdentityScanFailed,
             NotificationCenter = NotificationCenterNotifications,
             WhatsNewHistory = NotificationCenterWhatsNew,
+            // The notification center's tabs: the notices and the what's new history.
+            Home = NotificationCenterNotifications,
+            Configuration = NotificationCenterWhatsNew,
             CustomizeRuleSettings = WindowsFirewallControlCustomizeStandardRule,
             AdvancedCustomizeRuleSettings = WindowsFirewallControlCustomizeAdvancedRule,
             OmniscanIdentityScanResults = OmniscanDFPScanResults,
             OmniscanBuyNow = OmniscanUpsell,
-            // The empty root of a region's graph is that region's Closed entry (WarningPanel: the one
-            // the detection history panel leaves its region to).
+            // The empty root of a region's graph is that region's Closed entry (WarningPanel and Hidden:
+            // the ones the detection history panel and the notification center leave their regions to).
             MainScanner = Closed,
             MainDetectionHistory = Closed,
             WarningPanel = Closed,
             MainNotificationCenter = Closed,
+            Hidden = Closed,
             MainWindowsFirewallControl = Closed,
             MainOmniscan = Closed,
             TrustedAdvisor = Closed,

@@ -34,13 +34,14 @@ public class HistoryService : IHistoryService
     public event Action<HistoryReport<ReportSummary>>? ReportRemoved;
     public event Action<HistoryReport<ReportSummary>>? ReportUpdated;
 
+    /// <summary>Newest first, as the history lists put a later report's rows on top.</summary>
     public IEnumerable<HistoryReport<ReportSummary>> Reports
     {
         get
         {
             lock (_sync)
             {
-                return _reports.Values.ToList();
+                return _reports.Values.OrderByDescending(report => report.ReportContent?.DetectionDateTime).ToList();
             }
         }
     }

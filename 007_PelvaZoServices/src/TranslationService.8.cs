@@ -406,6 +406,10 @@ namespace PelvaZo.Services
             s_dictionary.Add("Telemetry", "Telemetry");
             s_dictionary.Add("Performance", "Performance");
             s_dictionary.Add("Gaming", "Gaming");
+            s_dictionary.Add("Explorer", "Explorer");
+            s_dictionary.Add("Maintenance", "Maintenance");
+            s_dictionary.Add("Tracking", "Tracking");
+            s_dictionary.Add("Utility", "Utility");
             s_dictionary.Add("Miscellaneous", "Miscellaneous");
 
             s_dictionary.Add("OpenDiskCleanupTitle", "Open Disk Cleanup");

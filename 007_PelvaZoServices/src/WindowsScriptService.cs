@@ -24,7 +24,9 @@ public class WindowsScriptService : IWindowsScriptService
         _logger = loggerFactory.CreateLogger<WindowsScriptService>();
     }
 
-    public IReadOnlyList<WindowsScriptCategory> GetScriptCategories() => Enum.GetValues<WindowsScriptCategory>();
+    /// <summary>The categories the scripts use, in the enum's order.</summary>
+    public IReadOnlyList<WindowsScriptCategory> GetScriptCategories() =>
+        Enum.GetValues<WindowsScriptCategory>().Where(category => _scripts.Any(script => script.Category == category)).ToList();
 
     public IReadOnlyList<WindowsScript> GetScriptsForCategory(WindowsScriptCategory category) =>
         _scripts.Where(script => script.Category == category).ToList();

@@ -27,6 +27,7 @@ namespace PelvaZo.Tests.PelvaZo;
 public sealed class DetectionHistoryTests : ProtectionServiceTest
 {
     private static readonly TimeSpan s_timeout = TimeSpan.FromSeconds(20);
+    private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$" + "EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
     private readonly DryIocContainerExtension _container;
     private readonly List<string> _dialogs = [];
 
@@ -47,7 +48,7 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
     }
 
     /// <summary>The view models send their changes to the context they were made on, as the UI thread's.</summary>
-    private static T OnUiThread<T>(Func<T> make)
+    internal static T OnUiThread<T>(Func<T> make)
     {
         var previous = SynchronizationContext.Current;
         SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
@@ -65,7 +66,7 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
     private async Task<string> QuarantineAsync(string name, Action<string> beforeClean = null)
     {
         string infected = Path.Combine(Directory.CreateDirectory(Path.Combine(_root.FullName, name)).FullName, "sample.com");
-        File.WriteAllText(infected, @"X5O!P%@AP[4\PZX54(P^)7CC)7}$" + "EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*");
+        File.WriteAllText(infected, Eicar);
         var clean = _container.Resolve<ICleanService>();
         var cleaned = new TaskCompletionSource();
         Action<CleanStateChangeDetails> done = details =>
@@ -137,6 +138,23 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
 
         Assert.Equal(["The Restore operation cannot be performed until the pending reboot has been completed."], _dialogs);
         Assert.Single(quarantine.QuarantinedItems);
+    }
+
+    [Fact]
+    public async Task The_history_lists_the_newest_report_first_with_each_reports_rows_together()
+    {
+        foreach (var scan in new[] { "older", "newer" })
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(_root.FullName, scan)).FullName;
+            File.WriteAllText(Path.Combine(folder, "a.com"), Eicar);
+            File.WriteAllText(Path.Combine(folder, "b.com"), Eicar);
+            await HistoryServiceTests.ScanAsync(_container.Resolve<IScanService>(), folder);
+        }
+
+        var history = OnUiThread(_container.Resolve<DetectionHistoryViewModel>);
+        await history.OnNavigatedToAsync(new NavigationContext(null, null));
+
+        Assert.Equal(["newer", "newer", "older", "older"], history.HistoryItems.Select(row => Path.GetFileName(Path.GetDirectoryName(row.Location))));
     }
 
     [Fact]

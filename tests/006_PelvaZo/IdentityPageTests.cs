@@ -56,6 +56,7 @@ public sealed class IdentityPageTests : ProtectionServiceTest, IDisposable
         }
 
         _container.Register(typeof(object), typeof(IdentityEmailVerificationViewModel), "OmniscanDfpVerifyEmailView");
+        _container.Register(typeof(object), typeof(object), "DashboardView");
         ContainerLocator.SetContainerExtension(() => _container);
         _valreTec.Connect();
         _regions = (RegionManager)_container.Resolve<IRegionManager>();
@@ -87,18 +88,8 @@ public sealed class IdentityPageTests : ProtectionServiceTest, IDisposable
     {
         const string email = "alex.sample@example.com";
         Assert.IsType<IdentityViewModel>(Active(RegionNames.MainWindowContentRegion));
-        var home = Assert.IsType<IdentityDetailsViewModel>(Active("IdentityRegion"));
+        ScanFromHome(email);
 
-        home.Email = email;
-        home.ScanCommand.Execute("buttonFreeScan");
-        // The pages change on the scan's threads: a page is read once it has arrived.
-        Until(() => _telemetry.Contains("Show InAppDialog"));
-        var verification = Assert.IsType<IdentityEmailVerificationViewModel>(Active(RegionNames.MainWindowSecondaryModalRegion));
-        Assert.Equal(email, verification.Email);
-        verification.VerificationCode = MailedCode(email);
-        verification.VerifyCommand.Execute("buttonVerify");
-
-        Until(() => Active("IdentityItemsDetailsRegion") is IdentityDataBreachesViewModel);
         Assert.Equal(email, Assert.IsType<IdentityScanResultsViewModel>(Active("IdentityRegion")).Email);
         Assert.IsType<IdentityScanResultsInfoViewModel>(Active("IdentityScanResultsRegion"));
         var breaches = Assert.IsType<IdentityDataBreachesViewModel>(Active("IdentityItemsDetailsRegion"));
@@ -118,6 +109,34 @@ public sealed class IdentityPageTests : ProtectionServiceTest, IDisposable
         ((IdentityScanErrorViewModel)Active("IdentityRegion")).RetryCommand.Execute();
 
         Assert.IsType<IdentityEmailEntryViewModel>(Active("IdentityRegion"));
+    }
+
+    [Fact]
+    public void Identity_opened_again_after_leaving_its_results_shows_them()
+    {
+        ScanFromHome("alex.sample@example.com");
+        var navigation = _container.Resolve<IEventAggregator>().GetEvent<MainContentRegionNavigationRequested>();
+        navigation.Publish(IMainContentRegionNavigationParams.Dashboard);
+        Assert.Null(Active("IdentityRegion"));
+
+        // The navigation bar's Identity entry names the default page.
+        navigation.Publish(IMainContentRegionNavigationParams.Identity());
+        Assert.Equal("alex.sample@example.com", Assert.IsType<IdentityScanResultsViewModel>(Active("IdentityRegion")).Email);
+    }
+
+    /// <summary>The home's free scan of an address, verified with the code mailed to it, up to its results.</summary>
+    private void ScanFromHome(string email)
+    {
+        var home = Assert.IsType<IdentityDetailsViewModel>(Active("IdentityRegion"));
+        home.Email = email;
+        home.ScanCommand.Execute("buttonFreeScan");
+        // The pages change on the scan's threads: a page is read once it has arrived.
+        Until(() => _telemetry.Contains("Show InAppDialog"));
+        var verification = Assert.IsType<IdentityEmailVerificationViewModel>(Active(RegionNames.MainWindowSecondaryModalRegion));
+        Assert.Equal(email, verification.Email);
+        verification.VerificationCode = MailedCode(email);
+        verification.VerifyCommand.Execute("buttonVerify");
+        Until(() => Active("IdentityItemsDetailsRegion") is IdentityDataBreachesViewModel);
     }
 
     void IDisposable.Dispose()
@@ -145,7 +164,7 @@ public sealed class IdentityPageTests : ProtectionServiceTest, IDisposable
             .Select(line => Regex.Match(line, $"Identity: the code mailed to {Regex.Escape(email)} is (\\d+)"))
             .Last(match => match.Success).Groups[1].Value;
 
-    private static string StandInFolder => typeof(Backend.Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>()
+    internal static string StandInFolder => typeof(Backend.Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>()
         .First(attribute => attribute.Key == "StandInFolder").Value!;
 
     private static int StartBackEnd()

@@ -35,7 +35,7 @@ namespace PelvaZo.Tests.PelvaZo
         }
 
         /// <summary>Answers the pages it holds; any other page is not found.</summary>
-        private class Site : HttpMessageHandler, IHttpClientProvider
+        internal class Site : HttpMessageHandler, IHttpClientProvider
         {
             private readonly Dictionary<string, string> _pages = new();
 

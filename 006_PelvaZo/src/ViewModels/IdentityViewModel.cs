@@ -1,4 +1,5 @@
 using PelvaZo.Core;
+using PelvaZo.Core.Enums;
 using PelvaZo.Navigation;
 using PelvaZo.Services.Dto.Models;
 using PelvaZo.Services.Interfaces;
@@ -9,7 +10,8 @@ namespace PelvaZo.ViewModels;
 
 /// <summary>
 /// The Identity page's host: while it is shown, the identity navigator places its pages in
-/// IdentityRegion, starting on the page last asked for.
+/// IdentityRegion, starting on the page last shown other than the home, else on the page the request names
+/// ("preferredPage").
 /// </summary>
 public class IdentityViewModel(IIdentityNavigator identityNavigator, IAmplitudeService amplitudeService) : BindableBase, INavigationAware
 {
@@ -20,7 +22,7 @@ public class IdentityViewModel(IIdentityNavigator identityNavigator, IAmplitudeS
             Source = navigationContext?.Parameters?.GetValue<string>("navigationSource")
         });
         identityNavigator.IdentityOpened();
-        identityNavigator.HandleIdentityNavigation();
+        identityNavigator.HandleIdentityNavigation(navigationContext.Parameters.GetValue<IdentityPage>("preferredPage"));
     }
 
     public bool IsNavigationTarget(NavigationContext navigationContext) => true;

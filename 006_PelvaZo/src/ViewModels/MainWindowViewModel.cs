@@ -120,16 +120,15 @@ public class MainWindowViewModel
             case PrivacyControlsMainContentRegionNavigationParams privacy:
                 parameters.Add("tab", privacy.PrivacyControlsTab);
                 break;
+            // The Identity page's host hands it to the identity navigator as the preferred page; a page
+            // last shown other than the home is shown instead.
+            case IdentityMainContentRegionNavigationParams identity:
+                parameters.Add("preferredPage", identity.IdentityPage);
+                break;
         }
 
         // Home stands for Dashboard under a second name; the view is named after Dashboard.
         var page = request.NavigationPage == MainNavigationPage.Dashboard ? nameof(MainNavigationPage.Dashboard) : request.NavigationPage.ToString();
-        // The identity page asked for is remembered first; the Identity page's host shows it on arrival.
-        if (request is IdentityMainContentRegionNavigationParams identity)
-        {
-            _identityNavigator.NavigateIdentityPage(identity.IdentityPage, identity.Parameters);
-        }
-
         _regionManager.RequestNavigate(RegionNames.MainWindowContentRegion, ViewName(page), parameters);
     }
 
