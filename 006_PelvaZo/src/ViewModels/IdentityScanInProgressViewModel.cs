@@ -20,11 +20,18 @@ public class IdentityScanInProgressViewModel(IIdentityApi identityApi, IIdentity
 {
     public void OnNavigatedTo(NavigationContext navigationContext)
     {
+        var accessToken = navigationContext.Parameters.GetValue<string>("accessToken");
+        // Identity opened again while its scan runs shows this page without a token: the running scan
+        // moves the pages on when it ends.
+        if (accessToken == null)
+        {
+            return;
+        }
+
         amplitudeService.AddEvent(AmplitudeEventNames.StartDFPScan, new AmplitudeEventProperties
         {
             Source = navigationContext.Parameters.GetValue<string>("navigationSource")
         });
-        var accessToken = navigationContext.Parameters.GetValue<string>("accessToken");
         // The pages change once the scan ends, after this navigation has finished.
         Task.Run(() => ScanAsync(accessToken));
     }
