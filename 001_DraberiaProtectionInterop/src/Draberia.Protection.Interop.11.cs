@@ -284,7 +284,7 @@ namespace Draberia.Protection.Interop
     }
 
     /// <summary>
-    /// The states are numbered 0 to 7 by position, and the numbers cross the COM boundary. Keep the
+    /// The states are numbered 0 to 8 by position, and the numbers cross the COM boundary. Keep the
     /// order and only append new states.
     /// </summary>
     public enum _LicenseStateEnum
@@ -297,6 +297,7 @@ namespace Draberia.Protection.Interop
         LicenseStateLicenseExpired,
         LicenseStateLicenseGrace,
         LicenseStateLicenseDisabled,
+        LicenseUnpaid,
         Unknown = LicenseStateUnknown,
         LicenseState_Unknown = LicenseStateUnknown,
         LICENSE_STATE_NOT_ACTIVATED = LicenseStateUnknown,
@@ -315,7 +316,6 @@ namespace Draberia.Protection.Interop
         PremiumFree = LicenseStateFree,
         Unlicensed = LicenseStateFree,
         NotLicensed = LicenseStateFree,
-        LicenseUnpaid = LicenseStateFree,
         lsPrivacy = LicenseStateFree,
         LicenseStateUnregisteredPremium = LicenseStateFree,
         Trial = LicenseStateTrial,

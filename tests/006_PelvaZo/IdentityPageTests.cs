@@ -140,7 +140,7 @@ public sealed class IdentityPageTests : ProtectionServiceTest, IDisposable
     }
 
     /// <summary>The code the stand-in "mailed" to the address: it writes it to its log.</summary>
-    private static string MailedCode(string email) =>
+    internal static string MailedCode(string email) =>
         File.ReadLines(Path.Combine(StandInFolder, "generated", "backend.log"))
             .Select(line => Regex.Match(line, $"Identity: the code mailed to {Regex.Escape(email)} is (\\d+)"))
             .Last(match => match.Success).Groups[1].Value;
@@ -172,7 +172,7 @@ public sealed class IdentityPageTests : ProtectionServiceTest, IDisposable
     }
 
     /// <summary>The identity back end's hosts go through the stand-in, as HTTP_PROXY would send them.</summary>
-    private sealed class BackEndProxy : IWebProxy
+    internal sealed class BackEndProxy : IWebProxy
     {
         public ICredentials? Credentials { get; set; }
         public Uri GetProxy(Uri destination) => new($"http://127.0.0.1:{s_backEndPort}");
@@ -183,12 +183,13 @@ public sealed class IdentityPageTests : ProtectionServiceTest, IDisposable
     /// The identity URLs in plain http, which the stand-in serves directly: the test process can't be made to trust the
     /// stand-in's CA for https.
     /// </summary>
-    private sealed class PlainHttpBackEnd : ProductionEnvironmentService, IEnvironmentService
+    internal sealed class PlainHttpBackEnd : ProductionEnvironmentService, IEnvironmentService
     {
         string IEnvironmentService.CyrusIdentitySendRegisterCodeUrl => Plain(CyrusIdentitySendRegisterCodeUrl);
         string IEnvironmentService.CyrusIdentityVerifyRegisterCodeUrl => Plain(CyrusIdentityVerifyRegisterCodeUrl);
         string IEnvironmentService.CyrusIdentityOrderScanUrl => Plain(CyrusIdentityOrderScanUrl);
         string IEnvironmentService.CyrusIdentityGetScanResultsUrl => Plain(CyrusIdentityGetScanResultsUrl);
+        string IEnvironmentService.CyrusIdentityLightScanUrl => Plain(CyrusIdentityLightScanUrl);
 
         private static string Plain(string url) => "http" + url["https".Length..];
     }

@@ -94,7 +94,7 @@ public sealed class ScannerPagesTests : ProtectionServiceTest
     /// Runs what is sent to it one at a time, as the UI thread would, with itself as the current
     /// context, so the view models that navigation makes there capture it as they do on the UI thread.
     /// </summary>
-    private sealed class UiContext : SynchronizationContext
+    internal sealed class UiContext : SynchronizationContext
     {
         public override void Send(SendOrPostCallback d, object state)
         {

@@ -77,16 +77,16 @@ public class OmniscanScanProgressViewModel : BindableBase, INavigationAware, IRe
     public void OnNavigatedTo(NavigationContext navigationContext)
     {
         // The scan may already be running or finished before this page appears, and events only
-        // report later changes. So current state is read first and the bubble is set from that
-        // snapshot.
-        LoadScansData();
-        UpdateBubbleProperties();
-
+        // report later changes. So the handlers are attached first, then the current state is read
+        // and the bubble is set from that snapshot; a change made in between is not lost.
         _scanService.ScanStateChanged += OnScanStateChanged;
         _scanService.ThreatDetectedEvent += OnThreatDetected;
         _scanService.ScanProgressEvent += OnScanProgressCallback;
 
         _omniscanService.LightDFPScanStateChanged += OnDFPScanStateChanged;
+
+        LoadScansData();
+        UpdateBubbleProperties();
     }
 
     public void OnNavigatedFrom(NavigationContext navigationContext)
