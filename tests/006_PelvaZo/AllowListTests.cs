@@ -75,7 +75,7 @@ public sealed class AllowListTests : ProtectionServiceTest
         container.Register(typeof(object), typeof(AllowList_AddWebsiteViewModel), "AllowList_AddWebsiteView");
         container.Register(typeof(object), typeof(AllowList_AddFileOrFolderViewModel), "AllowList_AddFileOrFolderView");
         ContainerLocator.SetContainerExtension(() => container);
-        _ = new MainWindowViewModel(_events, regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
+        _ = new MainWindowViewModel(_events, regions, null);
         return regions.Regions[RegionNames.MainWindowSecondaryModalRegion];
     }
 

@@ -35,7 +35,7 @@ public sealed class CheckForUpdatesTests : ProtectionServiceTest
         // The view is a WPF control; its view model stands in its place under the view's name.
         _container.Register(typeof(object), typeof(CheckForUpdatesViewModel), "CheckForUpdatesView");
         ContainerLocator.SetContainerExtension(() => _container);
-        _ = new MainWindowViewModel(_container.Resolve<Prism.Events.IEventAggregator>(), regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
+        _ = new MainWindowViewModel(_container.Resolve<Prism.Events.IEventAggregator>(), regions, null);
         _modal = regions.Regions[RegionNames.MainWindowSecondaryModalRegion];
     }
 

@@ -43,7 +43,7 @@ public class ClaimTrialTests : ProtectionServiceTest
         ContainerLocator.SetContainerExtension(() => container);
         var regions = new RegionManager();
         regions.Regions.Add(new SingleActiveRegion { Name = RegionNames.MainWindowSecondaryModalRegion });
-        _ = new MainWindowViewModel(events, regions, null, null);
+        _ = new MainWindowViewModel(events, regions, null);
         object Shown() => regions.Regions[RegionNames.MainWindowSecondaryModalRegion].ActiveViews.SingleOrDefault();
 
         events.GetEvent<DisplaySecondaryModalEvent>().Publish(SecondaryModalType.ClaimTrial,

@@ -71,8 +71,8 @@ public sealed class IdentityPageTests : ProtectionServiceTest, IDisposable
         SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
         try
         {
-            _ = new MainWindowViewModel(_container.Resolve<IEventAggregator>(), _regions, _container.Resolve<IIdentityNavigator>(),
-                _container.Resolve<IOmniscanService>());
+            _container.Resolve<IIdentityNavigator>();
+            _ = new MainWindowViewModel(_container.Resolve<IEventAggregator>(), _regions, _container.Resolve<IOmniscanService>());
         }
         finally
         {

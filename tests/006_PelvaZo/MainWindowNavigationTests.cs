@@ -58,8 +58,7 @@ public class MainWindowNavigationTests
             _regions.Regions.Add(new SingleActiveRegion { Name = name });
         }
 
-        _ = new MainWindowViewModel(_events, _regions, new IdentityNavigator(_regions, NullLoggerFactory.Instance),
-            Fake.Of<IOmniscanService>((method, _) => method.Name == "get_ShouldNavigateOmniscan" ? _firstScanDue : null));
+        _ = new MainWindowViewModel(_events, _regions, Fake.Of<IOmniscanService>((method, _) => method.Name == "get_ShouldNavigateOmniscan" ? _firstScanDue : null));
     }
 
     private object Active(string region) => _regions.Regions[region].ActiveViews.SingleOrDefault();

@@ -43,7 +43,7 @@ public sealed class MySubscriptionTests : ProtectionServiceTest
             _regions.Regions.Add(new SingleActiveRegion { Name = name });
         }
 
-        _ = new MainWindowViewModel(_container.Resolve<IEventAggregator>(), _regions, null, null);
+        _ = new MainWindowViewModel(_container.Resolve<IEventAggregator>(), _regions, null);
     }
 
     private object Shown(string region) => _regions.Regions[region].ActiveViews.SingleOrDefault();

@@ -140,7 +140,7 @@ public sealed class OmniscanFlowTests : ProtectionServiceTest
         }
 
         var events = container.Resolve<IEventAggregator>();
-        _ = new MainWindowViewModel(events, _regions, container.Resolve<IIdentityNavigator>(), container.Resolve<IOmniscanService>());
+        _ = new MainWindowViewModel(events, _regions, container.Resolve<IOmniscanService>());
         events.GetEvent<MainWindowOpened>().Publish(new MainWindowNavigationPayload { OpenReason = OpenReason.Initialization });
         return container;
     }

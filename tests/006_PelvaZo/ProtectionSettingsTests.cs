@@ -41,7 +41,7 @@ public sealed class ProtectionSettingsTests : ProtectionServiceTest
         regions.Regions.Add(new SingleActiveRegion { Name = RegionNames.MainWindowSecondaryModalRegion });
         container.Register(typeof(object), typeof(BFPAdvancedSettingsViewModel), "BFPAdvancedSettingsView");
         ContainerLocator.SetContainerExtension(() => container);
-        _ = new MainWindowViewModel(container.Resolve<Prism.Events.IEventAggregator>(), regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
+        _ = new MainWindowViewModel(container.Resolve<Prism.Events.IEventAggregator>(), regions, null);
         var settings = container.Resolve<ProtectionSettingsViewModel>();
         BFPAdvancedSettingsViewModel Open()
         {

@@ -147,7 +147,7 @@ public sealed class ScannerPagesTests : ProtectionServiceTest
             container.Register(typeof(object), typeof(AdvancedScannerViewModel), "AdvancedScannerView");
             ContainerLocator.SetContainerExtension(() => container);
             var events = container.Resolve<IEventAggregator>();
-            _ = new MainWindowViewModel(events, regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
+            _ = new MainWindowViewModel(events, regions, null);
             test(container, events, regions);
         }
         finally

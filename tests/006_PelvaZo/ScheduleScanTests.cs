@@ -42,7 +42,7 @@ public sealed class ScheduleScanTests : ProtectionServiceTest
         _container.Register(typeof(object), typeof(ScheduleScanViewModel), "ScheduleScanView");
         _container.Register(typeof(object), typeof(ScheduleScanTimeDateViewModel), "ScheduleScanTimeDateView");
         ContainerLocator.SetContainerExtension(() => _container);
-        _ = new MainWindowViewModel(_container.Resolve<IEventAggregator>(), regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
+        _ = new MainWindowViewModel(_container.Resolve<IEventAggregator>(), regions, null);
         _modal = regions.Regions[RegionNames.MainWindowSecondaryModalRegion];
     }
 

@@ -48,7 +48,7 @@ public sealed class VPNCardAndTrayTests : ProtectionServiceTest
         // The view is a WPF control; its view model stands in its place under the view's name.
         _container.Register(typeof(object), typeof(VPNServerSelectionViewModel), "VPNServerSelectionView");
         ContainerLocator.SetContainerExtension(() => _container);
-        _ = new MainWindowViewModel(_container.Resolve<IEventAggregator>(), regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
+        _ = new MainWindowViewModel(_container.Resolve<IEventAggregator>(), regions, null);
         _valreTec.Connect();
         var states = new List<_VPNStatusCode>();
         vpnService.VpnStateChanged += (_, code) => states.Add(code);

@@ -79,7 +79,7 @@ public sealed class VPNSettingsPageTests : ProtectionServiceTest
         _container.Register(typeof(object), typeof(VPNConnectionRulesViewModel), "VPNConnectionRulesView");
         _container.Register(typeof(object), typeof(AlternateDNSViewModel), "AlternateDNSView");
         ContainerLocator.SetContainerExtension(() => _container);
-        _ = new MainWindowViewModel(_container.Resolve<IEventAggregator>(), regions, new IdentityNavigator(regions, NullLoggerFactory.Instance), null);
+        _ = new MainWindowViewModel(_container.Resolve<IEventAggregator>(), regions, null);
         var page = _container.Resolve<VPNSettingsViewModel>();
         _vpn.AddConnectionRule(new ConnectionRule { RuleAction = _VPNConnectionRuleAction.VPNConnectionRuleActionBypassVpn, RuleType = _VPNConnectionRuleType.VPNConnectionRuleTypePortNumber, Target = "8080" });
         Assert.Equal((0, 1), (page.RequireRulesCount, page.BypassRulesCount));

@@ -20,13 +20,11 @@ namespace PelvaZo.ViewModels;
 public class MainWindowViewModel
 {
     private readonly IRegionManager _regionManager;
-    private readonly IIdentityNavigator _identityNavigator;
     private readonly IOmniscanService _omniscanService;
 
-    public MainWindowViewModel(IEventAggregator eventAggregator, IRegionManager regionManager, IIdentityNavigator identityNavigator, IOmniscanService omniscanService)
+    public MainWindowViewModel(IEventAggregator eventAggregator, IRegionManager regionManager, IOmniscanService omniscanService)
     {
         _regionManager = regionManager;
-        _identityNavigator = identityNavigator;
         _omniscanService = omniscanService;
 
         eventAggregator.GetEvent<DisplayPrimaryModalEvent>().Subscribe(p => NavigateModal(RegionNames.MainWindowPrimaryModalRegion, p.ModalType.ToString(), p.NavigationParameters));
