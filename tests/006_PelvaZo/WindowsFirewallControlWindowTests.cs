@@ -30,7 +30,7 @@ public sealed class WindowsFirewallControlWindowTests : ProtectionServiceTest
     }
 
     [Fact]
-    public void The_logs_page_reached_through_the_firewall_window_shows_the_first_load_and_Refresh_repeats_it()
+    public void The_logs_page_reached_through_the_firewall_window_shows_the_first_load_Refresh_repeats_it_and_opening_again_starts_no_other()
     {
         var requests = new List<(int, int, int)>();
         var firewall = Fake.Of<IWFCService>((method, args) =>
@@ -76,6 +76,13 @@ public sealed class WindowsFirewallControlWindowTests : ProtectionServiceTest
         logs.RefreshCommand.Execute();
         Assert.True(SpinWait.SpinUntil(() => { lock (requests) return requests.Count == 2; }, 5000));
         Assert.Equal([(20, 2, 5157), (20, 2, 5157)], requests);
+
+        // Opened again, here on its logs tab, the window shows the loaded logs and starts no other helper.
+        var events = _container.Resolve<IEventAggregator>();
+        events.GetEvent<ClosePrimaryModalEvent>().Publish();
+        events.GetEvent<DisplayPrimaryModalEvent>().Publish(PrimaryModalType.WindowsFirewallControl, new NavigationParameters { { "tab", WindowsFirewallControlTab.Logs } });
+        Assert.Equal(["Blocked game"], Assert.IsType<WindowsFirewallControlLogsViewModel>(Assert.Single(regions.Regions["WindowsFirewallControlContentRegion"].ActiveViews)).Logs.Select(entry => entry.Name));
+        Assert.False(SpinWait.SpinUntil(() => { lock (requests) return requests.Count > 2; }, 1000));
     }
 
     [Fact]

@@ -13,8 +13,8 @@ namespace PelvaZo.ViewModels
     /// <summary>
     /// The firewall modal (PrimaryModalType.WindowsFirewallControl): its overview, logs and rules
     /// tabs, each shown in the firewall's content region through the navigation service. A "tab"
-    /// parameter opens that tab; without one the overview shows. Opening it starts the logs tab's
-    /// load, which that tab shows when it is reached.
+    /// parameter opens that tab; without one the overview shows. Opening it while no logs are loaded
+    /// starts the logs tab's first load, which that tab shows when it is reached.
     /// </summary>
     public class WindowsFirewallControlViewModel : BindableBase, INavigationAware, IRegionMemberLifetime
     {
@@ -50,10 +50,15 @@ namespace PelvaZo.ViewModels
 
         public void OnNavigatedTo(NavigationContext navigationContext)
         {
-            // The logs tab shows this load when it is reached: the service's last request, at first
-            // the page's first choices (20 entries, both ways, blocked).
-            _ = _windowsFirewallControlService.LoadLogsAsync(_windowsFirewallControlService.LogsCount,
-                _windowsFirewallControlService.LogsDirection, _windowsFirewallControlService.LogsAction);
+            // The logs tab shows the first load when it is reached: the service's last request, at
+            // first the page's first choices (20 entries, both ways, blocked). Once logs are loaded,
+            // only the page's Refresh loads again (each load starts the elevated helper).
+            if (!_windowsFirewallControlService.AreLogsLoaded)
+            {
+                _ = _windowsFirewallControlService.LoadLogsAsync(_windowsFirewallControlService.LogsCount,
+                    _windowsFirewallControlService.LogsDirection, _windowsFirewallControlService.LogsAction);
+            }
+
             _selectedTabIndex = navigationContext.Parameters.TryGetValue<WindowsFirewallControlTab>("tab", out var tab) ? (int)tab : 0;
             RaisePropertyChanged(nameof(SelectedTabIndex));
             ShowTab();
