@@ -39,20 +39,18 @@ public class MySubscriptionViewModel : SubscriptionSeatsViewModel
     public DelegateCommand<string> ActivateSubscriptionCommand => _activateSubscriptionCommand ??= new DelegateCommand<string>(OnActivateSubscriptionCommand);
 
     /// <summary>
-    /// Expired, in grace and disabled licences are expired plans, as the other devices card groups them; a
-    /// free device whose licence holds purchased seats has a subscription not active here.
+    /// Expired, in grace and disabled licences are expired plans, as the other devices card groups them.
     /// </summary>
     public SubscriptionCardState CardState => _licenseService.LicenseStatePremium switch
     {
         _LicenseStateEnum.Licensed => SubscriptionCardState.Licensed,
         _LicenseStateEnum.Trial => _licenseService.IsPlusTrial ? SubscriptionCardState.PlusTrial : SubscriptionCardState.Trial,
         _LicenseStateEnum.LicenseExpired or _LicenseStateEnum.LicenseGrace or _LicenseStateEnum.LicenseDisabled => SubscriptionCardState.Expired,
-        _LicenseStateEnum.Free or _LicenseStateEnum.Unknown when _licenseService.EntitlementVolumePurchased > 0 => SubscriptionCardState.Unactivated,
         _ => SubscriptionCardState.Free,
     };
 
     /// <summary>
-    /// A free plan is always free; an unactivated or expired one says why it doesn't protect this device.
+    /// A free plan is always free; an expired one says why it doesn't protect this device.
     /// </summary>
     public string PlanTitle => CardState == SubscriptionCardState.Free
         ? TranslationService.GetValue("AlwaysFreeWithLimitedProtection")
@@ -67,15 +65,7 @@ public class MySubscriptionViewModel : SubscriptionSeatsViewModel
         ? _licenseService.EntitlementEndDate?.ToLocalTime()
         : null;
 
-    /// <summary>
-    /// An unactivated subscription with no seat left is already used on other devices.
-    /// </summary>
-    private string PlanKey => CardState switch
-    {
-        SubscriptionCardState.Unactivated => _licenseService.EntitlementVolumeAvailable > 0 ? "SubscriptionPlanNotActive" : "SubscriptionPlanAlreadyUsed",
-        SubscriptionCardState.Expired => "SubscriptionPlanExpired",
-        _ => null,
-    };
+    private string PlanKey => CardState == SubscriptionCardState.Expired ? "SubscriptionPlanExpired" : null;
 
     private void OnManageSubscriptionCommand(string automationId)
     {
