@@ -5,6 +5,7 @@ using PelvaZo.Core.Interfaces;
 using PelvaZo.Enums;
 using PelvaZo.Services;
 using PelvaZo.Services.Dto.Models;
+using PelvaZo.Services.Extensions;
 using PelvaZo.Services.Interfaces;
 using Prism.Commands;
 using Prism.Regions;
@@ -22,26 +23,31 @@ public class MySubscriptionViewModel : SubscriptionSeatsViewModel
     private readonly IOSFacilities _osFacilities;
     private readonly ILicensingUrlService _licensingUrlService;
     private readonly IAmplitudeService _amplitudeService;
+    private readonly IHolocronService _holocronService;
     private DelegateCommand<string> _manageSubscriptionCommand;
     private DelegateCommand<string> _activateSubscriptionCommand;
     private readonly string _rootTelemetry = "pageMySubscription";
 
     public MySubscriptionViewModel(ILicenseService licenseService, IRegionManager regionManager, IOSFacilities osFacilities,
-        ILicensingUrlService licensingUrlService, IAmplitudeService amplitudeService) : base(licenseService)
+        ILicensingUrlService licensingUrlService, IAmplitudeService amplitudeService, IHolocronService holocronService) : base(licenseService)
     {
         _regionManager = regionManager;
         _osFacilities = osFacilities;
         _licensingUrlService = licensingUrlService;
         _amplitudeService = amplitudeService;
+        _holocronService = holocronService;
     }
 
     public DelegateCommand<string> ManageSubscriptionCommand => _manageSubscriptionCommand ??= new DelegateCommand<string>(OnManageSubscriptionCommand);
     public DelegateCommand<string> ActivateSubscriptionCommand => _activateSubscriptionCommand ??= new DelegateCommand<string>(OnActivateSubscriptionCommand);
 
     /// <summary>
-    /// Expired, in grace and disabled licences are expired plans, as the other devices card groups them.
+    /// A subscription of the account that this device has not activated, as Protect this device tells it;
+    /// expired, in grace and disabled licences are expired plans, as the other devices card groups them.
     /// </summary>
-    public SubscriptionCardState CardState => _licenseService.LicenseStatePremium switch
+    public SubscriptionCardState CardState => _licenseService.IsUnactivatedWithAssociatedLicense(_holocronService)
+        ? SubscriptionCardState.Unactivated
+        : _licenseService.LicenseStatePremium switch
     {
         _LicenseStateEnum.Licensed => SubscriptionCardState.Licensed,
         _LicenseStateEnum.Trial => _licenseService.IsPlusTrial ? SubscriptionCardState.PlusTrial : SubscriptionCardState.Trial,
@@ -50,7 +56,7 @@ public class MySubscriptionViewModel : SubscriptionSeatsViewModel
     };
 
     /// <summary>
-    /// A free plan is always free; an expired one says why it doesn't protect this device.
+    /// A free plan is always free; an unactivated or expired one says why it doesn't protect this device.
     /// </summary>
     public string PlanTitle => CardState == SubscriptionCardState.Free
         ? TranslationService.GetValue("AlwaysFreeWithLimitedProtection")
@@ -65,7 +71,15 @@ public class MySubscriptionViewModel : SubscriptionSeatsViewModel
         ? _licenseService.EntitlementEndDate?.ToLocalTime()
         : null;
 
-    private string PlanKey => CardState == SubscriptionCardState.Expired ? "SubscriptionPlanExpired" : null;
+    /// <summary>
+    /// An unactivated subscription that this device may not activate is already used on other devices.
+    /// </summary>
+    private string PlanKey => CardState switch
+    {
+        SubscriptionCardState.Unactivated => _licenseService.IsEligibleToActivateSubscription(_holocronService) ? "SubscriptionPlanNotActive" : "SubscriptionPlanAlreadyUsed",
+        SubscriptionCardState.Expired => "SubscriptionPlanExpired",
+        _ => null,
+    };
 
     private void OnManageSubscriptionCommand(string automationId)
     {

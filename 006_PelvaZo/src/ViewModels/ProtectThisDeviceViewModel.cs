@@ -5,6 +5,7 @@ using Prism.Commands;
 using Prism.Events;
 using Prism.Regions;
 using PelvaZo.Core.Interfaces;
+using PelvaZo.Services.Extensions;
 using PelvaZo.Services.Helpers;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Dto.Models;
@@ -59,7 +60,7 @@ namespace PelvaZo.ViewModels
         /// Recomputed on every read; the bindings refresh only when OnAuthorizedChanged raises the
         /// property names.
         /// </summary>
-        public bool IsUnactivatedWithAssociatedLicense => GetUnactivatedWithAssociatedLicense();
+        public bool IsUnactivatedWithAssociatedLicense => _licenseService.IsUnactivatedWithAssociatedLicense(_holocronService);
 
         public string AdditionalSeatsLink
         {
@@ -190,22 +191,6 @@ namespace PelvaZo.ViewModels
         private void OnCloseCommand(string automationId)
         {
             _eventAggregator.GetEvent<Events.CloseSecondaryModalEvent>().Publish();
-        }
-
-        /// <summary>
-        /// True when neither premium nor privacy is activated, or premium is expired or unlicensed
-        /// outside a Plus trial, and, in both cases, the user is authorized and a default
-        /// subscription exists.
-        /// </summary>
-        private bool GetUnactivatedWithAssociatedLicense()
-        {
-            bool notActivated = (_licenseService.LicenseStatePremium == _LicenseStateEnum.LICENSE_STATE_NOT_ACTIVATED) &&
-                     (_licenseService.LicenseStatePrivacy == _LicenseStateEnum.LICENSE_STATE_NOT_ACTIVATED);
-
-            bool expiredWithoutTrial = ((_licenseService.LicenseStatePremium == _LicenseStateEnum.LICENSE_STATE_EXPIRED ||
-                       _licenseService.LicenseStatePremium == _LicenseStateEnum.LICENSE_STATE_UNLICENSED) && !_licenseService.IsPlusTrial);
-
-            return (notActivated || expiredWithoutTrial) && _licenseService.IsAuthorized && _holocronService.DefaultSubscription != null;
         }
     }
 }

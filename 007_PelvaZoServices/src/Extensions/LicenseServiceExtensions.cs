@@ -41,6 +41,22 @@ public static class LicenseServiceExtensions
     }
 
     /// <summary>
+    /// True when neither premium nor privacy is activated, or premium is expired or unlicensed
+    /// outside a Plus trial, and, in both cases, the user is authorized and a default
+    /// subscription exists.
+    /// </summary>
+    public static bool IsUnactivatedWithAssociatedLicense(this ILicenseService licenseService, IHolocronService holocronService)
+    {
+        bool notActivated = (licenseService.LicenseStatePremium == _LicenseStateEnum.LICENSE_STATE_NOT_ACTIVATED) &&
+                 (licenseService.LicenseStatePrivacy == _LicenseStateEnum.LICENSE_STATE_NOT_ACTIVATED);
+
+        bool expiredWithoutTrial = ((licenseService.LicenseStatePremium == _LicenseStateEnum.LICENSE_STATE_EXPIRED ||
+                   licenseService.LicenseStatePremium == _LicenseStateEnum.LICENSE_STATE_UNLICENSED) && !licenseService.IsPlusTrial);
+
+        return (notActivated || expiredWithoutTrial) && licenseService.IsAuthorized && holocronService.DefaultSubscription != null;
+    }
+
+    /// <summary>
     /// Validates whether this device is eligible to activate other devices.
     /// </summary>
     /// <returns><c>true</c> if device is eligible to activate other devices.</returns>
