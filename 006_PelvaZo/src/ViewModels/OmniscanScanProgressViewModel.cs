@@ -254,7 +254,9 @@ public class OmniscanScanProgressViewModel : BindableBase, INavigationAware, IRe
 
     private void OnThreatDetected(ThreatDetectedEvent threat)
     {
-        DetectionsCount += 1;
+        // The scan service lists each threat before it reports it, so the count is read from the list: a threat
+        // reported while the page reads the scan's state is counted once.
+        DetectionsCount = (uint)_scanService.CurrentScanThreats.Count;
     }
 
     private void LoadScansData()
