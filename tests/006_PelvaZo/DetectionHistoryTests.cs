@@ -47,11 +47,11 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
         _valreTec.Connect();
     }
 
-    /// <summary>The view models send their changes to the context they were made on, as the UI thread's.</summary>
+    /// <summary>The view models send their changes to the context they were made on, one at a time as the UI thread's.</summary>
     internal static T OnUiThread<T>(Func<T> make)
     {
         var previous = SynchronizationContext.Current;
-        SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+        SynchronizationContext.SetSynchronizationContext(new ScannerPagesTests.UiContext());
         try
         {
             return make();
@@ -143,18 +143,22 @@ public sealed class DetectionHistoryTests : ProtectionServiceTest
     [Fact]
     public async Task The_history_lists_the_newest_report_first_with_each_reports_rows_together()
     {
-        foreach (var scan in new[] { "older", "newer" })
+        var history = OnUiThread(_container.Resolve<DetectionHistoryViewModel>);
+        foreach (var scan in new[] { "older", "newer", "newest" })
         {
             string folder = Directory.CreateDirectory(Path.Combine(_root.FullName, scan)).FullName;
             File.WriteAllText(Path.Combine(folder, "a.com"), Eicar);
             File.WriteAllText(Path.Combine(folder, "b.com"), Eicar);
             await HistoryServiceTests.ScanAsync(_container.Resolve<IScanService>(), folder);
+            // The last report arrives while the history is shown.
+            if (scan == "newer")
+            {
+                await history.OnNavigatedToAsync(new NavigationContext(null, null));
+            }
         }
 
-        var history = OnUiThread(_container.Resolve<DetectionHistoryViewModel>);
-        await history.OnNavigatedToAsync(new NavigationContext(null, null));
-
-        Assert.Equal(["newer", "newer", "older", "older"], history.HistoryItems.Select(row => Path.GetFileName(Path.GetDirectoryName(row.Location))));
+        await UntilAsync(() => history.HistoryItems.Count == 6);
+        Assert.Equal(["newest", "newest", "newer", "newer", "older", "older"], history.HistoryItems.Select(row => Path.GetFileName(Path.GetDirectoryName(row.Location))));
     }
 
     [Fact]

@@ -405,13 +405,10 @@ public class DetectionHistoryViewModel : BindableBase, IAsyncNavigationAware
                 var existingItemIndex = _historyItems.IndexOf(existingHistoryItem);
                 _historyItems[existingItemIndex] = newHistoryItem;
             }
-            else if (_historyItems.Count > 0 && newHistoryItem.Date > _historyItems.First().Date)
-            {
-                _historyItems.Insert(0, newHistoryItem);
-            }
             else
             {
-                _historyItems.Add(newHistoryItem);
+                // Newest first: a row goes after the rows as new as it, so a report's rows stay together.
+                _historyItems.Insert(_historyItems.TakeWhile(item => item.Date >= newHistoryItem.Date).Count(), newHistoryItem);
             }
         }
     }
