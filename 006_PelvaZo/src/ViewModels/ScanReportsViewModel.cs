@@ -248,15 +248,8 @@ public class ScanReportsViewModel : BindableBase, IAsyncNavigationAware
             if (!_displayedReports.Contains(reportEntry.FilePath))
             {
                 ReportDataViewModel model = new(reportEntry, scanOptionType);
-                //avoid the default sorting by insert the most recent entry first
-                if ((_scanReports.Count > 0) && (model.Date > _scanReports.First().Date))
-                {
-                    _scanReports.Insert(0, model);
-                }
-                else
-                {
-                    _scanReports.Add(model);
-                }
+                // Newest first; the reports' details arrive in any order.
+                _scanReports.Insert(_scanReports.TakeWhile(report => report.Date >= model.Date).Count(), model);
                 _displayedReports.Add(reportEntry.FilePath);
             }
         }, null);
