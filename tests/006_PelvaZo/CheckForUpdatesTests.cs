@@ -72,8 +72,17 @@ public sealed class CheckForUpdatesTests : ProtectionServiceTest
 
         var parameters = scan.GetScanParameters(_ScanType.ScanType_Custom);
         parameters.AddCustomScanPath(folder);
+        // Paused as the scan reports itself started, before its first file, so a quick scan can't end first.
+        using var paused = new ManualResetEventSlim();
+        Action<ScanState> pauseOnStart = state =>
+        {
+            if (state == ScanState.Scanning) scan.PauseScan();
+            else if (state == ScanState.Paused) paused.Set();
+        };
+        scan.ScanStateChanged += pauseOnStart;
         scan.StartScan(parameters);
-        scan.PauseScan();
+        Assert.True(paused.Wait(TimeSpan.FromSeconds(10)));
+        scan.ScanStateChanged -= pauseOnStart;
         Assert.Equal(ScanState.Paused, scan.GetScanState());
 
         var modal = CheckFromAbout();

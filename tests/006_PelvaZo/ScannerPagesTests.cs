@@ -69,8 +69,9 @@ public sealed class ScannerPagesTests : ProtectionServiceTest
         Run((container, events, regions) =>
         {
             var scanService = container.Resolve<IScanService>();
+            // A scan of few files may end on its own before it is cancelled.
             var cancelled = new SemaphoreSlim(0);
-            scanService.ScanStateChanged += state => { if (state == ScanState.Cancelled) cancelled.Release(); };
+            scanService.ScanStateChanged += state => { if (state is ScanState.Cancelled or ScanState.Completed) cancelled.Release(); };
             var modal = regions.Regions[RegionNames.MainWindowSecondaryModalRegion];
             events.GetEvent<DisplaySecondaryModalEvent>().Publish(SecondaryModalType.AdvancedScanner);
             Assert.IsType<AdvancedScannerViewModel>(Assert.Single(modal.ActiveViews)).DeepScanCommand.Execute("btnDeepScan");
