@@ -412,6 +412,8 @@ namespace PelvaZo.Services
             s_dictionary.Add("Utility", "Utility");
             s_dictionary.Add("Miscellaneous", "Miscellaneous");
 
+            s_dictionary.Add("CreateRestorePointTitle", "Create System Restore point");
+
             s_dictionary.Add("OpenDiskCleanupTitle", "Open Disk Cleanup");
             s_dictionary.Add("OpenDiskCleanupDescription", "Tool for clearing up disk space");
 

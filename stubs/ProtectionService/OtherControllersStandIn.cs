@@ -13,6 +13,8 @@ public class PoliciesControllerStandIn : ControllerBase
 
     public PoliciesControllerStandIn(ValreTecControllerStandIn service) : base(service)
     {
+        // An installed service holds the display language its installation set.
+        Set("DisplayLanguage", "en-US");
     }
 
     protected override Type ComInterface => typeof(IPoliciesControllerStandIn);

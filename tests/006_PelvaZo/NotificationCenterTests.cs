@@ -83,6 +83,8 @@ public sealed class NotificationCenterTests : ProtectionServiceTest
     [Fact]
     public async Task See_more_shows_the_whats_new_item_whose_button_opens_its_link()
     {
+        // A fresh install, no language picked: App configures the service after connecting, then fetches the feed.
+        _container.Resolve<IWhatsNewContentService>().Configure();
         await _container.Resolve<IWhatsNewContentService>().GetUpdatedWhatsNewContentAsync();
         var history = _container.Resolve<WhatsNewHistoryViewModel>();
         history.OnNavigatedTo(new NavigationContext(null, null));

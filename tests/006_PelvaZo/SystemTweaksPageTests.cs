@@ -27,6 +27,8 @@ public sealed class SystemTweaksPageTests : ProtectionServiceTest
 
         Assert.Equal(["Gaming", "Explorer", "Maintenance", "Tracking", "Utility"], page.CategoryCollection.Select(category => category.CategoryText));
         Assert.All(page.CategoryCollection, category => Assert.NotEmpty(category.Scripts));
+        // Every row shows a title of its own (the restore-point tool's was missing).
+        Assert.DoesNotContain(page.CategoryCollection.SelectMany(category => category.Scripts), script => script.Title == "STRING-NOT-ADDED");
         Assert.Same(page.CategoryCollection[0], page.CurrentCategory);
     }
 }
