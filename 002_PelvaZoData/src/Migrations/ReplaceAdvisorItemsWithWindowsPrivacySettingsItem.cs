@@ -120,6 +120,20 @@ namespace PelvaZo.Data.Migrations
                 type: "INTEGER",
                 nullable: false,
                 defaultValue: 0);
+
+            migrationBuilder.AddColumn<bool>(
+                name: "WindowsAdvertisingID_Ignored",
+                table: "AdvisorHistory",
+                type: "INTEGER",
+                nullable: false,
+                defaultValue: false);
+
+            migrationBuilder.AddColumn<int>(
+                name: "WindowsAdvertisingID_State",
+                table: "AdvisorHistory",
+                type: "INTEGER",
+                nullable: false,
+                defaultValue: 0);
         }
     }
 }
