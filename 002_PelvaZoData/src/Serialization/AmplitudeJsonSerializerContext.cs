@@ -11,7 +11,6 @@ namespace PelvaZo.Data.Serialization
     using System.Text.Json.Serialization;
     using System.Text.Json.Serialization.Metadata;
 
-    [GeneratedCode("System.Text.Json.SourceGeneration", "10.0.13.11305")]
     [JsonSourceGenerationOptions(WriteIndented = false, DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull)]
     [JsonSerializable(typeof(AmplitudeEventProperties))]
     [JsonSerializable(typeof(AmplitudeUserProperties))]
