@@ -3,8 +3,8 @@ using System.Diagnostics;
 namespace PelvaZo.Core.Benchmarking;
 
 /// <summary>
-/// Records one action's time; Stop or Dispose must run once, since the stopwatch is nulled and a
-/// second call throws.
+/// Records one action's time; Stop must run once, since the stopwatch is nulled and a
+/// second call throws. Dispose after Stop does nothing.
 /// </summary>
 public class Benchmark(string action) : IDisposable
 {
@@ -27,6 +27,7 @@ public class Benchmark(string action) : IDisposable
 
     public void Dispose()
     {
-        Stop();
+        if (_stopwatch != null)
+            Stop();
     }
 }
