@@ -376,6 +376,7 @@ namespace PelvaZo.Tray
             {
                 // Detaching content lets the same UserControl be added to a later window; a
                 // control cannot have two parents.
+                (window.Content as Canvas)?.Children.Clear();
                 window.Content = null;
                 window.Closed -= HandleTrayWindowOnClosed;
                 window.MouseEnter -= HandleTrayWindowOnMouseEnter;
