@@ -1369,6 +1369,8 @@ public partial class App : PrismApplication
             }
 
             ShowValreTecNotRespondingDialog(valreTecNotRespondingException, e.Dispatcher);
+            e.Handled = true;
+            return;
         }
 
         // [Technical Debt] WPF window DWM chrome may throw an unhandled 0x80263001 COM exception while the window is still alive.
