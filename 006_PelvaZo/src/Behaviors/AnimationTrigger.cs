@@ -103,7 +103,13 @@ public class AnimationTrigger : TriggerAction<FrameworkElement>
 
     protected override void OnDetaching()
     {
-        // Unsubscribes from the same instance that OnAttached subscribed to.
+        // A frozen instance cannot drop its handler, so it is swapped for an editable clone, and
+        // the handler is removed from whichever instance remains.
+        if (Animation.IsFrozen)
+        {
+            Animation = Animation.Clone();
+        }
+
         Animation.Completed -= OnAnimationCompleted;
     }
 
