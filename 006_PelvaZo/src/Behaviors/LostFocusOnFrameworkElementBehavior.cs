@@ -32,7 +32,7 @@ public class LostFocusOnFrameworkElementBehavior : Microsoft.Xaml.Behaviors.Beha
         {
             return;
         }
-        textBox.GetBindingExpression(TextBox.TextProperty).UpdateSource();
+        textBox.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
     }
 
     private void OnPreviewKeyDown(object sender, KeyEventArgs e)
@@ -46,7 +46,7 @@ public class LostFocusOnFrameworkElementBehavior : Microsoft.Xaml.Behaviors.Beha
         // marked handled, so Enter still reaches the box.
         if (e.Key == Key.Return)
         {
-            textBox.GetBindingExpression(TextBox.TextProperty).UpdateSource();
+            textBox.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
         }
     }
 }
