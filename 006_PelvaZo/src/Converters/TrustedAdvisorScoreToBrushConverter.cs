@@ -21,12 +21,12 @@ namespace PelvaZo.Converters
                 }
                 else
                 {
-                    // Scores up to 69 and from just above 70 to 90 use fixed colours, and anything
+                    // Scores up to 69 and from just above 69 to 90 use fixed colours, and anything
                     // else uses the Success40 resource, which must be a Color, not a brush.
                     var mediaColor = score switch
                     {
                         <= 69 => Color.FromRgb(0x15, 0x9F, 0xEC), // This is the accent20 color, is hard-coded because if only two colors are needed they could be inverted
-                        > 70 and <= 90 => Color.FromRgb(0x2F, 0xA4, 0x9D),
+                        > 69 and <= 90 => Color.FromRgb(0x2F, 0xA4, 0x9D),
                         _ => (Color)Application.Current.Resources["MB.Colors.Success40"] // this is the Success40
                     };
 
