@@ -105,6 +105,11 @@ public partial class AmplitudeService : IAmplitudeService
     private int _batchSize;
 
     /// <summary>
+    /// Whether Configure has read the telemetry settings.
+    /// </summary>
+    private bool _isConfigured;
+
+    /// <summary>
     /// Initializes a new instance of the <see cref="AmplitudeService"/> class.
     /// </summary>
     /// <param name="amplitudeApi">Amplitude API.</param>
@@ -146,8 +151,8 @@ public partial class AmplitudeService : IAmplitudeService
         _cymeTro = cymeTro;
         _logger = loggerFactory.CreateLogger<AmplitudeService>();
 
-        // The subscription lives as long as the telemetry service, so turning data collection on
-        // or off restarts or stops batching even before Configure has run.
+        // The subscription lives as long as the telemetry service, so turning data collection off
+        // stops batching even before Configure has run; turning it on restarts batching once Configure has run.
         _telemetryService.AllowDataCollectionChanged += OnAllowDataCollectionChanged;
     }
 
@@ -163,6 +168,7 @@ public partial class AmplitudeService : IAmplitudeService
         _batchTimerIntervalMinutes = telemetrySettings.BatchTimerIntervalMinutes;
         _storedEventMaxAgeDays = telemetrySettings.StoredEventMaxAgeDays;
         _batchSize = telemetrySettings.RequestMaxBatchCount;
+        _isConfigured = true;
 
         // With collection off at startup no timer is created; OnAllowDataCollectionChanged creates
         // it if collection is later turned on.
@@ -414,12 +420,12 @@ public partial class AmplitudeService : IAmplitudeService
         // Any existing timer is disposed first, so repeated enable events never leave two timers
         // sending at once.
         _batchTimer?.Dispose();
-        if (telemetryEnabled)
+        if (telemetryEnabled && _isConfigured)
         {
             _batchTimer = _timerService.CreateAutoResetTimer(TimeSpan.FromMinutes(_batchTimerIntervalMinutes),
             async () => await SendEventBatchAsync());
         }
-        else
+        else if (!telemetryEnabled)
         {
             // Turning collection off deletes every stored event. Events held in _eventsToAdd and
             // _eventsToRemove are not cleared here.
