@@ -240,7 +240,7 @@ public static class ScamGuardErrorClassifier
             Code = "max_context_length_exceeded",
             Category = ScamGuardErrorCategory.ClientError,
             RecommendedAction = ScamGuardErrorAction.UserIntervention,
-            IsRetryable = true
+            IsRetryable = false
         },
 
         ["file_size_exceeded"] = new()
