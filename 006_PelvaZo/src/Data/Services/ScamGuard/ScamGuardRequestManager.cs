@@ -33,6 +33,7 @@ public class ScamGuardRequestManager
     /// <returns>A new cancellation token.</returns>
     public CancellationToken PrepareNewRequest()
     {
+        CancelRequest();
         Dispose();
         RequestCancellationTokenSource = new CancellationTokenSource();
         return RequestCancellationTokenSource.Token;
