@@ -55,9 +55,10 @@ public class ScanNotificationModel
     private void OnScanStartedEvent()
     {
         ResetValues();
+        UnSubscribeFromEvents();
         SubscribeToEvents();
-        // With auto clean on, the completion notification waits for the clean to finish, not for
-        // the scan results.
+        // With auto clean on, the completion notification of a scan that found threats waits for
+        // the clean to finish, not for the scan results.
         _autoClean = _scanService.AutoClean();
     }
 
@@ -114,7 +115,7 @@ public class ScanNotificationModel
             case ScanState.ResultsDisplaying:
             case ScanState.NoThreatsFound:
             {
-                if (!_autoClean)
+                if (!_autoClean || !_hasDetections)
                 {
                     DisplayScanCompleteNotification();
                 }
