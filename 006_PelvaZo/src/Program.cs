@@ -203,7 +203,7 @@ internal static class Program
 
 		// The variable is set only in the child's environment block, which breaks the relaunch
 		// loop without changing this process.
-		startInfo.Environment.Add("DOTNET_EnableDiagnostics", "0");
+		startInfo.Environment["DOTNET_EnableDiagnostics"] = "0";
 
 		try
 		{
