@@ -181,7 +181,7 @@ public class ApplicationProxy : IApplicationProxy
             foreach (var regionName in trayRegionNames)
             {
                 var region = trayRegionManager.Regions[regionName];
-                foreach (UserControl activeView in region.ActiveViews)
+                foreach (UserControl activeView in region.ActiveViews.ToList())
                 {
                     if (activeView is null)
                     {
