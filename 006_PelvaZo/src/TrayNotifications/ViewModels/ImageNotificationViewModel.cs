@@ -189,6 +189,12 @@ namespace PelvaZo.TrayNotifications.ViewModels
                 _buttonActionPrimary = parameters.GetValue<System.Action>("buttonActionPrimary");
                 _buttonNamePrimary = parameters.GetValue<string>("buttonNamePrimary");
             }
+            else
+            {
+                ShowPrimaryButton = false;
+                _buttonActionPrimary = null;
+                _buttonNamePrimary = "";
+            }
 
             if (!string.IsNullOrEmpty(ButtonTextSecondary))
             {
@@ -196,12 +202,24 @@ namespace PelvaZo.TrayNotifications.ViewModels
                 _buttonActionSecondary = parameters.GetValue<System.Action>("buttonActionSecondary");
                 _buttonNameSecondary = parameters.GetValue<string>("buttonNameSecondary");
             }
+            else
+            {
+                ShowSecondaryButton = false;
+                _buttonActionSecondary = null;
+                _buttonNameSecondary = "";
+            }
 
             if (!string.IsNullOrEmpty(ButtonTextTertiary))
             {
                 ShowTertiaryButton = true;
                 _buttonActionTertiary = parameters.GetValue<System.Action>("buttonActionTertiary");
                 _buttonNameTertiary = parameters.GetValue<string>("buttonNameTertiary");
+            }
+            else
+            {
+                ShowTertiaryButton = false;
+                _buttonActionTertiary = null;
+                _buttonNameTertiary = "";
             }
         }
 
