@@ -84,7 +84,15 @@ namespace PelvaZo.ViewModels
         public DelegateCommand ConfirmCommand => _confirmCommand ??= new DelegateCommand(ExecuteConfirmCommand);
         public DelegateCommand DoneCommand => _doneCommand ??= new DelegateCommand(ExecuteDoneCommand);
 
-        public int SelectedTabIndex { get => _selectedTabIndex; set => SetProperty(ref _selectedTabIndex, value); }
+        public int SelectedTabIndex
+        {
+            get => _selectedTabIndex;
+            set
+            {
+                SetProperty(ref _selectedTabIndex, value);
+                if (_selectedTabIndex == 0) UpdateButtonsStates(BackupState); else UpdateButtonsStates(RestoreState);
+            }
+        }
         public bool BackupTabEnabled { get => _backupTabEnabled; set => SetProperty(ref _backupTabEnabled, value); }
         public bool RestoreTabEnabled { get => _restoreTabEnabled; set => SetProperty(ref _restoreTabEnabled, value); }
 
@@ -95,8 +103,8 @@ namespace PelvaZo.ViewModels
             {
                 SetProperty(ref _backupState, value);
                 // Setting the state also rewrites the shared buttons and whether the restore tab
-                // can be selected. The last state assigned, backup or restore, decides what the
-                // buttons show.
+                // can be selected. The last state assigned, or the tab last selected, decides what
+                // the buttons show.
                 UpdateButtonsStates(value);
             }
         }
