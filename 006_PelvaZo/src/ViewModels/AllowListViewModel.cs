@@ -426,10 +426,10 @@ namespace PelvaZo.ViewModels
             // run under the lock without being marshalled through _uiContext.
             lock (_locker)
             {
-                // This lookup uses the row's ID, which is the ID of the first engine that reported
-                // the path. An update for a path whose row was created by another engine finds no
-                // row, and the next line then runs on null.
-                var item = AllowList.FirstOrDefault(item => item.ID == mwacExclusion.ID);
+                // This lookup uses the MWAC ID stored in ControllerTypes, so a row first created by
+                // another engine is still found. An update that matches no row is ignored.
+                var item = AllowList.FirstOrDefault(x => x.ControllerTypes.TryGetValue(ProtectionControllerType.MWAC, out var itemId) && itemId == mwacExclusion.ID);
+                if (item == null) return;
                 item.Location = mwacExclusion.Path;
 
                 // Only the two web types are remapped here. Any other MWAC type leaves the row's
@@ -492,9 +492,9 @@ namespace PelvaZo.ViewModels
         {
             lock (_locker)
             {
-                // The lookup is by the row's ID as in the MWAC update, so it only finds rows that
-                // were first created from an RTP exclusion.
-                var item = AllowList.FirstOrDefault(item => item.ID == rtpExclusion.ID);
+                // The lookup uses the engine-specific ID in ControllerTypes as in the MWAC update.
+                var item = AllowList.FirstOrDefault(x => x.ControllerTypes.TryGetValue(ProtectionControllerType.RTP, out var itemId) && itemId == rtpExclusion.ID);
+                if (item == null) return;
                 item.Location = rtpExclusion.Path;
             }
         }
@@ -583,7 +583,8 @@ namespace PelvaZo.ViewModels
             {
                 // ARW stores its location in Data rather than Path, both here and when the item is
                 // added.
-                var item = AllowList.FirstOrDefault(item => item.ID == arwExclusion.ID);
+                var item = AllowList.FirstOrDefault(x => x.ControllerTypes.TryGetValue(ProtectionControllerType.ARW, out var itemId) && itemId == arwExclusion.ID);
+                if (item == null) return;
                 item.Location = arwExclusion.Data;
             }
         }
@@ -635,8 +636,9 @@ namespace PelvaZo.ViewModels
         {
             lock (_locker)
             {
-                // The lookup is by the row's ID as in the other update handlers.
-                var item = AllowList.FirstOrDefault(item => item.ID == scanExclusion.ID);
+                // The lookup uses the engine-specific ID in ControllerTypes as in the other update handlers.
+                var item = AllowList.FirstOrDefault(x => x.ControllerTypes.TryGetValue(ProtectionControllerType.Scanner, out var itemId) && itemId == scanExclusion.ID);
+                if (item == null) return;
                 item.Location = scanExclusion.Path;
             }
         }
