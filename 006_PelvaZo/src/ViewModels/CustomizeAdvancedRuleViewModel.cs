@@ -493,16 +493,16 @@ namespace PelvaZo.ViewModels
             string validationMessage = null;
             if (LocalPortsType == LocalPortsTypes[1])
             {
-                // These keywords are accepted as local ports only with protocol 6 and outbound
+                // These keywords are accepted as local ports only with protocol 6 and inbound
                 // direction. Under any other protocol or direction, the same text goes through
                 // ValidatePorts.
-                if (Protocol == 6 && Direction == RuleDirection.Out && (LocalPorts == "RPC"
+                if (Protocol == 6 && Direction == RuleDirection.In && (LocalPorts == "RPC"
                                                                         || LocalPorts == "RPC-EPMap"
                                                                         || LocalPorts == "IPHTTPS"))
                 {
                     validationMessage = null;
                 }
-                else if (Protocol == 17 && Direction == RuleDirection.Out
+                else if (Protocol == 17 && Direction == RuleDirection.In
                                         && (LocalPorts == "Teredo"
                                         || LocalPorts == "Ply2Disc"
                                         || LocalPorts == "mDNS"))
@@ -520,10 +520,10 @@ namespace PelvaZo.ViewModels
             string validationMessage = null;
             if (RemotePortsType == RemotePortsTypes[1])
             {
-                // "IPHTTPS" is accepted as a remote port only with protocol 6 and inbound
+                // "IPHTTPS" is accepted as a remote port only with protocol 6 and outbound
                 // direction.
                 if (Protocol == 6
-                    && Direction == RuleDirection.In
+                    && Direction == RuleDirection.Out
                     && RemotePorts == "IPHTTPS")
                 {
                     validationMessage = null;
