@@ -92,6 +92,11 @@ public class MBSTConfirmationViewModel : BindableBase, INavigationAware, IRegion
             catch (Exception e)
             {
                 _logger.Warning(e, "Error downloading Support Tool. Showing error dialog.");
+                if (IsDownloading)
+                {
+                    try { File.Delete(downloadFilePath); }
+                    catch (Exception deleteException) { _logger.Warning(deleteException, "Could not remove incomplete Support Tool file."); }
+                }
                 IsDownloading = false;
                 ShowDownloadErrorDialog();
             }
