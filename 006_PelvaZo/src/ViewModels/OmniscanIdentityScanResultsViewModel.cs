@@ -347,7 +347,10 @@ public class OmniscanIdentityScanResultsViewModel : BindableBase, INavigationAwa
     {
         // The whole collection is replaced rather than filled, so the Breaches change notification
         // rebinds the list.
-        Breaches = new ObservableCollection<DataBreachViewModel>(_identityCacheService.IdentityScanResults?.DataBreaches);
+        var dataBreaches = _identityCacheService.IdentityScanResults?.DataBreaches;
+        Breaches = dataBreaches == null
+            ? new ObservableCollection<DataBreachViewModel>()
+            : new ObservableCollection<DataBreachViewModel>(dataBreaches);
     }
 
     private void OnLessDetailsCommand(string automationId)
