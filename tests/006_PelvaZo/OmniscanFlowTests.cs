@@ -58,7 +58,7 @@ public sealed class OmniscanFlowTests : ProtectionServiceTest
             {
                 start.Email = refused;
                 Assert.Equal(refused == "" ? null : "Please enter a valid email", start[nameof(start.Email)]);
-                Assert.False(start.StartScanCommand!.CanExecute("buttonStartScan"));
+                Assert.Equal(refused == "", start.StartScanCommand!.CanExecute("buttonStartScan"));
             }
 
             start.Email = Email;

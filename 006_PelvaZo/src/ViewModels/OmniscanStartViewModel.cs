@@ -60,7 +60,8 @@ public class OmniscanStartViewModel : BindableBase, IDataErrorInfo, INavigationA
     /// current.
     /// </summary>
     public DelegateCommand<string>? StartScanCommand => _startScanCommand ??= new DelegateCommand<string>(
-        async (automationId) => await OnStartScanCommand(automationId)).ObservesCanExecute(() => IsValidEmail);
+        async (automationId) => await OnStartScanCommand(automationId),
+        _ => string.IsNullOrEmpty(Email) || IsValidEmail);
 
     public DelegateCommand<string> SkipCommand => _skipCommand ??= new DelegateCommand<string>(OnSkipCommand);
 
