@@ -149,8 +149,12 @@ namespace PelvaZo.ViewModels
 		private void OnConfirmCommand(string automationId)
 		{
 			// The edited values are written to the model passed in by navigation before the
-			// duplicate checks run. They therefore stay on that shared model even when the save is
-			// refused by the already-protected dialog.
+			// duplicate checks run. The previous values are restored on that shared model when the
+			// save is refused by the already-protected dialog.
+			var previousName = _applicationModel.ApplicationName;
+			var previousFile = _applicationModel.FileName;
+			var previousFamily = _applicationModel.ProgramType;
+			var previousProtected = _applicationModel.Protected;
 			_applicationModel.ApplicationName = ApplicationName;
 			_applicationModel.FileName = ApplicationFile;
 			_applicationModel.ProgramType = Family;
@@ -163,6 +167,10 @@ namespace PelvaZo.ViewModels
 			var hidden = IsAppHidden(_applicationModel);
 			if (hidden || IsAppAlreadyInList(_applicationModel))
 			{
+				_applicationModel.ApplicationName = previousName;
+				_applicationModel.FileName = previousFile;
+				_applicationModel.ProgramType = previousFamily;
+				_applicationModel.Protected = previousProtected;
 				ShowAlreadyProtectedDialog(hidden);
 				return;
 			}
