@@ -135,6 +135,10 @@ namespace PelvaZo.ViewModels
         private void OnProtectedSettingChanged(ProtectedApplicationDataModel app)
         {
             var existingApp = _aeService.GetProtectedApp(app.Id);
+            if (existingApp == null)
+            {
+                return;
+            }
             existingApp.Shielded = app.Protected;
             _aeService.ModProtectedApp(existingApp);
         }
