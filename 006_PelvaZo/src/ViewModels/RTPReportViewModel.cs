@@ -244,7 +244,7 @@ namespace PelvaZo.ViewModels
 
                 var newItem = new AllowWebsiteItem
                 {
-                    Type = !string.IsNullOrEmpty(Domain) ? CommonExclusionType.Website : CommonExclusionType.IP,
+                    Type = !string.IsNullOrEmpty(Domain) && Domain != Ip ? CommonExclusionType.Website : CommonExclusionType.IP,
                     Domain = Domain,
                     IP = Ip,
                     CreationSource = "dialogReportBlockedWebsite.buttonAllowWebsite"
