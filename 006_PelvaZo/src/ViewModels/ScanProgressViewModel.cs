@@ -397,6 +397,10 @@ namespace PelvaZo.ViewModels
             {
                 _timer.Start();
             }
+            else
+            {
+                _timer.Stop();
+            }
         }
 
         private void OnSecondElapsed(object? sender, ElapsedEventArgs elapsedEventArgs)
