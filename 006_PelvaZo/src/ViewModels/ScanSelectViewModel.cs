@@ -194,7 +194,15 @@ public class ScanSelectViewModel : ScanResultInfoModel, IAsyncNavigationAware
 
 	private async void OnReportsLoadedAsync()
 	{
-		await LoadLastScanReportAsync();
+		try
+		{
+			await LoadLastScanReportAsync();
+		}
+		catch (Exception ex)
+		{
+			_logger.LogWarning(ex, "Error during loading last scan report");
+			HasLastScan = false;
+		}
 	}
 
 	/// <summary>
@@ -204,31 +212,39 @@ public class ScanSelectViewModel : ScanResultInfoModel, IAsyncNavigationAware
 	/// <param name="newReport">The added report.</param>
 	private async void OnReportAddedOrUpdatedAsync(HistoryReport<ReportSummary> newReport)
 	{
-		if (newReport is not null && newReport.Type == _CCHistoryLogType.OnDemandScanlog)
+		try
 		{
-			HistoryReport<ReportDetails> reportDetails;
-			// We don't have last scan in history
-			if (!_hasLastScan)
+			if (newReport is not null && newReport.Type == _CCHistoryLogType.OnDemandScanlog)
 			{
-				HasLastScan = true;
-				_lastReportPath = newReport.FilePath;
-				reportDetails = await _historyService.GetReportDetailsAsync(_lastReportPath);
-				UpdateUI(reportDetails);
-			}
-			else // We do have a scan in history, but it is outdated
-			{
-				var lastScanSummary = await _historyService.GetReportSummaryAsync(_lastReportPath);
-				// A report replaces the shown one only if its DetectionDateTime is later. An equal
-				// time, or a stored summary that comes back null, leaves the current report in
-				// place.
-				if (lastScanSummary is not null
-					&& newReport.ReportContent.DetectionDateTime > lastScanSummary.ReportContent.DetectionDateTime)
+				HistoryReport<ReportDetails> reportDetails;
+				// We don't have last scan in history
+				if (!_hasLastScan)
 				{
+					HasLastScan = true;
 					_lastReportPath = newReport.FilePath;
 					reportDetails = await _historyService.GetReportDetailsAsync(_lastReportPath);
 					UpdateUI(reportDetails);
 				}
+				else // We do have a scan in history, but it is outdated
+				{
+					var lastScanSummary = await _historyService.GetReportSummaryAsync(_lastReportPath);
+					// A report replaces the shown one only if its DetectionDateTime is later. An equal
+					// time, or a stored summary that comes back null, leaves the current report in
+					// place.
+					if (lastScanSummary is not null
+						&& newReport.ReportContent.DetectionDateTime > lastScanSummary.ReportContent.DetectionDateTime)
+					{
+						_lastReportPath = newReport.FilePath;
+						reportDetails = await _historyService.GetReportDetailsAsync(_lastReportPath);
+						UpdateUI(reportDetails);
+					}
+				}
 			}
+		}
+		catch (Exception ex)
+		{
+			_logger.LogWarning(ex, "Error during loading last scan report");
+			HasLastScan = false;
 		}
 	}
 
@@ -247,7 +263,15 @@ public class ScanSelectViewModel : ScanResultInfoModel, IAsyncNavigationAware
 		// next newest scan log, or falls back to the default result if none is left.
 		if (report.FilePath == _lastReportPath)
 		{
-			await LoadLastScanReportAsync();
+			try
+			{
+				await LoadLastScanReportAsync();
+			}
+			catch (Exception ex)
+			{
+				_logger.LogWarning(ex, "Error during loading last scan report");
+				HasLastScan = false;
+			}
 			if (!_hasLastScan)
 			{
 				SetDefaultScanResult();
