@@ -29,8 +29,8 @@ namespace PelvaZo.Views.CustomControls
         );
 
         public object ScrollingContent {
-            get { return GetValue(ContentControl.ContentProperty); }
-            set { SetValue(ContentControl.ContentProperty, value); }
+            get { return GetValue(ScrollingContentProperty); }
+            set { SetValue(ScrollingContentProperty, value); }
         }
 
         /// <summary>
