@@ -41,7 +41,7 @@ public class CustomMarkdownScrollViewer : MarkdownScrollViewer
     /// cross a line break or a backtick.
     /// </summary>
     private static readonly Regex s_underscoreItalicsRegex = new(
-        @"(?<!\\)_([^_\n\r`]+?)_",
+        @"(?<![\\\w])_([^_\n\r`]+?)_(?!\w)",
         RegexOptions.Compiled
     );
 
