@@ -46,9 +46,9 @@ public class CustomTooltip : ContentControl
         set => SetValue(DescriptionProperty, value);
     }
 
-    public string? ShowIcon
+    public bool ShowIcon
     {
-        get => (string?)GetValue(ShowIconProperty);
+        get => (bool)GetValue(ShowIconProperty);
         set => SetValue(ShowIconProperty, value);
     }
 }
