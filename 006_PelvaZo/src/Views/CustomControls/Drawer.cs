@@ -65,6 +65,11 @@ public partial class Drawer
 
     private void OnLoaded(object sender, RoutedEventArgs e)
     {
+        SizeChanged -= OnSizeChanged;
+        SizeChanged += OnSizeChanged;
+        Unloaded -= OnUnloaded;
+        Unloaded += OnUnloaded;
+
         var parent = VisualTreeHelper.GetParent(this);
         if (parent is not null)
         {
@@ -102,7 +107,6 @@ public partial class Drawer
     private void OnUnloaded(object sender, RoutedEventArgs e)
     {
         Unloaded -= OnUnloaded;
-        Loaded -= OnLoaded;
         SizeChanged -= OnSizeChanged;
     }
 
