@@ -16,7 +16,7 @@ public partial class SlidingButton : UserControl
     /// IsChecked starts at false, so this callback does not run for the initial state. OnLoaded
     /// replays a checked state once the highlight exists.
     /// </summary>
-    public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(SlidingButton), new PropertyMetadata((object) false, (PropertyChangedCallback) ((dependencyObject, args) => (dependencyObject as SlidingButton)?.OnIsCheckedChanged((bool) args.NewValue))));
+    public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(SlidingButton), new PropertyMetadata((object) false, (PropertyChangedCallback) ((dependencyObject, args) => (dependencyObject as SlidingButton)?.OnIsCheckedChanged(((bool?) args.NewValue).GetValueOrDefault()))));
     public static readonly DependencyProperty CheckedContentProperty = DependencyProperty.Register("CheckedContent", typeof(UIElement), typeof(SlidingButton));
     public static readonly DependencyProperty UncheckedContentProperty = DependencyProperty.Register("UncheckedContent", typeof(UIElement), typeof(SlidingButton));
 
