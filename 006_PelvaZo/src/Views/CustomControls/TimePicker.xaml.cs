@@ -16,7 +16,18 @@ namespace PelvaZo.Views.CustomControls
         }
 
         public static readonly DependencyProperty SelectedDateTimeProperty = DependencyProperty.Register(
-            nameof(SelectedDateTime), typeof(DateTime), typeof(TimePicker));
+            nameof(SelectedDateTime), typeof(DateTime), typeof(TimePicker),
+            new PropertyMetadata(default(DateTime), OnSelectedDateTimeChanged));
+
+        private static void OnSelectedDateTimeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            if (d is TimePicker picker && picker.TimeInput != null &&
+                !(DateTime.TryParse(picker.TimeInput.Text, out var shown) &&
+                  shown.Hour == picker.SelectedDateTime.Hour && shown.Minute == picker.SelectedDateTime.Minute))
+            {
+                picker.TimeInput.Text = picker.TimeInputString;
+            }
+        }
 
         public TimePicker()
         {
