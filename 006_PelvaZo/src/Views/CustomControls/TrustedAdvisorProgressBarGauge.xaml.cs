@@ -25,7 +25,8 @@ public partial class TrustedAdvisorProgressBarGauge : UserControl
     }
 
     public static readonly DependencyProperty RadiusProperty =
-        DependencyProperty.Register(nameof(Radius), typeof(double), typeof(TrustedAdvisorProgressBarGauge));
+        DependencyProperty.Register(nameof(Radius), typeof(double), typeof(TrustedAdvisorProgressBarGauge),
+            new PropertyMetadata(0.0, OnGaugePropertyChanged));
     public double Radius
     {
         get => (double)GetValue(RadiusProperty);
@@ -60,7 +61,7 @@ public partial class TrustedAdvisorProgressBarGauge : UserControl
 
     /// <summary>
     /// Draws the full 0–270° background and the inner ring, with no score. With no Loaded handler,
-    /// it draws only when StrokeThickness or ProgressBackground changes and a size is known from
+    /// it draws only when Radius, StrokeThickness or ProgressBackground changes and a size is known from
     /// Width/Height or ActualWidth/ActualHeight.
     /// </summary>
     private void Draw()
