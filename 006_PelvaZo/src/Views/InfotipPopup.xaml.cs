@@ -82,12 +82,11 @@ namespace PelvaZo.Views
 
         /// <summary>
         /// Copies Text into the popup on load in case Text was set before the popup part existed.
-        /// The cast means Text must be a string or null here, while OnTextChanged accepts any
-        /// object.
+        /// Any object is converted with ToString here, as in OnTextChanged.
         /// </summary>
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            PopupText.Text = (string)Text;
+            PopupText.Text = Text?.ToString();
         }
 
         private static void OnTextChanged(DependencyObject dependencyObject,
