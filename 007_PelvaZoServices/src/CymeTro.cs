@@ -249,11 +249,11 @@ public class CymeTro : ICymeTro
         try
         {
             // A blob whose root is not an array, or is an empty array, throws
-            // InvalidOperationException or JsonException here, and either one lands in the default
-            // fallback below.
+            // InvalidOperationException, ArgumentOutOfRangeException or JsonException here, and
+            // each one lands in the default fallback below.
             modelNode = JsonNode.Parse(jsonData)![0]!;
         }
-        catch (Exception ex) when (ex is InvalidOperationException or JsonException)
+        catch (Exception ex) when (ex is InvalidOperationException or ArgumentOutOfRangeException or JsonException)
         {
             _logger.Warning(ex, $"Unable to parse {key}. Initializing default model.");
 
