@@ -129,8 +129,8 @@ public class DetectionOverviewService : IDetectionOverviewService
             .Select(x => x.ReportContent.Threats[0].ThreatName)
             .ToList();
 
-        var pupCount = threatNames.Where(x => x.StartsWith("PUP")).Aggregate<string, ulong>(0, (current, _) => current + 1);
-        var malwareCount = threatNames.Where(x => !x.StartsWith("PUP")).Aggregate<string, ulong>(0, (current, _) => current + 1);
+        var pupCount = threatNames.Where(x => x?.StartsWith("PUP") == true).Aggregate<string, ulong>(0, (current, _) => current + 1);
+        var malwareCount = threatNames.Where(x => x?.StartsWith("PUP") == false).Aggregate<string, ulong>(0, (current, _) => current + 1);
 
         return new DetectionOverviewData
         {
