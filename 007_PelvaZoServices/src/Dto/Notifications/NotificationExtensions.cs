@@ -59,9 +59,9 @@ public static class NotificationsExtensions
             MonthlySummaryNotification _ => "monthlySummary",
             FreeVPNBandwidthNotification freeVpn => freeVpn.QuotaStatus switch
             {
-                FreeVpnQuotaStatus.QuotaReached => "bandwidthOverFreeVPN",
-                FreeVpnQuotaStatus.QuotaAlmostReached => "bandwidthAlmostOverFreeVPN",
-                FreeVpnQuotaStatus.QuotaRestored => "bandwidthRestoredFreeVPN",
+                FreeVpnQuotaStatus.OverQuota => "bandwidthOverFreeVPN",
+                FreeVpnQuotaStatus.ReachingQuota => "bandwidthAlmostOverFreeVPN",
+                FreeVpnQuotaStatus.QuotaRefreshed => "bandwidthRestoredFreeVPN",
                 _ => String.Empty,
             },
             _ => String.Empty
