@@ -415,7 +415,8 @@ public class RtpActionPromptedBlockedDriverNotification : RawNotification
     [AutomationNotificationSetupParameter(Name = nameof(messageId), Value = (ulong)long.MaxValue - 1)]
     [AutomationNotificationSetupParameter(Name = nameof(objectName), Value = "C:\\test")]
     [AutomationNotificationSetupParameter(Name = nameof(eventParameters), Value = "test")]
-    [AutomationNotificationSetupParameter(Name = nameof(notificationType), Value = NotificationType.RtpActionPromptedBlockedDriver)]
+    [AutomationNotificationSetupParameter(NotificationAutomationTarget.RtpActionPromptedBlockedDriver, Name = nameof(notificationType), Value = NotificationType.RtpActionPromptedBlockedDriver)]
+    [AutomationNotificationSetupParameter(NotificationAutomationTarget.RtpActionPromptedBlockedDriverAlwaysIgnore, Name = nameof(notificationType), Value = NotificationType.RtpActionPromptedBlockedDriverAlwaysIgnore)]
     [AutomationNotificationSetupParameter(Name = nameof(threatName), Value = "test.exe")]
     [AutomationNotificationSetupParameter(
         NotificationAutomationTarget.RtpActionPromptedBlockedDriverAlwaysIgnore,
