@@ -180,11 +180,12 @@ public class FileDialogService : IFileDialogService
             return true;
 
         // Excluded paths are compared as given, without normalisation, so they must be full paths
-        // without a trailing separator. With the prefix test, "C:\Data" also matches
-        // "C:\Database".
+        // without a trailing separator. With the prefix test, "C:\Data" matches itself and
+        // "C:\Data\File" but not "C:\Database".
         return excludedPaths.Any(excludedPath =>
             startsWith
-                ? fullPath.StartsWith(excludedPath, StringComparison.OrdinalIgnoreCase)
+                ? fullPath.Equals(excludedPath, StringComparison.OrdinalIgnoreCase)
+                    || fullPath.StartsWith(excludedPath + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)
                 : fullPath.Equals(excludedPath, StringComparison.OrdinalIgnoreCase));
     }
 
