@@ -301,7 +301,7 @@ public static class GeolocationEnumConverter
             MSLocationEnum.Americas => IrisLocationEnum.Americas,
             MSLocationEnum.AlandIslands => IrisLocationEnum.AlandIslands,
             MSLocationEnum.Caribbean => IrisLocationEnum.Caribbean,
-            MSLocationEnum.NorthernEurope => IrisLocationEnum.CentralAsia,
+            MSLocationEnum.NorthernEurope => IrisLocationEnum.Europe,
             MSLocationEnum.Belgium => IrisLocationEnum.Belgium,
             MSLocationEnum.Austria => IrisLocationEnum.Austria,
             MSLocationEnum.FrenchSouthernTerritories => IrisLocationEnum.FrenchSouthernTerritories,
