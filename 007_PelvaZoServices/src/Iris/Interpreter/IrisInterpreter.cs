@@ -68,7 +68,7 @@ namespace PelvaZo.Services.Iris.Interpreter
         /// True only when a debug chain path is configured with at least one character; a missing
         /// settings model or null path leaves this false.
         /// </summary>
-        private readonly bool _logDuringDevelopment = cymeTro.GetModel<IrisSettings>()?.DebugControlStatementChainPath.Length > 0;
+        private readonly bool _logDuringDevelopment = cymeTro.GetModel<IrisSettings>()?.DebugControlStatementChainPath?.Length > 0;
 
         // Drop off telemetry is intentionally sent for a handful of executions per day,
         // add configurable wait time before sending the next bit of data.
