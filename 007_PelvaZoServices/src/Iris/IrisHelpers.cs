@@ -177,8 +177,8 @@ public class CommonIrisMethods
         // Requires https and a host that is exactly one of these domains or a subdomain of one;
         // the optional path must begin with a slash, so a lookalike suffix such as .com.other does
         // not match.
-        var allowed_mwb_url = new System.Text.RegularExpressions.Regex(@"(^https:\/\/([^\/]+[.])?(draberia|fenbebex|alchemer)[.]com(\/.*)?$)", regex_options);
-        var allowed_ads_url = new System.Text.RegularExpressions.Regex(@"(^https:\/\/ad.doubleclick.net(\/.*)?$)", regex_options);
+        var allowed_mwb_url = new System.Text.RegularExpressions.Regex(@"(^https:\/\/([a-z0-9-]+[.])*(draberia|fenbebex|alchemer)[.]com(\/.*)?$)", regex_options);
+        var allowed_ads_url = new System.Text.RegularExpressions.Regex(@"(^https:\/\/ad[.]doubleclick[.]net(\/.*)?$)", regex_options);
 
         if (allowed_mwb_url.IsMatch(url) || allowed_ads_url.IsMatch(url))
         {
