@@ -50,11 +50,11 @@ namespace PelvaZo.Services
             int lineNumber = 0;
             string module = AppDomain.CurrentDomain.FriendlyName;
             string message = logEvent.Message;
-            // DateTimeOffset.DateTime drops the offset, so this is UTC only when the timestamp's
-            // offset is zero. Ticks below carry the same clock time.
-            DateTime utcTime = logEvent.Timestamp.DateTime;
+            // DateTimeOffset.UtcDateTime applies the offset, so this is UTC for any timestamp.
+            // Ticks below carry the same UTC time.
+            DateTime utcTime = logEvent.Timestamp.UtcDateTime;
             Int16 milliseconds = (Int16)logEvent.Timestamp.Millisecond;
-            Int64 timestamp = logEvent.Timestamp.Ticks;
+            Int64 timestamp = logEvent.Timestamp.UtcTicks;
 
             // A non-numeric value makes Convert.ToInt32 throw here, outside the try below, so that
             // exception reaches the caller.
