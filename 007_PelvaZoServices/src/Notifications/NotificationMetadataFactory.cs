@@ -250,7 +250,7 @@ public class NotificationMetadataFactory : INotificationMetadataFactory
             // Cannot be replaced
             ScanNotification { HasDetections: true } => false,
             RebootNotification => false,
-            RtpActionPromptedNotification or RtpActionPromptedAmsiNotification or MwacActionPromptedNotification => false,
+            RtpActionPromptedNotification or RtpActionPromptedAmsiNotification or MwacActionPromptedNotification or RtpActionPromptedBlockedDriverNotification => false,
             FileShredderNotification { ShredderStatus: ShredderStatus.Interrupted or ShredderStatus.Error } => false,
             FreeVPNBandwidthNotification { QuotaStatus: FreeVpnQuotaStatus.UnableToReportQuotaUsage or FreeVpnQuotaStatus.Available } => false,
             SupportToolNotification => false,
