@@ -233,7 +233,7 @@ public class NotificationsManager : INotificationsManager
 
         lock (actions)
         {
-            foreach (var action in actions)
+            foreach (var action in actions.ToArray())
             {
                 action(notification);
             }
