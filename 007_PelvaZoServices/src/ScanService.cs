@@ -73,10 +73,10 @@ namespace PelvaZo.Services
             {
                 _scanner = CreateScanner();
             } 
-            else if (_scanState == ScanState.ScanState_Completed || _scanState == ScanState.ScanState_Cancelled)
+            else if (_scanState == ScanState.ScanState_Completed || _scanState == ScanState.ScanState_Cancelled || _scanState == ScanState.ScanState_Error)
             {
                 // The old scanner is shut down without waiting, and a fresh one is created at
-                // once, because a completed or cancelled scanner is not reused for a new scan.
+                // once, because a completed, cancelled or errored scanner is not reused for a new scan.
                 _ = ShutdownScannerAsync(_scanner);
                 _scanner = CreateScanner();
             }
