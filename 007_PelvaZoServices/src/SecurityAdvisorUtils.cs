@@ -88,7 +88,7 @@ namespace PelvaZo.Services
                 return ITEM_IGNORED;
             }
 
-            // Unprotected maps to ENABLED alongside Healthy; every other state, including unlisted
+            // Only Healthy maps to ENABLED; every other state, including Unprotected and unlisted
             // ones, maps to DISABLED.
             return item.State switch
             {
@@ -96,7 +96,7 @@ namespace PelvaZo.Services
                 ItemState.Issue => ITEM_DISABLED,
                 ItemState.IssueOS => ITEM_DISABLED,
                 ItemState.Disabled => ITEM_DISABLED,
-                ItemState.Unprotected => ITEM_ENABLED,
+                ItemState.Unprotected => ITEM_DISABLED,
                 _ => ITEM_DISABLED,
             };
         }
