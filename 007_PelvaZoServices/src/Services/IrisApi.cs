@@ -30,7 +30,7 @@ public class IrisApi : IIrisApi
         var url = BuildControlStatementUrl(serverType, controlPath, testingEnabled, machineId);
         // Every occurrence of the machine id is replaced with asterisks of the same length, e.g.
         // "abc123" becomes "******", so the logged URL keeps its shape without exposing the id.
-        var urlToLog = url.Replace(machineId, new string('*', machineId.Length));
+        var urlToLog = string.IsNullOrEmpty(machineId) ? url : url.Replace(machineId, new string('*', machineId.Length));
         _logger.LogDebug($"Fetching control statement chain from '{urlToLog}'");
         return await FetchFromUrlAsync(url);
     }
@@ -40,7 +40,7 @@ public class IrisApi : IIrisApi
         // The machine id is appended without URL encoding, so refPath is expected to start with a
         // slash and carry no query string.
         var url = $"{BASE_IRIS_URL}{refPath}?machine_id={machineId}";
-        var urlToLog = url.Replace(machineId, new string('*', machineId.Length));
+        var urlToLog = string.IsNullOrEmpty(machineId) ? url : url.Replace(machineId, new string('*', machineId.Length));
         _logger.LogDebug($"Fetching server control statement from '{urlToLog}'");
         return await FetchFromUrlAsync(url);
     }
