@@ -125,6 +125,7 @@ public class TimerSupervisor : ITimerSupervisor
             {
                 _logger.LogDebug($"[{observer.Name}] Marking timer for disposal");
                 destructible.Add(key);
+                continue;
             }
 
             try
