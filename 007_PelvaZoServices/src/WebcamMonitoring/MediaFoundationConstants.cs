@@ -49,7 +49,7 @@ internal class MediaFoundationConstants
     /// Passed as the version argument of MFStartup. Keep it in step with what the loaded Mfplat
     /// accepts, or startup fails with an HRESULT.
     /// </summary>
-    public const uint MfVersion = 0x0;
+    public const uint MfVersion = 0x00020070;
     /// <summary>
     /// HRESULT success. Other success codes are also non-negative, so an exact comparison against
     /// this value treats them as failures.
