@@ -111,7 +111,7 @@ namespace WindowsFirewallControl
             if (string.IsNullOrWhiteSpace(rule.Name))
             {
                 var appName = ResolveName(rule.Program);
-                appName = appName.Replace("|", string.Empty);
+                appName = appName?.Replace("|", string.Empty);
                 if (string.IsNullOrWhiteSpace(appName))
                 {
                     return Path.GetFileName(rule.Program);
