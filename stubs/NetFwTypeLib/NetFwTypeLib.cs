@@ -36,8 +36,7 @@ public interface INetFwPolicy2
     int CurrentProfileTypes { get; }
 
     /// <summary>Whether the firewall is on for a profile.</summary>
-    [System.Runtime.CompilerServices.IndexerName("FirewallEnabled")]
-    bool this[NET_FW_PROFILE_TYPE2_ profileType] { get; set; }
+    INetFwProfileValues<bool> FirewallEnabled { get; }
 
     INetFwProfileValues<NET_FW_ACTION_> DefaultInboundAction { get; }
 

@@ -153,14 +153,15 @@ namespace WindowsFirewallControl
                 // calls must run in that order.
                 if (isHttpsTunnel)
                 {
-                    var direction = rule.Direction.ToString().ToLowerInvariant();
+                    var direction = rule.Direction == RuleDirection.BothWays ? "out" : rule.Direction.ToString().ToLowerInvariant();
 
                     // The API does not yet support the IPHTTPS port, so we use netsh
                     // https://docs.microsoft.com/en-us/windows/win32/api/netfw/ne-netfw-net_fw_ip_version
                     var greaterThanIpv4Port = direction == "in" ? "localport" : "remoteport";
                     // netsh matches by name, direction and protocol. The direction text comes from
                     // the enum name lower-cased, so it is "in" or "out" for RuleDirection.In and
-                    // RuleDirection.Out. For "in" the local port gets IPHTTPS, and for any other
+                    // RuleDirection.Out; RuleDirection.BothWays first adds the outbound rule, so it
+                    // uses "out". For "in" the local port gets IPHTTPS, and for any other
                     // value the remote port does.
                     ExecuteCmd("netsh.exe", $"advfirewall firewall set rule name=\"{VelriLorConstant}\" dir={direction} protocol=TCP new {greaterThanIpv4Port}=IPHTTPS");
 
@@ -217,9 +218,9 @@ namespace WindowsFirewallControl
                     return false;
                 }
 
-                // Edge traversal is cleared first and only restored to 3 after protocol, ports,
-                // addresses and direction are set. For every other value it stays 0.
-                var fixEdge = rule.EdgeTraversal == 3;
+                // Edge traversal is cleared first and only restored to the requested value after
+                // protocol, ports, addresses and direction are set. For 0 or a negative value it stays 0.
+                var fixEdge = rule.EdgeTraversal > 0;
 
                 currentRule.EdgeTraversalOptions = 0;
 
@@ -301,11 +302,11 @@ namespace WindowsFirewallControl
                 currentRule.InterfaceTypes = rule.InterfaceTypes;
                 if (fixEdge)
                 {
-                    currentRule.EdgeTraversalOptions = 3;
+                    currentRule.EdgeTraversalOptions = rule.EdgeTraversal;
                 }
                 if (isHttpsTunnel)
                 {
-                    var direction = rule.Direction.ToString().ToLowerInvariant();
+                    var direction = rule.Direction == RuleDirection.BothWays ? "out" : rule.Direction.ToString().ToLowerInvariant();
 
                     // The API does not yet support the IPHTTPS port, so we use netsh
                     // https://docs.microsoft.com/en-us/windows/win32/api/netfw/ne-netfw-net_fw_ip_version
@@ -635,7 +636,7 @@ namespace WindowsFirewallControl
                 // GetFirewallLocation only returns 1, 2 or 4.
                 var profileType = (NET_FW_PROFILE_TYPE2_)GetFirewallLocation();
 
-                var firewallEnabled = _firewallApi[profileType];
+                var firewallEnabled = _firewallApi.FirewallEnabled[profileType];
                 var defaultOutbound = _firewallApi.DefaultOutboundAction[profileType];
 
                 // Check for High profile rules
@@ -759,9 +760,9 @@ namespace WindowsFirewallControl
         void SetFirewallState(bool firewallstate)
         {
             //set firewall status
-            _firewallApi[NET_FW_PROFILE_TYPE2_.NET_FW_PROFILE2_PRIVATE] = firewallstate;
-            _firewallApi[NET_FW_PROFILE_TYPE2_.NET_FW_PROFILE2_DOMAIN] = firewallstate;
-            _firewallApi[NET_FW_PROFILE_TYPE2_.NET_FW_PROFILE2_PUBLIC] = firewallstate;
+            _firewallApi.FirewallEnabled[NET_FW_PROFILE_TYPE2_.NET_FW_PROFILE2_PRIVATE] = firewallstate;
+            _firewallApi.FirewallEnabled[NET_FW_PROFILE_TYPE2_.NET_FW_PROFILE2_DOMAIN] = firewallstate;
+            _firewallApi.FirewallEnabled[NET_FW_PROFILE_TYPE2_.NET_FW_PROFILE2_PUBLIC] = firewallstate;
 
             //Remove high profile rules
             _firewallApi.Rules.Remove(HighFirewallProfileRuleBlockOutbound);
