@@ -1508,7 +1508,7 @@ public partial class App : PrismApplication
         {
             if (!_excludedRegionNames.Contains(region.Name))
             {
-                foreach (UserControl view in _regionManager.Regions[region.Name]?.ActiveViews)
+                foreach (UserControl view in _regionManager.Regions[region.Name]?.ActiveViews.ToList())
                 {
                     (view.DataContext as INavigationAware)?.OnNavigatedFrom(null);
 
