@@ -1,6 +1,7 @@
 using Microsoft.Extensions.Logging.Abstractions;
 using PelvaZo.Core;
 using PelvaZo.Core.Enums;
+using PelvaZo.Enums;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Interfaces;
@@ -159,5 +160,38 @@ public sealed class AllowListTests : ProtectionServiceTest
         Assert.Equal(CommonExclusionType.Website, Row("blocked.example").Type);
         Assert.Equal(CommonExclusionType.TrustedWebsite, Row("203.0.113.7").Type);
         Assert.Empty(modal.ActiveViews);
+    }
+
+    [Fact]
+    public void An_engine_changing_a_path_that_another_engine_listed_first_moves_that_row()
+    {
+        string game = Path.Combine(_root.FullName, "game.exe");
+        _rtp.AddExclusion(Draberia.Protection.Interop._RtpExclusionType.RTP_EXCLUSION_FILE, game);
+        _mwac.AddExclusion(Draberia.Protection.Interop._MwacExclusionType.MWAC_EXCLUSION_PROCESS, game);
+        var row = Row(game);
+
+        _mwac.UpdateExclusion(row.ControllerTypes[ProtectionControllerType.MWAC], Draberia.Protection.Interop._MwacExclusionType.MWAC_EXCLUSION_PROCESS, game + ".old");
+
+        Assert.Same(row, Row(game + ".old"));
+    }
+
+    [Fact]
+    public void A_restore_is_confirmed_only_after_its_file_is_chosen_and_acknowledged_whatever_the_backup_tab_holds()
+    {
+        var dialog = new AllowListBackupRestoreViewModel(_events, _amplitude, null, null);
+        dialog.OnNavigatedTo(new NavigationContext(null, null, new NavigationParameters { { "tab", AllowListBackupRestoreTab.Restore } }));
+
+        // What choosing a restore file, then a backup folder on the other tab, sets.
+        dialog.ImportPath = Path.Combine(_root.FullName, "Allowlist.json");
+        dialog.RestoreState = AllowListRestoreState.SourceSelected;
+        dialog.SelectedTabIndex = (int)AllowListBackupRestoreTab.Backup;
+        dialog.PathToBackup = Path.Combine(_root.FullName, "Allowlist.json");
+        dialog.BackupState = AllowListBackupState.DestinationSelected;
+        Assert.True(dialog.ConfirmEnabled);
+
+        dialog.SelectedTabIndex = (int)AllowListBackupRestoreTab.Restore;
+        Assert.False(dialog.ConfirmEnabled);
+        dialog.AcknowledgeRestore = true;
+        Assert.True(dialog.ConfirmEnabled);
     }
 }

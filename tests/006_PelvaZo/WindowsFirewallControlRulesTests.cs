@@ -53,4 +53,21 @@ public class WindowsFirewallControlRulesTests
         tab.DeleteRuleCommand.Execute(tab.Rules[1]);
         Assert.True(SpinWait.SpinUntil(() => Listed().SequenceEqual(["Browser"]), 5000));
     }
+
+    [Fact]
+    public void A_TCP_rule_takes_the_port_keywords_of_its_direction()
+    {
+        TranslationService.LanguageCode = "en-US";
+        var rule = new CustomizeAdvancedRuleViewModel(new EventAggregator(), null, null, null) { Protocol = 6, Direction = RuleDirection.In };
+        rule.LocalPortsType = rule.LocalPortsTypes[1];
+        rule.LocalPorts = "RPC";
+        Assert.Null(rule[nameof(rule.LocalPorts)]);
+
+        rule.Direction = RuleDirection.Out;
+        Assert.NotNull(rule[nameof(rule.LocalPorts)]);
+        rule.LocalPortsType = rule.LocalPortsTypes[0];
+        rule.RemotePortsType = rule.RemotePortsTypes[1];
+        rule.RemotePorts = "IPHTTPS";
+        Assert.Null(rule[nameof(rule.RemotePorts)]);
+    }
 }
