@@ -50,7 +50,8 @@ public partial class TrustedAdvisorGauge : UserControl
     }
 
     public static readonly DependencyProperty RadiusProperty =
-        DependencyProperty.Register(nameof(Radius), typeof(double), typeof(TrustedAdvisorGauge));
+        DependencyProperty.Register(nameof(Radius), typeof(double), typeof(TrustedAdvisorGauge),
+            new PropertyMetadata(0.0, OnGaugePropertyChanged));
     public double Radius
     {
         get => (double)GetValue(RadiusProperty);
