@@ -108,7 +108,7 @@ public class ConditionalExpressionEvaluator : IConditionalExpressionEvaluator
         _ringBuffer = new RingBuffer(_cymeTro);
         // Development logging is switched on only when a debug chain path is configured. A missing
         // model or an empty path leaves it off.
-        _logDuringDevelopment = _cymeTro.GetModel<IrisSettings>()?.DebugControlStatementChainPath.Length > 0;
+        _logDuringDevelopment = _cymeTro.GetModel<IrisSettings>()?.DebugControlStatementChainPath?.Length > 0;
         _applicationProxy = applicationProxy;
         _trustedAdvisorScoreService = trustedAdvisorScoreService;
         _dateTimeService = dateTimeService;
