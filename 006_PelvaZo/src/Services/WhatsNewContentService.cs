@@ -544,7 +544,7 @@ public class WhatsNewContentService : IWhatsNewContentService
         // Allows https only. The host must be draberia.com, fenbebex.com or alchemer.com, or a
         // subdomain of one of them, optionally followed by a path. The match ignores case.
         var draberia = new Regex(@"(^https:\/\/([a-z0-9-]+[.])*(draberia|fenbebex|alchemer)[.]com(\/.*)?$)", opts);
-        var doubleclick = new Regex(@"(^https:\/\/ad.doubleclick.net(\/.*)?$)", opts);
+        var doubleclick = new Regex(@"(^https:\/\/ad[.]doubleclick[.]net(\/.*)?$)", opts);
 
         if (draberia.IsMatch(url) ||
             doubleclick.IsMatch(url))
