@@ -127,6 +127,21 @@ public class CustomTrayNotificationsFactoryTests
     }
 
     [Fact]
+    public void A_driver_prompt_being_shown_is_not_pushed_aside_by_a_heavier_notice()
+    {
+        var scheduler = new NotificationsScheduler(new NotificationMetadataFactory(new RegistryService(NullLoggerFactory.Instance)), NullLoggerFactory.Instance);
+        var reasons = new List<string>();
+        scheduler.NotificationAvailable += (_, _, reason) => reasons.Add(reason);
+        var prompt = new RtpActionPromptedBlockedDriverNotification("RtpActionPromptedBlockedDriverNotification", null);
+
+        scheduler.Add(prompt);
+        scheduler.Add(new ScanNotification("ScanNotification", hasDetections: true));
+
+        // Only the prompt's own showing: the scan waits until the user has answered the prompt.
+        Assert.Equal([string.Empty], reasons);
+    }
+
+    [Fact]
     public void WebsiteBlocked_replaces_its_category_and_hands_on_the_file_name()
     {
         var notification = new WebsiteBlockedNotification("WebsiteBlockedNotification", "1", false, "list",

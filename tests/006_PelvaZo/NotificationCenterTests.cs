@@ -3,6 +3,7 @@ using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Interfaces;
 using PelvaZo.Navigation;
+using PelvaZo.Services.Dto.Notifications;
 using PelvaZo.Services.Interfaces;
 using PelvaZo.Services.Notifications;
 using PelvaZo.Data.Extensions;
@@ -78,6 +79,25 @@ public sealed class NotificationCenterTests : ProtectionServiceTest
         Assert.Null(Active("NotificationCenterRegion"));
         _container.Resolve<IEventAggregator>().GetEvent<DisplayPrimaryModalEvent>().Publish(PrimaryModalType.NotificationCenter);
         Assert.IsType<NotificationsViewModel>(Active("NotificationCenterRegion"));
+    }
+
+    [Fact]
+    public void A_subscriber_that_ends_its_subscription_when_told_leaves_the_others_told()
+    {
+        var notifications = _container.Resolve<INotificationsManager>();
+        var told = new List<string>();
+        IDisposable once = null;
+        once = notifications.Subscribe<IRawNotification>(ItemChangeType.Added, _ =>
+        {
+            told.Add("once");
+            once.Dispose();
+        }, notification => notification);
+        notifications.Subscribe<IRawNotification>(ItemChangeType.Added, _ => told.Add("every"), notification => notification);
+
+        notifications.Add(new ScanNotification("ScanNotification"));
+        notifications.Add(new ScanNotification("ScanNotification"));
+
+        Assert.Equal(["once", "every", "every"], told);
     }
 
     [Fact]
