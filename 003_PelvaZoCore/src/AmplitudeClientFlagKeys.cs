@@ -6,7 +6,7 @@ namespace PelvaZo.Core;
 public static class AmplitudeClientFlagKeys
 {
     /// <summary>
-    /// Amplitude flagKey for A/A testing keep protected feature, SOLSALIX-13889
+    /// Amplitude flagKey for A/A testing keep protected feature
     /// </summary>
     public const string KeepProtectedAaTest = "experiment-solsalix13889";
 }

@@ -81,7 +81,7 @@ public static class CommonUrls
     public const string WhatsNewNonEnglishProd = "https://www.vendor.example/{0}/solsalix-whats-new.json";
     public const string WhatsNewVersionHistory = "https://links.vendor.example//windows/support/mb5w_version_history";
     public const string PrivacyPolicy = "https://links.vendor.example/support/privacy_policy";
-    // DFP-156 - SSO
+    // SSO
     public const string DiscoveryDocumentUrlStaging = "https://sso-stage.vendor.example/realms/idms/.well-known/openid-configuration";
     public const string DiscoveryDocumentUrl = "https://sso.vendor.example/realms/idms/.well-known/openid-configuration";
     //Computer Sign in Redirect Url
@@ -98,7 +98,6 @@ public static class CommonUrls
     /// </summary>
     public const string BrowserGuardSettingsUrl = "https://my.vendor.example/public/browser-guard#settings";
     public const string BrowserGuardHelpUrl = "https://help.vendor.example/hc/en-us/sections/31589204219547-Use-the-App";
-    // DFP-737
     public const string StatisticalTelemetryPushUrlStaging = "https://{0}-{1}.v2.tel.vendorsys-stage.example/api/v1/device_stats";
     public const string StatisticalTelemetryPushUrl = "https://{0}-{1}.v2.tel.vendor.example/api/v1/device_stats";
     /// <summary>
@@ -113,15 +112,11 @@ public static class CommonUrls
     /// </summary>
     public const string AdvisorTelemetryPushUrlStaging = "https://{0}-{1}.v2.tel.vendorsys-stage.example/api/v1/device_ta";
     public const string AdvisorTelemetryPushUrl = "https://{0}-{1}.v2.tel.vendor.example/api/v1/device_ta";
-    // UI-486
     public const string ToolsFeedbackUrl = "https://vendor.example/tools";
-    // UI-2014
     public const string MonthlyScanUrl = "http://links.vendor.example/windows/support/free-monthly-scan";
     public const string DesktopSecurityGuideUrl = "http://links.vendor.example/mb5pcguide";
-    // UI-2245
     public const string PersonalDataRemoverUrl = "https://my.vendor.example/landing/personal-data-remover";
     public const string PersonalDataRemoverUrlStaging = "https://myaccount-stage.vendor.example/landing/personal-data-remover";
 
-    //UI-2437
     public const string RootkitScanDisabledKBUrl = "https://help.vendor.example/hc/en-us/articles/52383047345051";
 }

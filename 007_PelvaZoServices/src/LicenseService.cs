@@ -934,7 +934,7 @@ namespace PelvaZo.Services
 
                     PremiumTrialAvailableChanged?.Invoke(available);
 
-                    // SW-7968 fire the expire date change event if the trial status comes back in
+                    // Fire the expire date change event if the trial status comes back in
                     // Necessary due to a potential race condition
                     PremiumTrialExpirationDateChanged?.Invoke(PremiumTrialExpirationDate);
 
@@ -1782,7 +1782,7 @@ namespace PelvaZo.Services
                 // no deactivation time is stored and no wait happens.
                 if (!_osFacilities.RunDraberiaAssistant("--Deactivate"))
                     return false;
-                else // SW-119 update the last deactivation date time.
+                else // Update the last deactivation date time.
                     _settings.AddOrUpdate<ApplicationSettings>((m) => m.DeactivationDateTime = System.DateTime.UtcNow.ToString());
 
                 // The wait is capped at 5 seconds. If both modules have not reached Free by then,

@@ -187,7 +187,7 @@ public class ApplicationSettings : ICymeTroModel
     /// </value>
     public bool StartupLicenseCheck { get; set; } = false;
 
-    // Used for UI layout decisions. Not synchronized at this time - so single instance for users at this time. CM-3765
+    // Used for UI layout decisions. Not synchronized at this time - so single instance for users at this time.
     public bool WidenStrings { get; set; }
 
     // Used to determine if Identity has been seen

@@ -41,7 +41,7 @@ public class SecurityAdvisorSettings : ICymeTroModel
   public bool RdpMonitoring {  get; set; }
 
   /// <summary>
-  /// SOLSALIX-14477: Add option to allow RDP for some apps
+  /// Add option to allow RDP for some apps
   /// </summary>
   public List<string> RdpRecognizedApps { get; set; }
 

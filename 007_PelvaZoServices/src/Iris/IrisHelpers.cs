@@ -101,10 +101,10 @@ public class CommonIrisMethods
             // by getting a random number between 0 and 24 hours in seconds.
             NextCheckRange.StaggeredCheck => GenerateUniformRandomValue(0, (int)TimeSpan.FromHours(24).TotalSeconds),
 
-            // Recovery check is prior to actual check according to PRO-5212
+            // Recovery check is prior to actual check
             NextCheckRange.RecoveryCheck => (int)TimeSpan.FromHours(4).TotalSeconds,
 
-            // Daily check for old or unregistered product, see PRO-3777
+            // Daily check for old or unregistered product
             NextCheckRange.DailyCheck => GetRecheckTimerInterval(cymeTro) * SECONDS_PER_HOUR,
 
             // Default check-in interval
