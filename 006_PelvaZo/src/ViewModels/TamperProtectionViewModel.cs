@@ -110,8 +110,9 @@ public class TamperProtectionViewModel : BindableBase, INavigationAware, IRegion
                 new TamperProtectionModel(0x40u, protectedAreasValue, null)
             });
 
-        // The root mask covers every child: 0x80 | 0x3 | 0xE000 | 0x7C | 0x10000 | 0x200000 =
-        // 0x21E0FF. Each node receives the current policy value.
+        // The root mask is its children's masks, 0x80 | 0x3 | 0xE000 | 0x7C | 0x10000 | 0x200000 =
+        // 0x21E0FF, and the 0x100 bit (Uninstall Draberia), which has no node: 0x21E1FF. So 0x100 is
+        // set only when every child is checked. Each node receives the current policy value.
         _tamperConfigTree = new TamperProtectionModel(
             0x21E1FFu,
             protectedAreasValue,
