@@ -132,8 +132,9 @@ namespace PelvaZo.Services
 
             // Recommendation list
             s_dictionary.Add("BrowserGuardOk", "Browser Guard is installed");
-            // VPN and Browser Guard each register only their Ok and NotInstalled titles, not the
-            // full family of state keys.
+            // Browser Guard registers only its Ok title here; its not-installed title is
+            // InstallBrowserGuard, added with the detections overview texts. VPN registers only its
+            // Ok and NotInstalled titles, not the full family of state keys.
             s_dictionary.Add("VPNOk", "Draberia VPN is installed. Privacy VPN protects your connection only if it is on");
             s_dictionary.Add("VPNNotInstalled", "Draberia VPN is not installed");
 
