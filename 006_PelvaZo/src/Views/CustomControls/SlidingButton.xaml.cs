@@ -11,12 +11,12 @@ public partial class SlidingButton : UserControl
 {
     public static readonly DependencyProperty CommandParameterProperty = DependencyProperty.Register("CommandParameter", typeof(object), typeof(SlidingButton));
     public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(SlidingButton));
-    public static readonly DependencyProperty CornerRadiusProperty = DependencyProperty.Register("CornerRadius", typeof(CornerRadius), typeof(SlidingButton), (PropertyMetadata) new FrameworkPropertyMetadata((object) new CornerRadius(16.0)));
+    public static readonly DependencyProperty CornerRadiusProperty = DependencyProperty.Register("CornerRadius", typeof(CornerRadius), typeof(SlidingButton), new FrameworkPropertyMetadata(new CornerRadius(16.0)));
     /// <summary>
     /// IsChecked starts at false, so this callback does not run for the initial state. OnLoaded
     /// replays a checked state once the highlight exists.
     /// </summary>
-    public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(SlidingButton), new PropertyMetadata((object) false, (PropertyChangedCallback) ((dependencyObject, args) => (dependencyObject as SlidingButton)?.OnIsCheckedChanged(((bool?) args.NewValue).GetValueOrDefault()))));
+    public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(SlidingButton), new PropertyMetadata(false, (dependencyObject, args) => (dependencyObject as SlidingButton)?.OnIsCheckedChanged(((bool?) args.NewValue).GetValueOrDefault())));
     public static readonly DependencyProperty CheckedContentProperty = DependencyProperty.Register("CheckedContent", typeof(UIElement), typeof(SlidingButton));
     public static readonly DependencyProperty UncheckedContentProperty = DependencyProperty.Register("UncheckedContent", typeof(UIElement), typeof(SlidingButton));
 
@@ -31,7 +31,7 @@ public partial class SlidingButton : UserControl
         base.OnApplyTemplate();
         // The highlight is a part inside the inner ToggleButton's template, so it can only be
         // found once the control has loaded.
-        WeakEventManager<FrameworkElement, RoutedEventArgs>.AddHandler((FrameworkElement) this, "Loaded", new EventHandler<RoutedEventArgs>(OnLoaded));
+        WeakEventManager<FrameworkElement, RoutedEventArgs>.AddHandler(this, "Loaded", new EventHandler<RoutedEventArgs>(OnLoaded));
     }
 
     private void OnLoaded(object sender, RoutedEventArgs? e)
@@ -40,7 +40,7 @@ public partial class SlidingButton : UserControl
             return;
         // Without a template part named AnimatedObject, IsChecked changes are ignored visually,
         // because OnIsCheckedChanged returns early.
-        _animatedObject = slidingButton.ToggleButton.Template.FindName("AnimatedObject", (FrameworkElement) slidingButton.ToggleButton) as Border;
+        _animatedObject = slidingButton.ToggleButton.Template.FindName("AnimatedObject", slidingButton.ToggleButton) as Border;
         if (_animatedObject == null) 
             return;
         // The highlight covers half the control. For example, a Width of 80 gives a highlight 40
@@ -61,13 +61,13 @@ public partial class SlidingButton : UserControl
 
     public ICommand? Command
     {
-        get => (ICommand) GetValue(CommandProperty!);
+        get => (ICommand) GetValue(CommandProperty);
         set => SetValue(CommandProperty, value);
     }
 
     public CornerRadius CornerRadius
     {
-        get => (CornerRadius) GetValue(CornerRadiusProperty!);
+        get => (CornerRadius) GetValue(CornerRadiusProperty);
         set => SetValue(CornerRadiusProperty, value);
     }
 
@@ -79,13 +79,13 @@ public partial class SlidingButton : UserControl
 
     public UIElement CheckedContent
     {
-        get => (UIElement) GetValue(CheckedContentProperty!);
+        get => (UIElement) GetValue(CheckedContentProperty);
         set => SetValue(CheckedContentProperty, value);
     }
 
     public UIElement UncheckedContent
     {
-        get => (UIElement) GetValue(UncheckedContentProperty!);
+        get => (UIElement) GetValue(UncheckedContentProperty);
         set => SetValue(UncheckedContentProperty, value);
     }
 
@@ -96,16 +96,16 @@ public partial class SlidingButton : UserControl
         // Both animations are built once, from the highlight width at the first change. A later
         // resize does not change their distance.
         if (_slideRight == null)
-            _slideRight = new DoubleAnimation(_animatedObject.Width, 0.0, (Duration)TimeSpan.FromSeconds(0.3));
+            _slideRight = new DoubleAnimation(_animatedObject.Width, 0.0, TimeSpan.FromSeconds(0.3));
         if (_slideLeft == null)
-            _slideLeft = new DoubleAnimation(0.0, _animatedObject.Width, (Duration)TimeSpan.FromSeconds(0.3));
+            _slideLeft = new DoubleAnimation(0.0, _animatedObject.Width, TimeSpan.FromSeconds(0.3));
         // Unchecked slides X from the half width back to 0, and checked slides it from 0 out to
         // the half width.
         DoubleAnimation timeline = !isChecked ? _slideRight : _slideLeft;
         // A frozen transform, such as the default identity transform, cannot be animated, so it is
         // swapped for a fresh TranslateTransform first.
         if (_animatedObject.RenderTransform.IsFrozen)
-            _animatedObject.RenderTransform = (Transform)new TranslateTransform();
-        _animatedObject.RenderTransform.BeginAnimation(TranslateTransform.XProperty, (AnimationTimeline) timeline);
+            _animatedObject.RenderTransform = new TranslateTransform();
+        _animatedObject.RenderTransform.BeginAnimation(TranslateTransform.XProperty, timeline);
     }
 }
