@@ -173,7 +173,7 @@ public class CymeTro : ICymeTro
         // the array wrapper must stay in step on both sides.
         config.Append("[\n");
 
-        var modelJson = JsonSerializer.Serialize((object)model, ModelTypeInfos[settingId]);
+        var modelJson = JsonSerializer.Serialize(model, ModelTypeInfos[settingId]);
         config.Append(modelJson);
 
         config.Append("\n]");
