@@ -99,15 +99,7 @@ public class ScanSelectViewModel : ScanResultInfoModel, IAsyncNavigationAware
 		// here only clears the summary and does not stop navigation.
 		if (_historyService.AreReportsLoaded)
 		{
-			try
-			{
-				await LoadLastScanReportAsync();
-			}
-			catch (Exception ex)
-			{
-				_logger.LogWarning(ex, "Error during loading last scan report");
-				HasLastScan = false;
-			}
+			await TryLoadLastScanReportAsync();
 		}
 
 		// This is needed when ScanSelect is already loaded, and we need to show e.g. scan report
@@ -194,15 +186,7 @@ public class ScanSelectViewModel : ScanResultInfoModel, IAsyncNavigationAware
 
 	private async void OnReportsLoadedAsync()
 	{
-		try
-		{
-			await LoadLastScanReportAsync();
-		}
-		catch (Exception ex)
-		{
-			_logger.LogWarning(ex, "Error during loading last scan report");
-			HasLastScan = false;
-		}
+		await TryLoadLastScanReportAsync();
 	}
 
 	/// <summary>
@@ -263,19 +247,27 @@ public class ScanSelectViewModel : ScanResultInfoModel, IAsyncNavigationAware
 		// next newest scan log, or falls back to the default result if none is left.
 		if (report.FilePath == _lastReportPath)
 		{
-			try
-			{
-				await LoadLastScanReportAsync();
-			}
-			catch (Exception ex)
-			{
-				_logger.LogWarning(ex, "Error during loading last scan report");
-				HasLastScan = false;
-			}
+			await TryLoadLastScanReportAsync();
 			if (!_hasLastScan)
 			{
 				SetDefaultScanResult();
 			}
+		}
+	}
+
+	/// <summary>
+	/// Loads the last scan report; a failure only clears the summary, so it never leaves an async void handler.
+	/// </summary>
+	private async Task TryLoadLastScanReportAsync()
+	{
+		try
+		{
+			await LoadLastScanReportAsync();
+		}
+		catch (Exception ex)
+		{
+			_logger.LogWarning(ex, "Error during loading last scan report");
+			HasLastScan = false;
 		}
 	}
 
