@@ -91,6 +91,42 @@ public sealed class ScheduleScanTests : ProtectionServiceTest
         Assert.Equal(folder, Assert.Single(_scanner.GetScheduledScanParams(id).GetCustomScanPaths()));
     }
 
+    [Fact]
+    public void Back_from_the_time_step_and_next_again_schedules_only_the_folders_checked_then()
+    {
+        string photos = Directory.CreateDirectory(Path.Combine(_root.FullName, "photos")).FullName;
+        string music = Directory.CreateDirectory(Path.Combine(_root.FullName, "music")).FullName;
+        _container.Register(typeof(object), typeof(ScheduleScanConfigureViewModel), "ScheduleScanConfigureView");
+        _container.Resolve<IEventAggregator>().GetEvent<DisplaySecondaryModalEvent>().Publish(SecondaryModalType.ScheduleScan);
+        var kind = Assert.IsType<ScheduleScanViewModel>(Assert.Single(_modal.ActiveViews));
+        kind.ScanType = _ScanType.CustomScan;
+        kind.NextCommand.Execute();
+        Models.DirectoryModel Node(string folder)
+        {
+            var options = Assert.IsType<ScheduleScanConfigureViewModel>(Assert.Single(_modal.ActiveViews));
+            var node = options.TreeModel.Where(drive => folder.StartsWith(drive.DirectoryPath)).MaxBy(drive => drive.DirectoryPath.Length);
+            while (node.DirectoryPath != folder)
+            {
+                node.IsExpanded = true;
+                node = node.Children.Single(child => folder == child.DirectoryPath || folder.StartsWith(child.DirectoryPath + Path.DirectorySeparatorChar));
+            }
+
+            return node;
+        }
+
+        Node(photos).IsChecked = true;
+        Assert.IsType<ScheduleScanConfigureViewModel>(Assert.Single(_modal.ActiveViews)).NextCommand.Execute();
+        Assert.IsType<ScheduleScanTimeDateViewModel>(Assert.Single(_modal.ActiveViews)).BackCommand.Execute();
+        Assert.True(Node(photos).IsChecked);
+        Node(photos).IsChecked = false;
+        Node(music).IsChecked = true;
+        Assert.IsType<ScheduleScanConfigureViewModel>(Assert.Single(_modal.ActiveViews)).NextCommand.Execute();
+        Assert.IsType<ScheduleScanTimeDateViewModel>(Assert.Single(_modal.ActiveViews)).ScheduleScanCommand.Execute();
+
+        var id = Assert.Single(_scanner.GetScheduledScanIDs());
+        Assert.Equal(music, Assert.Single(_scanner.GetScheduledScanParams(id).GetCustomScanPaths()));
+    }
+
     private ButtonResult _answer = ButtonResult.No;
 
     /// <summary>The scheduler tab, with the user's answer to its confirmation, made on a context of its own as on the UI thread.</summary>

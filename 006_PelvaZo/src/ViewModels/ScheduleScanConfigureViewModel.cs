@@ -255,8 +255,9 @@ namespace PelvaZo.ViewModels
                 _scanParameters.ScanRootkit = ScanForRootkits;
             }
 
-            // Paths are appended to the same ScanParameters object that travels between both
-            // steps.
+            // The same ScanParameters object travels between both steps, so its paths are set
+            // anew from the tree on each Next.
+            _scanParameters.ClearCustomScanPaths();
             foreach (var folder in folderList)
             {
                 _scanParameters.AddCustomScanPath(folder);
