@@ -30,6 +30,37 @@ public sealed class ProtectionSettingsTests : ProtectionServiceTest
     }
 
     [Fact]
+    public void The_scan_and_detections_page_counts_the_allow_list_while_shown_and_stops_once_left_for_another_page()
+    {
+        TranslationService.LanguageCode = "en-US";
+        var container = AppContainer.Create(_valreTec, _unsubscription);
+        var rtp = container.Resolve<IRTPService>();
+        // Made before the connection, as at the program's start, so it follows the service once connected.
+        container.Resolve<IScannerController>();
+        _valreTec.Connect();
+        var regions = container.Resolve<IRegionManager>();
+        regions.Regions.Add(new SingleActiveRegion { Name = "SettingsRegion" });
+        container.Register(typeof(object), typeof(ScanAndDetectionsSettingsViewModel), "ScanAndDetectionsSettingsView");
+        container.Register(typeof(object), typeof(ProtectionSettingsViewModel), "ProtectionSettingsView");
+        ContainerLocator.SetContainerExtension(() => container);
+        var settings = container.Resolve<SettingsViewModel>();
+        // The page sends its count to the context it was made on, as the UI thread's.
+        var previousContext = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+        settings.ScanAndDetectionsPageCommand.Execute();
+        SynchronizationContext.SetSynchronizationContext(previousContext);
+        var page = Assert.IsType<ScanAndDetectionsSettingsViewModel>(Assert.Single(regions.Regions["SettingsRegion"].ActiveViews));
+
+        rtp.AddExclusion(Draberia.Protection.Interop._RtpExclusionType.RTP_EXCLUSION_FILE, Path.Combine(_root.FullName, "game.exe"));
+        string oneItem = page.AllowListStatus;
+        Assert.Equal(string.Format(TranslationService.GetValue("ItemAdded"), 1), oneItem);
+        settings.ProtectionPageCommand.Execute();
+        rtp.AddExclusion(Draberia.Protection.Interop._RtpExclusionType.RTP_EXCLUSION_FILE, Path.Combine(_root.FullName, "tool.exe"));
+
+        Assert.Equal(oneItem, page.AllowListStatus);
+    }
+
+    [Fact]
     public void The_brute_force_settings_page_shows_the_stored_values_and_reopens_on_those_it_saved()
     {
         // App sets the display language at its start; the lists' texts are its templates.

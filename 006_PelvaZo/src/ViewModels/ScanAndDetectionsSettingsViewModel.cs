@@ -9,6 +9,7 @@ using PelvaZo.Services.Interfaces;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;
+using Prism.Navigation;
 using Prism.Regions;
 using Prism.Services.Dialogs;
 using System.Collections.Generic;
@@ -17,7 +18,7 @@ using System.Threading;
 
 namespace PelvaZo.ViewModels;
 
-public class ScanAndDetectionsSettingsViewModel : BindableBase, INavigationAware, IRegionMemberLifetime
+public class ScanAndDetectionsSettingsViewModel : BindableBase, INavigationAware, IRegionMemberLifetime, IDestructible
 {
     private readonly IEventAggregator _eventAggregator;
     private readonly IScannerController _scanController;
@@ -61,34 +62,34 @@ public class ScanAndDetectionsSettingsViewModel : BindableBase, INavigationAware
         _licenseService = licenseService;
         _tamperProtectionService = tamperProtectionService;
 
-        // These handlers are never removed, so they last as long as the services do. KeepAlive is
-        // false, so each new view model adds another set of them.
-        _scanController.ScanArchivesChanged += (_) => RaisePropertyChanged(nameof(ScanArchives));
-        _scanController.EnableShurikenOptionChanged += (_) => RaisePropertyChanged(nameof(Shuriken));
-        _rtpService.EnableShurikenChanged += (_) => RaisePropertyChanged(nameof(Shuriken));
-        _scanController.ScanPriorityChanged += (_) => RaisePropertyChanged(nameof(ScanPriority));
-        _scanController.PUMHandlingChanged += (_) => RaisePropertyChanged(nameof(PumHandlingIndex));
-        _scanController.PUPHandlingChanged += (_) => RaisePropertyChanged(nameof(PupHandlingIndex));
-        _policiesService.EnableContextMenuChanged += (_) => RaisePropertyChanged(nameof(EnableContextMenu));
+        // These handlers are removed in Destroy, when the page leaves its region (KeepAlive is
+        // false, so each visit makes a new view model).
+        _scanController.ScanArchivesChanged += OnScanArchivesChanged;
+        _scanController.EnableShurikenOptionChanged += OnShurikenChanged;
+        _rtpService.EnableShurikenChanged += OnShurikenChanged;
+        _scanController.ScanPriorityChanged += OnScanPriorityChanged;
+        _scanController.PUMHandlingChanged += OnPumHandlingChanged;
+        _scanController.PUPHandlingChanged += OnPupHandlingChanged;
+        _policiesService.EnableContextMenuChanged += OnEnableContextMenuChanged;
 
         // Any add, remove or clear in any of the five sources recounts the whole merged allow
         // list.
-        _rtpService.ExclusionAdded += (_) => UpdateAllowListStatus();
-        _aeService.ExclusionAdded += (_) => UpdateAllowListStatus();
-        _arwService.ExclusionAdded += (_) => UpdateAllowListStatus();
-        _mwacService.ExclusionAdded += (_) => UpdateAllowListStatus();
-        _scanController.ScanExclusionAdded += (_) => UpdateAllowListStatus();
-        _rtpService.ExclusionRemoved += (_) => UpdateAllowListStatus();
-        _aeService.ExclusionRemoved += (_) => UpdateAllowListStatus();
-        _arwService.ExclusionRemoved += (_) => UpdateAllowListStatus();
-        _mwacService.ExclusionRemoved += (_) => UpdateAllowListStatus();
-        _scanController.ScanExclusionRemoved += (_) => UpdateAllowListStatus();
+        _rtpService.ExclusionAdded += OnExclusionChanged;
+        _aeService.ExclusionAdded += OnExclusionChanged;
+        _arwService.ExclusionAdded += OnExclusionChanged;
+        _mwacService.ExclusionAdded += OnExclusionChanged;
+        _scanController.ScanExclusionAdded += OnExclusionChanged;
+        _rtpService.ExclusionRemoved += OnExclusionChanged;
+        _aeService.ExclusionRemoved += OnExclusionChanged;
+        _arwService.ExclusionRemoved += OnExclusionChanged;
+        _mwacService.ExclusionRemoved += OnExclusionChanged;
+        _scanController.ScanExclusionRemoved += OnExclusionChanged;
 
-        _rtpService.ExclusionsCleared += () => UpdateAllowListStatus();
-        _aeService.ExclusionsCleared += () => UpdateAllowListStatus();
-        _arwService.ExclusionsCleared += () => UpdateAllowListStatus();
-        _mwacService.ExclusionsCleared += () => UpdateAllowListStatus();
-        _scanController.ScanExclusionsCleared += () => UpdateAllowListStatus();
+        _rtpService.ExclusionsCleared += UpdateAllowListStatus;
+        _aeService.ExclusionsCleared += UpdateAllowListStatus;
+        _arwService.ExclusionsCleared += UpdateAllowListStatus;
+        _mwacService.ExclusionsCleared += UpdateAllowListStatus;
+        _scanController.ScanExclusionsCleared += UpdateAllowListStatus;
     }
 
     public void OnNavigatedTo(NavigationContext navigationContext)
@@ -103,6 +104,32 @@ public class ScanAndDetectionsSettingsViewModel : BindableBase, INavigationAware
 
     public void OnNavigatedFrom(NavigationContext navigationContext)
     {
+    }
+
+    public void Destroy()
+    {
+        _scanController.ScanArchivesChanged -= OnScanArchivesChanged;
+        _scanController.EnableShurikenOptionChanged -= OnShurikenChanged;
+        _rtpService.EnableShurikenChanged -= OnShurikenChanged;
+        _scanController.ScanPriorityChanged -= OnScanPriorityChanged;
+        _scanController.PUMHandlingChanged -= OnPumHandlingChanged;
+        _scanController.PUPHandlingChanged -= OnPupHandlingChanged;
+        _policiesService.EnableContextMenuChanged -= OnEnableContextMenuChanged;
+        _rtpService.ExclusionAdded -= OnExclusionChanged;
+        _aeService.ExclusionAdded -= OnExclusionChanged;
+        _arwService.ExclusionAdded -= OnExclusionChanged;
+        _mwacService.ExclusionAdded -= OnExclusionChanged;
+        _scanController.ScanExclusionAdded -= OnExclusionChanged;
+        _rtpService.ExclusionRemoved -= OnExclusionChanged;
+        _aeService.ExclusionRemoved -= OnExclusionChanged;
+        _arwService.ExclusionRemoved -= OnExclusionChanged;
+        _mwacService.ExclusionRemoved -= OnExclusionChanged;
+        _scanController.ScanExclusionRemoved -= OnExclusionChanged;
+        _rtpService.ExclusionsCleared -= UpdateAllowListStatus;
+        _aeService.ExclusionsCleared -= UpdateAllowListStatus;
+        _arwService.ExclusionsCleared -= UpdateAllowListStatus;
+        _mwacService.ExclusionsCleared -= UpdateAllowListStatus;
+        _scanController.ScanExclusionsCleared -= UpdateAllowListStatus;
     }
 
     public bool KeepAlive => false;
@@ -255,6 +282,20 @@ public class ScanAndDetectionsSettingsViewModel : BindableBase, INavigationAware
             .UnionBy(legacyRtpExclusions, x => x.Location)
             .UnionBy(legacyMwacExclusions, x => x.Location).Count();
     }
+
+    private void OnScanArchivesChanged(bool _) => RaisePropertyChanged(nameof(ScanArchives));
+
+    private void OnShurikenChanged(bool _) => RaisePropertyChanged(nameof(Shuriken));
+
+    private void OnScanPriorityChanged(_ScanPriority _) => RaisePropertyChanged(nameof(ScanPriority));
+
+    private void OnPumHandlingChanged(_PupPumHandling _) => RaisePropertyChanged(nameof(PumHandlingIndex));
+
+    private void OnPupHandlingChanged(_PupPumHandling _) => RaisePropertyChanged(nameof(PupHandlingIndex));
+
+    private void OnEnableContextMenuChanged(bool _) => RaisePropertyChanged(nameof(EnableContextMenu));
+
+    private void OnExclusionChanged<T>(T _) => UpdateAllowListStatus();
 
     private void UpdateAllowListStatus()
     {

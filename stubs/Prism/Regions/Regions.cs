@@ -185,6 +185,8 @@ public class Region : IRegion, IRegionNavigationService
         _activeViews.Remove(view);
         _views.Remove(view);
         _navigationNames.Remove(view);
+        // A view that leaves the region, and its view model, release what they hold.
+        ViewHelper.ViewAndViewModelAction<Prism.Navigation.IDestructible>(view, destructible => destructible.Destroy());
     }
 
     public void RemoveAll()
