@@ -124,6 +124,19 @@ public sealed class IdentityPageTests : ProtectionServiceTest, IDisposable
         Assert.Equal("alex.sample@example.com", Assert.IsType<IdentityScanResultsViewModel>(Active("IdentityRegion")).Email);
     }
 
+    [Fact]
+    public void A_call_through_the_navigator_naming_no_page_leaves_the_next_open_on_the_page_asked_for()
+    {
+        // While the home is shown, a caller of the navigator's interface names no preferred page.
+        _container.Resolve<IIdentityNavigator>().HandleIdentityNavigation();
+        var navigation = _container.Resolve<IEventAggregator>().GetEvent<MainContentRegionNavigationRequested>();
+        navigation.Publish(IMainContentRegionNavigationParams.Dashboard);
+
+        // The advisor's data breach entry.
+        navigation.Publish(IMainContentRegionNavigationParams.Identity(IdentityPage.DataBreach));
+        Assert.IsType<IdentityScanResultsViewModel>(Active("IdentityRegion"));
+    }
+
     /// <summary>The home's free scan of an address, verified with the code mailed to it, up to its results.</summary>
     private void ScanFromHome(string email)
     {

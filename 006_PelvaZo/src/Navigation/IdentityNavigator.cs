@@ -31,9 +31,9 @@ public class IdentityNavigator : BaseNavigationService, IIdentityNavigator
 
     public void HandleIdentityNavigation(IdentityPage preferredPage = IdentityPage.Home)
     {
-        // Home means no other page is remembered, so the caller's preferred page wins; otherwise
-        // the remembered page is restored and preferredPage is ignored.
-        if (ShouldNavigateToPreferredPage())
+        // Home means no other page is remembered, so the caller's preferred page wins; otherwise,
+        // or with None (no preferred page), the remembered page is restored and preferredPage is ignored.
+        if (preferredPage != IdentityPage.None && ShouldNavigateToPreferredPage())
         {
             NavigateIdentityPage(preferredPage);
             return;
