@@ -91,9 +91,8 @@ namespace PelvaZo.Behaviors
         {
             if (sender is DataGridRow row)
             {
-                // Handlers are dropped on unload; a reused row gets them back through LoadingRow.
-                row.Loaded -= OnRowLoaded;
-                row.Unloaded -= OnRowUnloaded;
+                // Only the item subscription is dropped on unload; the row keeps its handlers, so
+                // Loaded adds the subscription back when the row is shown again without LoadingRow.
                 UnsubscribeFromItem(row);
             }
         }
