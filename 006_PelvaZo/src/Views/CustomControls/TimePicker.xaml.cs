@@ -36,6 +36,7 @@ namespace PelvaZo.Views.CustomControls
             PreviewKeyDown += OnPreviewKeyDown;
             TimePickerPopup.Opened += OnPopupOpened;
             TimeInput.TextChanged += OnTextChanged;
+            TimeInput.LostFocus += OnTimeInputLostFocus;
         }
 
         /// <summary>
@@ -82,28 +83,26 @@ namespace PelvaZo.Views.CustomControls
                 return;
             }
 
-            // Writing textBox.Text below raises TextChanged again; this equality check ends that
-            // second pass instead of looping.
+            // Text written from SelectedDateTime already shows it and needs no parse.
             if (textBox.Text == TimeInputString)
             {
                 return;
             }
 
-            // Text that is empty or does not start with a digit is reverted to the current value.
+            // Only text that starts with a digit and parses as a time is taken; partial text is
+            // left for the user to finish and is reverted when the field loses focus.
             if (textBox.Text.Length > 0 && char.IsDigit(textBox.Text[0])){
                 if (DateTime.TryParse(textBox.Text, out var time))
                 {
                     TimeInputString = textBox.Text;
                 }
-                else
-                {
-                    textBox.Text = TimeInputString;
-                }
             }
-            else
-            {
-                textBox.Text = TimeInputString;
-            }
+        }
+
+        private void OnTimeInputLostFocus(object sender, RoutedEventArgs e)
+        {
+            // On leaving the field the text shows the time taken; partial text gives way to it.
+            TimeInput.Text = TimeInputString;
         }
 
         private void OnPopupOpened(object sender, EventArgs e)
