@@ -13,6 +13,7 @@ namespace PelvaZo.ViewModels
     using Prism.Commands;
     using Prism.Events;
     using Prism.Mvvm;
+    using Prism.Navigation;
     using Prism.Regions;
     using Prism.Services.Dialogs;
 
@@ -30,7 +31,7 @@ namespace PelvaZo.ViewModels
     using static PelvaZo.Enums.SettingsEnums;
     using static PelvaZo.Enums.Enums;
 
-    public class GeneralSettingsViewModel : BindableBase, INavigationAware, IDataErrorInfo, IRegionMemberLifetime
+    public class GeneralSettingsViewModel : BindableBase, INavigationAware, IDataErrorInfo, IRegionMemberLifetime, IDestructible
     {
 
         private readonly IEventAggregator _eventAggregator;
@@ -108,25 +109,27 @@ namespace PelvaZo.ViewModels
             _vpnService = vpnService;
             _launchCartService = launchCartService;
 
+            // These handlers are removed in Destroy, when the page leaves its region (KeepAlive is
+            // false, so each visit makes a new view model).
             _licenseService.LicenseStatePremiumChanged += OnLicenseStatePremiumChanged;
-            _updateService.AutoUpdateSdkCtlrChanged += delegate { RaisePropertyChanged("AutoApplyUpdates"); };
-            _updateService.AutoUpdateDbClsChanged += delegate { RaisePropertyChanged("UpdateThreatIntelligence"); };
+            _updateService.AutoUpdateSdkCtlrChanged += OnAutoUpdateSdkCtlrChanged;
+            _updateService.AutoUpdateDbClsChanged += OnAutoUpdateDbClsChanged;
             _updateService.UpdateCheckIntervalChanged += OnUpdateCheckIntervalChanged;
-            _updateService.BetaChannelUpdatesChanged += delegate { RaisePropertyChanged("BetaUpdates"); };
-            _policiesService.AutoStartServiceChanged += delegate { RaisePropertyChanged("AutoStartService"); };
-            _policiesService.UseProxyServerChanged += delegate { RaisePropertyChanged("UseProxyServer"); };
-            _policiesService.ProxyNeedAuthChanged += delegate { RaisePropertyChanged("UseProxyAuthentication"); };
-            _valreTec.DelayedStartChanged += delegate { RaisePropertyChanged("DelayedStart"); };
-            _valreTec.DelayIntervalChanged += delegate { RaisePropertyChanged("DelayStartIndex"); };
+            _updateService.BetaChannelUpdatesChanged += OnBetaChannelUpdatesChanged;
+            _policiesService.AutoStartServiceChanged += OnAutoStartServiceChanged;
+            _policiesService.UseProxyServerChanged += OnUseProxyServerChanged;
+            _policiesService.ProxyNeedAuthChanged += OnProxyNeedAuthChanged;
+            _valreTec.DelayedStartChanged += OnDelayedStartChanged;
+            _valreTec.DelayIntervalChanged += OnDelayIntervalChanged;
             // The handler ignores the new level and simply re-reads it through the getter.
-            _valreTec.LogLevelChanged += x => RaisePropertyChanged("EnhancedLogging");
-            _spService.SPProtectionStateChanged += delegate { RaisePropertyChanged("SelfProtection"); };
-            _spService.SPStartModeChanged += delegate { RaisePropertyChanged("SelfProtectionEarlyStart"); };
-            _rtpService.WACIntegrationChanged += delegate { RaisePropertyChanged("WindowsSecurityCenterIntegration"); };
-            _telemetryService.AllowDataCollectionChanged += delegate { RaisePropertyChanged("AllowDataCollection"); };
+            _valreTec.LogLevelChanged += OnLogLevelChanged;
+            _spService.SPProtectionStateChanged += OnSPProtectionStateChanged;
+            _spService.SPStartModeChanged += OnSPStartModeChanged;
+            _rtpService.WACIntegrationChanged += OnWACIntegrationChanged;
+            _telemetryService.AllowDataCollectionChanged += OnAllowDataCollectionChanged;
             // Both services raise the same property, because the combined getter depends on each
             // of them.
-            _cloudService.AllowDataCollectionChanged += delegate { RaisePropertyChanged("AllowDataCollection"); };
+            _cloudService.AllowDataCollectionChanged += OnAllowDataCollectionChanged;
 
             // Builds the choice list before the view binds, so the first render matches the stored
             // unit.
@@ -163,6 +166,26 @@ namespace PelvaZo.ViewModels
         public bool IsNavigationTarget(NavigationContext navigationContext) => true;
 
         public void OnNavigatedFrom(NavigationContext navigationContext) { }
+
+        public void Destroy()
+        {
+            _licenseService.LicenseStatePremiumChanged -= OnLicenseStatePremiumChanged;
+            _updateService.AutoUpdateSdkCtlrChanged -= OnAutoUpdateSdkCtlrChanged;
+            _updateService.AutoUpdateDbClsChanged -= OnAutoUpdateDbClsChanged;
+            _updateService.UpdateCheckIntervalChanged -= OnUpdateCheckIntervalChanged;
+            _updateService.BetaChannelUpdatesChanged -= OnBetaChannelUpdatesChanged;
+            _policiesService.AutoStartServiceChanged -= OnAutoStartServiceChanged;
+            _policiesService.UseProxyServerChanged -= OnUseProxyServerChanged;
+            _policiesService.ProxyNeedAuthChanged -= OnProxyNeedAuthChanged;
+            _valreTec.DelayedStartChanged -= OnDelayedStartChanged;
+            _valreTec.DelayIntervalChanged -= OnDelayIntervalChanged;
+            _valreTec.LogLevelChanged -= OnLogLevelChanged;
+            _spService.SPProtectionStateChanged -= OnSPProtectionStateChanged;
+            _spService.SPStartModeChanged -= OnSPStartModeChanged;
+            _rtpService.WACIntegrationChanged -= OnWACIntegrationChanged;
+            _telemetryService.AllowDataCollectionChanged -= OnAllowDataCollectionChanged;
+            _cloudService.AllowDataCollectionChanged -= OnAllowDataCollectionChanged;
+        }
 
         public bool KeepAlive => false;
 
@@ -554,6 +577,32 @@ namespace PelvaZo.ViewModels
             RaisePropertyChanged("UpdateCheckInterval");
             RaisePropertyChanged("UpdateCheckPeriodIndex");
         }
+
+        private void OnAutoUpdateSdkCtlrChanged(bool _) => RaisePropertyChanged("AutoApplyUpdates");
+
+        private void OnAutoUpdateDbClsChanged(bool _) => RaisePropertyChanged("UpdateThreatIntelligence");
+
+        private void OnBetaChannelUpdatesChanged(bool _) => RaisePropertyChanged("BetaUpdates");
+
+        private void OnAutoStartServiceChanged(bool _) => RaisePropertyChanged("AutoStartService");
+
+        private void OnUseProxyServerChanged(bool _) => RaisePropertyChanged("UseProxyServer");
+
+        private void OnProxyNeedAuthChanged(bool _) => RaisePropertyChanged("UseProxyAuthentication");
+
+        private void OnDelayedStartChanged(bool _) => RaisePropertyChanged("DelayedStart");
+
+        private void OnDelayIntervalChanged(int _) => RaisePropertyChanged("DelayStartIndex");
+
+        private void OnLogLevelChanged(_SCLogLevel _) => RaisePropertyChanged("EnhancedLogging");
+
+        private void OnSPProtectionStateChanged() => RaisePropertyChanged("SelfProtection");
+
+        private void OnSPStartModeChanged() => RaisePropertyChanged("SelfProtectionEarlyStart");
+
+        private void OnWACIntegrationChanged(_WACIntegrationSetting _) => RaisePropertyChanged("WindowsSecurityCenterIntegration");
+
+        private void OnAllowDataCollectionChanged(bool _) => RaisePropertyChanged("AllowDataCollection");
 
         private int[] GetUpdateCheckIntervals(UpdateCheckPeriod value)
         {
