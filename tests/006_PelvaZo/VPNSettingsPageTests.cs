@@ -70,6 +70,28 @@ public sealed class VPNSettingsPageTests : ProtectionServiceTest
     }
 
     [Fact]
+    public void The_page_follows_the_services_changes_while_shown_and_stops_once_left_for_another_page()
+    {
+        var regions = _container.Resolve<IRegionManager>();
+        regions.Regions.Add(new SingleActiveRegion { Name = "SettingsRegion" });
+        _container.Register(typeof(object), typeof(VPNSettingsViewModel), "VPNSettingsView");
+        _container.Register(typeof(object), typeof(ProtectionSettingsViewModel), "ProtectionSettingsView");
+        ContainerLocator.SetContainerExtension(() => _container);
+        var settings = _container.Resolve<SettingsViewModel>();
+        settings.VPNPageCommand.Execute();
+        var page = Assert.IsType<VPNSettingsViewModel>(Assert.Single(regions.Regions["SettingsRegion"].ActiveViews));
+        var changed = new List<string>();
+        page.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
+
+        _vpn.AutoConnect = !_vpn.AutoConnect;
+        Assert.Equal([nameof(page.AutoConnect)], changed);
+        settings.ProtectionPageCommand.Execute();
+        _vpn.AutoConnect = !_vpn.AutoConnect;
+
+        Assert.Single(changed);
+    }
+
+    [Fact]
     public void The_rule_counts_open_the_rules_on_their_tab_and_the_alternate_dns_is_saved_from_its_modal()
     {
         var regions = _container.Resolve<IRegionManager>();

@@ -5,11 +5,13 @@ using Draberia.Protection.Interop;
 using PelvaZo.Events;
 using PelvaZo.Extensions;
 using PelvaZo.Services;
+using PelvaZo.Services.Dto;
 using PelvaZo.Services.Enums;
 using PelvaZo.Services.Interfaces;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;
+using Prism.Navigation;
 using Prism.Regions;
 using Prism.Services.Dialogs;
 using static PelvaZo.Enums.Enums;
@@ -22,7 +24,7 @@ namespace PelvaZo.ViewModels;
 /// VPN service; the page follows the service's change events. Turning the kill switch on also turns
 /// on auto launch and auto connect, and choosing WireGuardNT gives up the bypass rules; both ask first.
 /// </summary>
-public class VPNSettingsViewModel : BindableBase, INavigationAware, IRegionMemberLifetime
+public class VPNSettingsViewModel : BindableBase, INavigationAware, IRegionMemberLifetime, IDestructible
 {
     private readonly IEventAggregator _eventAggregator;
     private readonly IVPNService _vpnService;
@@ -42,18 +44,16 @@ public class VPNSettingsViewModel : BindableBase, INavigationAware, IRegionMembe
         _dialogService = dialogService;
         _customizationService = customizationService;
 
-        _policiesService.AutoStartServiceChanged += _ => RaisePropertyChanged(nameof(AutoLaunch));
-        _vpnService.AutoConnectChanged += _ => RaisePropertyChanged(nameof(AutoConnect));
-        _vpnService.AutoConnectInsecureNetworksChanged += _ => RaisePropertyChanged(nameof(AutoConnectInsecureNetworks));
-        _vpnService.AllowLocalTrafficChanged += _ => RaisePropertyChanged(nameof(AllowLocalTraffic));
-        _vpnService.KillSwitchEnabledChanged += _ => RaisePropertyChanged(nameof(KillSwitchEnabled));
-        _vpnService.VPNDriverTypeChanged += _ => RaisePropertyChanged(nameof(VPNDriverType));
-        _vpnService.DNSServerOverrideChanged += _ => RaisePropertyChanged(nameof(DNSServerOverride));
-        _vpnService.ConnectionRulesListChanged += _ =>
-        {
-            RaisePropertyChanged(nameof(RequireRulesCount));
-            RaisePropertyChanged(nameof(BypassRulesCount));
-        };
+        // These handlers are removed in Destroy, when the page leaves its region (KeepAlive is
+        // false, so each visit makes a new view model).
+        _policiesService.AutoStartServiceChanged += OnAutoStartServiceChanged;
+        _vpnService.AutoConnectChanged += OnAutoConnectChanged;
+        _vpnService.AutoConnectInsecureNetworksChanged += OnAutoConnectInsecureNetworksChanged;
+        _vpnService.AllowLocalTrafficChanged += OnAllowLocalTrafficChanged;
+        _vpnService.KillSwitchEnabledChanged += OnKillSwitchEnabledChanged;
+        _vpnService.VPNDriverTypeChanged += OnVPNDriverTypeChanged;
+        _vpnService.DNSServerOverrideChanged += OnDNSServerOverrideChanged;
+        _vpnService.ConnectionRulesListChanged += OnConnectionRulesListChanged;
     }
 
     public bool KeepAlive => false;
@@ -66,6 +66,18 @@ public class VPNSettingsViewModel : BindableBase, INavigationAware, IRegionMembe
 
     public void OnNavigatedFrom(NavigationContext navigationContext)
     {
+    }
+
+    public void Destroy()
+    {
+        _policiesService.AutoStartServiceChanged -= OnAutoStartServiceChanged;
+        _vpnService.AutoConnectChanged -= OnAutoConnectChanged;
+        _vpnService.AutoConnectInsecureNetworksChanged -= OnAutoConnectInsecureNetworksChanged;
+        _vpnService.AllowLocalTrafficChanged -= OnAllowLocalTrafficChanged;
+        _vpnService.KillSwitchEnabledChanged -= OnKillSwitchEnabledChanged;
+        _vpnService.VPNDriverTypeChanged -= OnVPNDriverTypeChanged;
+        _vpnService.DNSServerOverrideChanged -= OnDNSServerOverrideChanged;
+        _vpnService.ConnectionRulesListChanged -= OnConnectionRulesListChanged;
     }
 
     /// <summary>
@@ -166,6 +178,26 @@ public class VPNSettingsViewModel : BindableBase, INavigationAware, IRegionMembe
 
     public DelegateCommand BypassRulesCommand => _bypassRulesCommand ??= new DelegateCommand(() =>
         _eventAggregator.GetEvent<DisplayPrimaryModalEvent>().Publish(PrimaryModalType.VPNConnectionRules_Bypass));
+
+    private void OnAutoStartServiceChanged(bool _) => RaisePropertyChanged(nameof(AutoLaunch));
+
+    private void OnAutoConnectChanged(bool _) => RaisePropertyChanged(nameof(AutoConnect));
+
+    private void OnAutoConnectInsecureNetworksChanged(bool _) => RaisePropertyChanged(nameof(AutoConnectInsecureNetworks));
+
+    private void OnAllowLocalTrafficChanged(bool _) => RaisePropertyChanged(nameof(AllowLocalTraffic));
+
+    private void OnKillSwitchEnabledChanged(bool _) => RaisePropertyChanged(nameof(KillSwitchEnabled));
+
+    private void OnVPNDriverTypeChanged(_VPNDriverType _) => RaisePropertyChanged(nameof(VPNDriverType));
+
+    private void OnDNSServerOverrideChanged(string _) => RaisePropertyChanged(nameof(DNSServerOverride));
+
+    private void OnConnectionRulesListChanged(List<ConnectionRule> _)
+    {
+        RaisePropertyChanged(nameof(RequireRulesCount));
+        RaisePropertyChanged(nameof(BypassRulesCount));
+    }
 
     /// <summary>Asks the question of the two translations (a {0} in the body is a line break); true when the user goes on.</summary>
     private bool Confirm(string titleKey, string bodyKey, string automationId)
