@@ -48,4 +48,34 @@ public sealed class NotificationSettingsPageTests : ProtectionServiceTest
         Assert.True(stored.Enabled);
         Assert.Equal(TimeSpan.FromDays(1), stored.Interval);
     }
+
+    [Fact]
+    public void The_page_follows_the_game_mode_list_while_shown_and_stops_once_left_for_another_page()
+    {
+        TranslationService.LanguageCode = "en-US";
+        var container = AppContainer.Create(_valreTec, _unsubscription);
+        container.RegisterInstance(Fake.Of<IThemeService>((_, _) => null));
+        container.EnsureDatabaseCreated();
+        // Made before the connection, as at the program's start, so it follows the service once connected.
+        var rtp = container.Resolve<IRTPService>();
+        _valreTec.Connect();
+        container.Resolve<INotificationsSettingsService>().Configure();
+        var regions = container.Resolve<IRegionManager>();
+        regions.Regions.Add(new SingleActiveRegion { Name = "SettingsRegion" });
+        container.Register(typeof(object), typeof(NotificationSettingsViewModel), "NotificationSettingsView");
+        container.Register(typeof(object), typeof(VPNSettingsViewModel), "VPNSettingsView");
+        ContainerLocator.SetContainerExtension(() => container);
+        var settings = container.Resolve<SettingsViewModel>();
+        settings.NotificationPageCommand.Execute();
+        var page = Assert.IsType<NotificationSettingsViewModel>(Assert.Single(regions.Regions["SettingsRegion"].ActiveViews));
+        var changed = new List<string>();
+        page.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
+
+        rtp.AddGameModeApp("Game", "game.exe");
+        Assert.Equal(["PlayModeCount"], changed);
+        settings.VPNPageCommand.Execute();
+        rtp.AddGameModeApp("Tool", "tool.exe");
+
+        Assert.Single(changed);
+    }
 }

@@ -12,6 +12,7 @@ using PelvaZo.Services.Notifications;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;
+using Prism.Navigation;
 using Prism.Regions;
 using Prism.Services.Dialogs;
 using System;
@@ -21,7 +22,7 @@ using System.Windows;
 
 namespace PelvaZo.ViewModels;
 
-public class NotificationSettingsViewModel : BindableBase, INavigationAware, IRegionMemberLifetime
+public class NotificationSettingsViewModel : BindableBase, INavigationAware, IRegionMemberLifetime, IDestructible
 {
 	private readonly ILicenseService _licenseService;
 
@@ -645,39 +646,15 @@ public class NotificationSettingsViewModel : BindableBase, INavigationAware, IRe
 		_notificationSuppressionService = notificationSuppressionService;
 		_launchCartService = launchCartService;
 		// Service-level changes made outside this page are forwarded as property-change
-		// notifications so bindings re-read the services.
-		rtpService.AutoGameModeSwitchingChanged += delegate
-		{
-			RaisePropertyChanged("PlayMode");
-		};
-		policiesService.CloseNotifyChanged += delegate
-		{
-			RaisePropertyChanged("CloseNotificationsAfterSelection");
-		};
-		policiesService.ShowRealTimeNotificationChanged += delegate
-		{
-			RaisePropertyChanged("ShowRealTimeNotification");
-		};
-		vpnService.FirewallNotificationsChanged += delegate
-		{
-			RaisePropertyChanged("ShowFirewallNotification");
-		};
-		rtpService.GameModeAppAdded += delegate
-		{
-			// The count is kept incrementally from service events, not re-read from the service.
-			_playModeCount++;
-			RaisePropertyChanged("PlayModeCount");
-		};
-		rtpService.GameModeAppRemoved += delegate
-		{
-			_playModeCount--;
-			RaisePropertyChanged("PlayModeCount");
-		};
-		rtpService.GameModeAppsCleared += delegate
-		{
-			_playModeCount = 0;
-			RaisePropertyChanged("PlayModeCount");
-		};
+		// notifications so bindings re-read the services. Destroy removes these handlers when the
+		// page leaves its region.
+		rtpService.AutoGameModeSwitchingChanged += OnAutoGameModeSwitchingChanged;
+		policiesService.CloseNotifyChanged += OnCloseNotifyChanged;
+		policiesService.ShowRealTimeNotificationChanged += OnShowRealTimeNotificationChanged;
+		vpnService.FirewallNotificationsChanged += OnFirewallNotificationsChanged;
+		rtpService.GameModeAppAdded += OnGameModeAppAdded;
+		rtpService.GameModeAppRemoved += OnGameModeAppRemoved;
+		rtpService.GameModeAppsCleared += OnGameModeAppsCleared;
 		SubscribeToEvents();
 		// Seeds the game-mode count that the add, remove and clear handlers adjust afterwards. A
 		// null result leaves the count at 0.
@@ -712,6 +689,58 @@ public class NotificationSettingsViewModel : BindableBase, INavigationAware, IRe
 	{
 		_licenseService.LicenseStatePremiumChanged -= OnLicenseStatePremiumChanged;
 		_notificationSuppressionService.AppsChanged -= UpdateNotificationsSuppressionAppsCount;
+	}
+
+	public void Destroy()
+	{
+		// Leaving Settings removes the page without OnNavigatedFrom, so its handlers go here too.
+		OnNavigatedFrom(null);
+		_rtpService.AutoGameModeSwitchingChanged -= OnAutoGameModeSwitchingChanged;
+		_policiesService.CloseNotifyChanged -= OnCloseNotifyChanged;
+		_policiesService.ShowRealTimeNotificationChanged -= OnShowRealTimeNotificationChanged;
+		_vpnservice.FirewallNotificationsChanged -= OnFirewallNotificationsChanged;
+		_rtpService.GameModeAppAdded -= OnGameModeAppAdded;
+		_rtpService.GameModeAppRemoved -= OnGameModeAppRemoved;
+		_rtpService.GameModeAppsCleared -= OnGameModeAppsCleared;
+	}
+
+	private void OnAutoGameModeSwitchingChanged(bool _)
+	{
+		RaisePropertyChanged("PlayMode");
+	}
+
+	private void OnCloseNotifyChanged(uint _)
+	{
+		RaisePropertyChanged("CloseNotificationsAfterSelection");
+	}
+
+	private void OnShowRealTimeNotificationChanged(bool _)
+	{
+		RaisePropertyChanged("ShowRealTimeNotification");
+	}
+
+	private void OnFirewallNotificationsChanged(bool _)
+	{
+		RaisePropertyChanged("ShowFirewallNotification");
+	}
+
+	private void OnGameModeAppAdded(string _)
+	{
+		// The count is kept incrementally from service events, not re-read from the service.
+		_playModeCount++;
+		RaisePropertyChanged("PlayModeCount");
+	}
+
+	private void OnGameModeAppRemoved(string _)
+	{
+		_playModeCount--;
+		RaisePropertyChanged("PlayModeCount");
+	}
+
+	private void OnGameModeAppsCleared()
+	{
+		_playModeCount = 0;
+		RaisePropertyChanged("PlayModeCount");
 	}
 
 	/// <summary>
