@@ -83,7 +83,8 @@ namespace PelvaZo.Views.CustomControls
                 return;
             }
 
-            // Text written from SelectedDateTime already shows it and needs no parse.
+            // Text that already shows the time taken (written from SelectedDateTime or on LostFocus)
+            // needs no parse.
             if (textBox.Text == TimeInputString)
             {
                 return;
