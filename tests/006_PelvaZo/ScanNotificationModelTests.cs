@@ -67,8 +67,16 @@ public sealed class ScanNotificationModelTests : ProtectionServiceTest
         var parameters = scanService.GetScanParameters(_ScanType.ScanType_Custom);
         parameters.AutoClean = false;
         parameters.AddCustomScanPath(folder);
+        // The scan pauses on its own thread as it reports it started, before it walks a file, so it can't complete first.
+        Action<ScanState> pauseOnStart = state =>
+        {
+            if (state == ScanState.Scanning)
+            {
+                scanService.PauseScan();
+            }
+        };
+        scanService.ScanStateChanged += pauseOnStart;
         scanService.StartScan(parameters);
-        scanService.PauseScan();
         scanService.CancelScan();
         var deadline = DateTime.UtcNow.AddSeconds(20);
         while (scanService.GetScanState() != ScanState.Cancelled && DateTime.UtcNow < deadline)
@@ -76,6 +84,8 @@ public sealed class ScanNotificationModelTests : ProtectionServiceTest
             await Task.Delay(50);
         }
 
+        scanService.ScanStateChanged -= pauseOnStart;
+        Assert.Equal(ScanState.Cancelled, scanService.GetScanState());
         await RunToEndAsync(scanService, parameters);
 
         var notification = Assert.Single(shown);
