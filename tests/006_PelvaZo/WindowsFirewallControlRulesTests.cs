@@ -40,9 +40,9 @@ public class WindowsFirewallControlRulesTests
             {
                 return tab.Rules.Select(rule => rule.Name).ToArray();
             }
-            catch (InvalidOperationException)
+            catch (Exception e) when (e is InvalidOperationException or ArgumentOutOfRangeException)
             {
-                // The list is being refilled on the service's thread; the next look sees it whole.
+                // The list is being refilled (cleared, then filled) on the service's thread; the next look sees it whole.
                 return [];
             }
         }

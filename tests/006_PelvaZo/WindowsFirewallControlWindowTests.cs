@@ -73,8 +73,11 @@ public sealed class WindowsFirewallControlWindowTests : ProtectionServiceTest
         var logs = Assert.IsType<WindowsFirewallControlLogsViewModel>(Assert.Single(regions.Regions["WindowsFirewallControlContentRegion"].ActiveViews));
         Assert.Equal(["Blocked game"], logs.Logs.Select(entry => entry.Name));
         Assert.Equal((20, RuleDirection.BothWays, RuleAction.Block, false), (logs.ItemsCount, logs.Direction, logs.Action, logs.LogsLoading));
+        // The refresh ends before the window opens again, so no reload empties the list as it is read.
+        var reloaded = new ManualResetEventSlim();
+        service.LogsLoaded += reloaded.Set;
         logs.RefreshCommand.Execute();
-        Assert.True(SpinWait.SpinUntil(() => { lock (requests) return requests.Count == 2; }, 5000));
+        Assert.True(reloaded.Wait(5000));
         Assert.Equal([(20, 2, 5157), (20, 2, 5157)], requests);
 
         // Opened again, here on its logs tab, the window shows the loaded logs and starts no other helper.
